@@ -1,0 +1,21 @@
+using UnityEngine;
+using Seed =DG_Script._MyUGUI_.UISeed;
+
+public class ResetMedicine : MonoBehaviour
+{
+	private void Awake()
+	{
+		Instance = this;
+	}
+
+	/// <summary>
+	/// Holds only references; the logic lives elsewhere.
+	/// </summary>
+	public static ResetMedicine Instance = null;
+
+	public UILabel Title1;
+
+	public UILabel Title2;
+
+	public CheckBtnEvent Check;
+}
