@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+
+namespace Seed
+{
+    /// <summary>
+    /// The game's root: Main forwards the engine's lifecycle to it, and every script reaches the
+    /// managers through App.game.
+    /// </summary>
+    public class App
+    {
+        private static App instance = null;
+        public static App Instance
+        {
+            get { return instance; }
+        }
+
+        public static Game game = null;
+
+        public static void Create()
+        {
+            instance = new App();
+            game = new Game();
+        }
+
+        public void Start()
+        {
+            Debuger.Log("App start");
+        }
+
+        public void Update()
+        {
+        }
+
+        public void FixedUpdate()
+        {
+        }
+
+        public void LateUpdate()
+        {
+        }
+
+        public void OnGUI()
+        {
+        }
+
+        public void Pause(bool flag)
+        {
+            Debuger.Log("App pause " + flag);
+        }
+
+        public void Shutdown()
+        {
+            Debuger.Log("App shutdown");
+            Log.Instance.UnRegisterLog();
+        }
+    }
+}

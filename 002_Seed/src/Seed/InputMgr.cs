@@ -1,0 +1,8 @@
+using System;
+
+namespace Seed
+{
+    public class InputMgr
+    {
+    }
+}
