@@ -26,6 +26,7 @@ namespace Seed
         public void Start()
         {
             Debuger.Log("App start");
+            game.dataBaseMgr.Open();
         }
 
         public void Update()
