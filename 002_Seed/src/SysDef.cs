@@ -28,6 +28,21 @@ public class SysDef
         return value;
     }
 
+    /// <summary>
+    /// The number of the s_config_info row named key (as text; callers parse it), or null when
+    /// no row has that name.
+    /// </summary>
+    public static string GetConfig(string key)
+    {
+        List<Seed.s_config_info.s_config_info_data> rows = Seed.s_config_info.GetDataByQuery(new string[] { "name" }, new string[] { "=" }, new string[] { key });
+        if (rows.Count == 0)
+        {
+            Seed.Debuger.LogError("this config cant be found: " + key);
+            return null;
+        }
+        return rows[0].number;
+    }
+
     public static string GAME_SERVER_IP
     {
         get { return GetSetting("GAME_SERVER_IP"); }
