@@ -62,7 +62,7 @@ namespace Seed.DB
 
         public SqliteDataReader ReadFullTable(string tableName)
         {
-            return ExecuteReader(new SqliteCommand("SELECT * FROM " + Quote(tableName), dbConnection));
+            return ExecuteReader(NewCommand(new StringBuilder("SELECT * FROM " + Quote(tableName)), new List<SqliteParameter>()));
         }
 
         public int GetRowCount(string tableName)
@@ -72,11 +72,10 @@ namespace Seed.DB
 
         public int GetRowCount(string tableName, string[] col, string[] operation, string[] values)
         {
-            SqliteCommand command = new SqliteCommand(null, dbConnection);
+            List<SqliteParameter> parameters = new List<SqliteParameter>();
             StringBuilder sql = new StringBuilder("SELECT COUNT(*) FROM " + Quote(tableName));
-            AppendWhere(sql, command, col, operation, values);
-            command.CommandText = sql.ToString();
-            using (command)
+            AppendWhere(sql, parameters, col, operation, values);
+            using (SqliteCommand command = NewCommand(sql, parameters))
             {
                 return Convert.ToInt32(command.ExecuteScalar());
             }
@@ -107,7 +106,7 @@ namespace Seed.DB
 
         private SqliteDataReader Select(string tableName, string[] items, string[] col, string[] operation, string[] values, string[] orderItem, string[] orderOp, int start, int count)
         {
-            SqliteCommand command = new SqliteCommand(null, dbConnection);
+            List<SqliteParameter> parameters = new List<SqliteParameter>();
             StringBuilder sql = new StringBuilder("SELECT ");
             for (int i = 0; i < items.Length; i++)
             {
@@ -116,16 +115,15 @@ namespace Seed.DB
                 sql.Append(items[i] == "*" ? "*" : Quote(items[i]));
             }
             sql.Append(" FROM ").Append(Quote(tableName));
-            AppendWhere(sql, command, col, operation, values);
+            AppendWhere(sql, parameters, col, operation, values);
             AppendOrder(sql, orderItem, orderOp);
             if (count >= 0)
             {
                 sql.Append(" LIMIT @count OFFSET @start");
-                command.Parameters.AddWithValue("@count", count);
-                command.Parameters.AddWithValue("@start", Math.Max(start, 0));
+                parameters.Add(new SqliteParameter("@count", count));
+                parameters.Add(new SqliteParameter("@start", Math.Max(start, 0)));
             }
-            command.CommandText = sql.ToString();
-            return ExecuteReader(command);
+            return ExecuteReader(NewCommand(sql, parameters));
         }
 
         private SqliteDataReader ExecuteReader(SqliteCommand command)
@@ -137,7 +135,15 @@ namespace Seed.DB
             return reader;
         }
 
-        private static void AppendWhere(StringBuilder sql, SqliteCommand command, string[] col, string[] operation, string[] values)
+        private SqliteCommand NewCommand(StringBuilder sql, List<SqliteParameter> parameters)
+        {
+            SqliteCommand command = new SqliteCommand(sql.ToString(), dbConnection);
+            foreach (SqliteParameter parameter in parameters)
+                command.Parameters.Add(parameter);
+            return command;
+        }
+
+        private static void AppendWhere(StringBuilder sql, List<SqliteParameter> parameters, string[] col, string[] operation, string[] values)
         {
             if (col == null || col.Length == 0)
                 return;
@@ -153,7 +159,7 @@ namespace Seed.DB
                     throw new ArgumentException("operator not allowed: " + operation[i]);
                 string name = "@v" + i;
                 sql.Append(Quote(col[i])).Append(' ').Append(op).Append(' ').Append(name);
-                command.Parameters.AddWithValue(name, values[i]);
+                parameters.Add(new SqliteParameter(name, values[i]));
             }
         }
 
