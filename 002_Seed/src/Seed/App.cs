@@ -1,4 +1,5 @@
 using System;
+using ClientNet;
 using UnityEngine;
 
 namespace Seed
@@ -26,10 +27,13 @@ namespace Seed
         public void Start()
         {
             Debuger.Log("App start");
+            NetMsg.RegisterAll();
+            NetClient.Instance.Connect(SysDef.GAME_SERVER_IP, SysDef.GAME_SERVER_IP_PORT);
         }
 
         public void Update()
         {
+            NetClient.Instance.Dispatch();
         }
 
         public void FixedUpdate()
@@ -52,6 +56,7 @@ namespace Seed
         public void Shutdown()
         {
             Debuger.Log("App shutdown");
+            NetClient.Instance.Close();
             Log.Instance.UnRegisterLog();
         }
     }

@@ -1,0 +1,45 @@
+using System;
+using ClientNet;
+using proto.cmd;
+
+namespace Seed
+{
+    /// <summary>
+    /// The requests and replies of activities: active codes, battle activities, sign-in.
+    /// </summary>
+    public class MsgActivities
+    {
+        /// <summary>
+        /// Registers the handlers of this module's replies with ClientNet; called once from
+        /// NetMsg.RegisterAll at the start.
+        /// </summary>
+        public static void Register()
+        {
+            // No reply handled yet: the handlers that open frames register here.
+        }
+
+        /// <summary>
+        /// Redeems an active (gift) code.
+        /// </summary>
+        public static void SendActiveCode(string code)
+        {
+            NetClient.Instance.Send(Cmd.Activities_ActiveCode, new proto.activities.ActiveCodeRequest() { code = code });
+        }
+
+        /// <summary>
+        /// Asks for the battle activities; init is set on the main menu's first entry.
+        /// </summary>
+        public static void SendBattleActivities(bool init)
+        {
+            NetClient.Instance.Send(Cmd.Activities_BattleActivities, new proto.activities.BattleActivitiesRequest() { init = init });
+        }
+
+        /// <summary>
+        /// Asks for the sign-in state.
+        /// </summary>
+        public static void SendFindSign()
+        {
+            NetClient.Instance.Send(Cmd.Activities_FindSign, new core.Empty());
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using ClientNet;
+using proto.cmd;
+
+namespace Seed
+{
+    /// <summary>
+    /// The requests and replies of friends.
+    /// </summary>
+    public class MsgFriends
+    {
+        /// <summary>
+        /// Registers the handlers of this module's replies with ClientNet; called once from
+        /// NetMsg.RegisterAll at the start.
+        /// </summary>
+        public static void Register()
+        {
+            // No reply handled yet: the handlers that open frames register here.
+        }
+
+        /// <summary>
+        /// Removes a friend.
+        /// </summary>
+        public static void SendDeleteFriend(long roleId)
+        {
+            NetClient.Instance.Send(Cmd.Friends_DeleteFriend, new proto.friends.DeleteFriendRequest() { role_id = roleId });
+        }
+    }
+}

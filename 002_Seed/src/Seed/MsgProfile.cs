@@ -1,0 +1,113 @@
+using System;
+using ClientNet;
+using proto.cmd;
+
+namespace Seed
+{
+    /// <summary>
+    /// The requests and replies of the profile: menu, profile, attributes, battle score, vip.
+    /// </summary>
+    public class MsgProfile
+    {
+        /// <summary>
+        /// Registers the handlers of this module's replies with ClientNet; called once from
+        /// NetMsg.RegisterAll at the start.
+        /// </summary>
+        public static void Register()
+        {
+            NetClient.Instance.Register(Cmd.Profile_ProfileInfoReply, OnProfileInfoReply);
+            NetClient.Instance.Register(Cmd.Profile_AttributeReply, OnAttributeReply);
+            NetClient.Instance.Register(Cmd.Profile_BattleScoreReply, OnBattleScoreReply);
+            NetClient.Instance.Register(Cmd.Profile_MenuInfoReply, OnMenuInfoReply);
+        }
+
+        public static profile.ProfileInfoResponse lastProfileInfo = null;
+        public static profile.AttributeResponse lastAttribute = null;
+        public static profile.BattleScoreResponse lastBattleScore = null;
+        private static profile.MenuInfoResponse menuInfo = null;
+
+        /// <summary>
+        /// Takes the menu reply, or with null replays the one kept from before (the main menu does so
+        /// when it is entered again).
+        /// </summary>
+        public static void ResponseMenuInfo(profile.MenuInfoResponse msg)
+        {
+            if (msg != null)
+            {
+                menuInfo = msg;
+            }
+            if (menuInfo == null)
+            {
+                return;
+            }
+            // Frames: raise MainCityFunc_NewIcon with each of menuInfo.menus here.
+        }
+
+        /// <summary>
+        /// Asks for the vip state.
+        /// </summary>
+        public static void FindVip()
+        {
+            NetClient.Instance.Send(Cmd.Profile_FindVip, new core.Empty());
+        }
+
+        /// <summary>
+        /// Asks for the player's attributes.
+        /// </summary>
+        public static void SendAttribute()
+        {
+            NetClient.Instance.Send(Cmd.Profile_Attribute, new core.Empty());
+        }
+
+        /// <summary>
+        /// Asks for the player's battle records.
+        /// </summary>
+        public static void SendBattleScore()
+        {
+            NetClient.Instance.Send(Cmd.Profile_BattleScore, new core.Empty());
+        }
+
+        /// <summary>
+        /// Asks for the menu buttons the player has; the reply goes to ResponseMenuInfo.
+        /// </summary>
+        public static void SendMenuInfo()
+        {
+            NetClient.Instance.Send(Cmd.Profile_MenuInfo, new core.Empty());
+        }
+
+        /// <summary>
+        /// Asks for a player's profile (-1 for the player's own).
+        /// </summary>
+        public static void SendProfileInfo(int roleId)
+        {
+            NetClient.Instance.Send(Cmd.Profile_ProfileInfo, new profile.ProfileInfoRequest() { role_id = roleId });
+        }
+
+        private static void OnProfileInfoReply(byte[] body)
+        {
+            profile.ProfileInfoResponse msg = NetClient.Parse<profile.ProfileInfoResponse>(body);
+            lastProfileInfo = msg;
+            // Frames: ProfileFrame.Instance.initProfile(msg) here.
+        }
+
+        private static void OnAttributeReply(byte[] body)
+        {
+            profile.AttributeResponse msg = NetClient.Parse<profile.AttributeResponse>(body);
+            lastAttribute = msg;
+            // Frames: ProfileFrame.Instance.initAttribute(msg) here.
+        }
+
+        private static void OnBattleScoreReply(byte[] body)
+        {
+            profile.BattleScoreResponse msg = NetClient.Parse<profile.BattleScoreResponse>(body);
+            lastBattleScore = msg;
+            // Frames: ProfileFrame.Instance.initBattleScore(msg) here.
+        }
+
+        private static void OnMenuInfoReply(byte[] body)
+        {
+            profile.MenuInfoResponse msg = NetClient.Parse<profile.MenuInfoResponse>(body);
+            ResponseMenuInfo(msg);
+        }
+    }
+}

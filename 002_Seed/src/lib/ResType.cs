@@ -1,0 +1,11 @@
+
+namespace lib
+{
+    /// <summary>
+    /// The resource kinds counted by CommonTools.GetResNum.
+    /// </summary>
+    public enum ResType
+    {
+        RTCoin = 2,
+    }
+}
