@@ -1,10 +1,8 @@
 using System;
 using System.IO;
-using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using ProtoBuf;
 using proto.cmd;
 using Seed;
@@ -147,22 +145,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public async Task LogUploadIsSaved()
+        public void LogUploadIsSaved()
         {
             StartServer();
             string log = "<log><entry type=\"Error\"><message>boom</message></entry></log>";
-            // The form Main.PostLog sends: an action field, a "file" text field, the log as "file".
-            MultipartFormDataContent form = new MultipartFormDataContent();
-            form.Add(new StringContent("level upload"), "action");
-            form.Add(new StringContent("file"), "file");
-            ByteArrayContent file = new ByteArrayContent(Encoding.UTF8.GetBytes(log));
-            file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/xml");
-            form.Add(file, "file", "log.xml");
-            using (HttpClient http = new HttpClient())
-            {
-                HttpResponseMessage answer = await http.PostAsync("http://127.0.0.1:" + server.Port + "/game/Upload", form);
-                Assert.Equal(200, (int)answer.StatusCode);
-            }
+            // The form Main.PostLog posts.
+            WWWForm form = new WWWForm();
+            form.AddField("action", "level upload");
+            form.AddField("file", "file");
+            form.AddBinaryData("file", Encoding.UTF8.GetBytes(log), "log.xml", "text/xml");
+            WWW w = new WWW("http://127.0.0.1:" + server.Port + "/game/Upload", form);
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!w.isDone && DateTime.Now < end)
+                Thread.Sleep(10);
+            Assert.True(w.isDone);
+            Assert.Null(w.error);
             Assert.Equal(log, File.ReadAllText(Path.Combine(dataFolder, "uploads", "log.xml")));
         }
     }

@@ -20,6 +20,14 @@ namespace Seed
         }
 
         /// <summary>
+        /// Reports where a player is.
+        /// </summary>
+        public static void SendPlayerMove(int roleId, Vector3 position, bool stop)
+        {
+            NetClient.Instance.Send(Cmd.Player_PlayerMove, new proto.player.PlayerMoveRequest() { role_id = roleId, x = position.x, y = position.y, z = position.z, stop = stop });
+        }
+
+        /// <summary>
         /// Revives the player.
         /// </summary>
         public static void SendPlayerRevive()
