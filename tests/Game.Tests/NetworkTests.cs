@@ -45,7 +45,9 @@ namespace Game.Tests
 
         private void StartServer(params string[] replyLines)
         {
-            server = new GameServer.Server(GameServer.ReplyFile.Parse(replyLines), Path.Combine(dataFolder, "uploads"), serverLogSync);
+            string replyFile = Path.Combine(dataFolder, "replies.txt");
+            File.WriteAllLines(replyFile, replyLines);
+            server = new GameServer.Server(GameServer.ReplyFile.Load(replyFile), Path.Combine(dataFolder, "uploads"), serverLogSync);
             server.Start(0);
         }
 
@@ -93,7 +95,10 @@ namespace Game.Tests
             DateTime end = DateTime.Now.AddSeconds(5);
             while (DateTime.Now < end)
             {
-                foreach (string line in serverLog.ToString().Split('\n'))
+                string text;
+                lock (serverLogSync)
+                    text = serverLog.ToString();
+                foreach (string line in text.Split('\n'))
                 {
                     if (line.StartsWith(prefix))
                         return line.Substring(prefix.Length).Trim();
