@@ -101,10 +101,10 @@ namespace proto.cmd
         Profile_BattleScore = 3003,
         Profile_MenuInfo = 3004,
         Profile_ProfileInfo = 3005,
-        Profile_ProfileInfoReply = 3055,
         Profile_AttributeReply = 3052,
         Profile_BattleScoreReply = 3053,
         Profile_MenuInfoReply = 3054,
+        Profile_ProfileInfoReply = 3055,
 
         // MsgPVE
         Pve_GetChallengeInfo = 3101,
