@@ -40,7 +40,10 @@ namespace Seed
             {
                 return;
             }
-            // Frames: raise MainCityFunc_NewIcon with each of menuInfo.menus here.
+            foreach (string menu in menuInfo.menus)
+            {
+                App.game.guiMgr.sendEvnet("MainCityFunc_NewIcon", menu);
+            }
         }
 
         /// <summary>
