@@ -2,7 +2,6 @@
 // runs the frames, and reads the player's taps from standard input between frames.
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 
 namespace Player
@@ -17,7 +16,7 @@ namespace Player
         public static GameObject Boot()
         {
             GameObject main = new GameObject("Main");
-            main.AddComponent(Type.GetType("Main, Assembly-CSharp", true));
+            main.AddComponent(System.Type.GetType("Main, Assembly-CSharp", true));
             return main;
         }
 
@@ -65,7 +64,7 @@ namespace Player
                     Click(Need(words, output), words.Length > 2 ? words[2] : null);
                     break;
                 case "type":
-                    Type(Need(words, output), words.Length > 2 ? words[2] : "");
+                    TypeText(Need(words, output), words.Length > 2 ? words[2] : "");
                     break;
                 case "show":
                     if (words.Length > 1)
@@ -106,17 +105,15 @@ namespace Player
                 return;
             if (tag != null)
             {
-                foreach (Component c in target.GetComponents<Component>())
-                {
-                    FieldInfo f = c.GetType().GetField("Tag");
-                    if (f != null)
-                        f.SetValue(c, tag);
-                }
+                Type buttonType = System.Type.GetType("NGUIButtonEvent, Assembly-CSharp", true);
+                Component button = target.GetComponent(buttonType);
+                if (button != null)
+                    buttonType.GetField("Tag").SetValue(button, tag);
             }
             target.SendMessage("OnClick");
         }
 
-        public static void Type(GameObject target, string text)
+        public static void TypeText(GameObject target, string text)
         {
             if (target == null)
                 return;

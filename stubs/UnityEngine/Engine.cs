@@ -22,6 +22,12 @@ namespace UnityEngine
             set { step = value; }
         }
 
+        /// <summary>The live objects at the top of their trees, for the host's view of the scene.</summary>
+        public static GameObject[] Roots()
+        {
+            return live.FindAll(go => !go.destroyed && go.transform.parent == null).ToArray();
+        }
+
         /// <summary>Runs one frame over every active live object: Start (once, before the first update),
         /// FixedUpdate, Update, coroutine steps, LateUpdate, OnGUI, then the destroys that are due.</summary>
         public static void Frame()
