@@ -30,6 +30,7 @@ namespace Seed
 
         public void Update()
         {
+            game.guiMgr.Update();
         }
 
         public void FixedUpdate()
