@@ -34,6 +34,7 @@ namespace Seed
         public void Update()
         {
             NetClient.Instance.Dispatch();
+            game.guiMgr.Update();
         }
 
         public void FixedUpdate()
