@@ -38,6 +38,7 @@ namespace Game.Tests
             if (App.Instance != null)
                 App.Instance.Shutdown();
             Directory.SetCurrentDirectory(oldFolder);
+            ForgetSettings();
             if (server != null)
                 server.Stop();
             Directory.Delete(dataFolder, true);
@@ -59,11 +60,19 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(dataFolder, "Resources", "settings.txt"),
                 "GAME_SERVER_IP=127.0.0.1\nGAME_SERVER_IP_PORT=" + server.Port + "\n");
             Directory.SetCurrentDirectory(dataFolder);
-            // SysDef reads its file once; forget what an earlier test read.
-            typeof(SysDef).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ForgetSettings();
             App.Create();
             App.Instance.Start();
             Assert.True(ClientNet.NetClient.Instance.IsConnected);
+        }
+
+        /// <summary>
+        /// SysDef reads its settings file once; this makes it read the file of the current data
+        /// folder again.
+        /// </summary>
+        private static void ForgetSettings()
+        {
+            typeof(SysDef).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         private static string Base64<T>(T message)

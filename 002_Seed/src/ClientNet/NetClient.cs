@@ -70,7 +70,7 @@ namespace ClientNet
             }
             catch (Exception e)
             {
-                Debuger.LogError("ClientNet: cannot connect to " + host + ":" + port + ": " + e.Message);
+                Debuger.Log("ClientNet: cannot connect to " + host + ":" + port + ": " + e.Message + "; the game runs on without the server");
                 Close();
                 return false;
             }
