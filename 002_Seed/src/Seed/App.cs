@@ -26,10 +26,12 @@ namespace Seed
         public void Start()
         {
             Debuger.Log("App start");
+            game.sceneMgr.enterScene(new NpcSceneState("maincity", game.sceneMgr));
         }
 
         public void Update()
         {
+            game.sceneMgr.Update();
         }
 
         public void FixedUpdate()

@@ -4,5 +4,6 @@ namespace Seed
 {
     public class InputMgr
     {
+        public InputActionMgr actionMgr = new InputActionMgr();
     }
 }
