@@ -1,0 +1,50 @@
+using UnityEngine;
+
+namespace Seed
+{
+    /// <summary>
+    /// The player's bag (view "Bag"); the caller shows it. The home land shows it with only its seeds.
+    /// </summary>
+    class BagFrame : GUIFrame
+    {
+        public static BagFrame Instance = null;
+
+        public static void Register()
+        {
+            App.game.guiMgr.RegisterFrame<BagFrame>("Bag");
+        }
+
+        public static void UnRegister()
+        {
+            App.game.guiMgr.UnRegisterFrame("Bag", false);
+        }
+
+        public override void RegisterEvents()
+        {
+            Instance = this;
+            App.game.guiMgr.RegisterEvent("Bag_Close", Bag_Close);
+            App.game.guiMgr.RegisterCloseEvent("Bag", Bag_Close);
+        }
+
+        public override void UnRegisteEvents()
+        {
+            Instance = null;
+            App.game.guiMgr.UnRegisterEvent("Bag_Close");
+            App.game.guiMgr.UnRegisterCloseEvent("Bag");
+        }
+
+        public void Bag_Close(string msg)
+        {
+            App.game.guiMgr.CloseFrame("Bag");
+            UnRegister();
+        }
+
+        /// <summary>
+        /// Shows only the items of one big type (18 the home land's seeds).
+        /// </summary>
+        public void ShowItemByBigType(int bigType)
+        {
+            Debuger.Log("Bag show items of big type " + bigType);
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+namespace Seed
+{
+    /// <summary>
+    /// The popup to receive free stamina (view "ReceiveStamina"). Register sets Instance, so the caller
+    /// can call Show right after it.
+    /// </summary>
+    class ReceiveStaminaFrame : GUIFrame
+    {
+        public static ReceiveStaminaFrame Instance = null;
+
+        public static void Register()
+        {
+            App.game.guiMgr.RegisterFrame<ReceiveStaminaFrame>("ReceiveStamina");
+            Instance = App.game.guiMgr.getFrame("ReceiveStamina") as ReceiveStaminaFrame;
+        }
+
+        public static void UnRegister()
+        {
+            App.game.guiMgr.UnRegisterFrame("ReceiveStamina", false);
+        }
+
+        public override void RegisterEvents()
+        {
+            Instance = this;
+            App.game.guiMgr.RegisterEvent("ReceiveStamina_Close", ReceiveStamina_Close);
+            App.game.guiMgr.RegisterCloseEvent("ReceiveStamina", ReceiveStamina_Close);
+        }
+
+        public override void UnRegisteEvents()
+        {
+            Instance = null;
+            App.game.guiMgr.UnRegisterEvent("ReceiveStamina_Close");
+            App.game.guiMgr.UnRegisterCloseEvent("ReceiveStamina");
+        }
+
+        private void ReceiveStamina_Close(string msg)
+        {
+            App.game.guiMgr.CloseFrame("ReceiveStamina");
+            UnRegister();
+        }
+
+        /// <summary>
+        /// Shows the popup: with the time to the next stamina when isObjectTime, otherwise with the
+        /// periods it is given in.
+        /// </summary>
+        public void Show(bool isObjectTime)
+        {
+            App.game.guiMgr.ShowFrame("ReceiveStamina", false);
+            Debuger.Log("ReceiveStamina show " + (isObjectTime ? "time" : "period"));
+        }
+    }
+}
