@@ -1,4 +1,5 @@
 using System;
+using ClientNet;
 using UnityEngine;
 
 namespace Seed
@@ -26,11 +27,14 @@ namespace Seed
         public void Start()
         {
             Debuger.Log("App start");
+            NetMsg.RegisterAll();
+            NetClient.Instance.Connect(SysDef.GAME_SERVER_IP, SysDef.GAME_SERVER_IP_PORT);
             game.sceneMgr.enterScene(new NpcSceneState("maincity", game.sceneMgr));
         }
 
         public void Update()
         {
+            NetClient.Instance.Dispatch();
             game.sceneMgr.Update();
         }
 
@@ -54,6 +58,7 @@ namespace Seed
         public void Shutdown()
         {
             Debuger.Log("App shutdown");
+            NetClient.Instance.Close();
             Log.Instance.UnRegisterLog();
         }
     }
