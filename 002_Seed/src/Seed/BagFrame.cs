@@ -3,7 +3,8 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The player's bag (view "Bag"); the caller shows it. The home land shows it with only its seeds.
+    /// The player's bag (view "Bag"); the caller shows it. The home land shows it with only its
+    /// seeds.
     /// </summary>
     class BagFrame : GUIFrame
     {

@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The waiting screen while the game waits for the server (view "Connecting"): StartConnect shows
-    /// it and EndConnect takes it away.
+    /// The waiting screen while the game waits for the server (view "Connecting"): StartConnect
+    /// shows it and EndConnect takes it away.
     /// </summary>
     class ConnectingFrame : GUIFrame
     {

@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The pet bag tab of the pet window (view "PetBag"); the pet window shows it and closes it through
-    /// PetBag_Close.
+    /// The pet bag tab of the pet window (view "PetBag"); the pet window shows it and closes it
+    /// through PetBag_Close.
     /// </summary>
     class PetBagFrame : GUIFrame
     {

@@ -3,7 +3,8 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The pet degrade tab of the pet window (view "PetDegrade"); the pet window shows and closes it.
+    /// The pet degrade tab of the pet window (view "PetDegrade"); the pet window shows and closes
+    /// it.
     /// </summary>
     class PetDegradeFrame : GUIFrame
     {

@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The popup to receive free stamina (view "ReceiveStamina"). Register sets Instance, so the caller
-    /// can call Show right after it.
+    /// The popup to receive free stamina (view "ReceiveStamina"). Register sets Instance, so the
+    /// caller can call Show right after it.
     /// </summary>
     class ReceiveStaminaFrame : GUIFrame
     {
