@@ -5,7 +5,7 @@ namespace Seed
     /// <summary>
     /// The fight values of one actor (PlayerObject.actorData).
     /// </summary>
-    public class ActorData
+    public class ActorInfo
     {
         public float HP = 0f;
         public int HPMAX = 0;
