@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The main button of the activity screen.
+/// </summary>
+public class MainBtnClick : MonoBehaviour
+{
+}

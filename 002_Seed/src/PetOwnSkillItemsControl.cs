@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the pet's own skill slots in the pet screen.
+/// </summary>
+public class PetOwnSkillItemsControl : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the daily task rows.
+/// </summary>
+public class TasksDailyControl : MonoBehaviour
+{
+}
