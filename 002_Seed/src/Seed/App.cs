@@ -29,11 +29,13 @@ namespace Seed
             Debuger.Log("App start");
             NetMsg.RegisterAll();
             NetClient.Instance.Connect(SysDef.GAME_SERVER_IP, SysDef.GAME_SERVER_IP_PORT);
+            game.sceneMgr.enterScene(new NpcSceneState("maincity", game.sceneMgr));
         }
 
         public void Update()
         {
             NetClient.Instance.Dispatch();
+            game.sceneMgr.Update();
             game.guiMgr.Update();
         }
 
