@@ -14,11 +14,18 @@ namespace Seed
 
         /// <summary>
         /// Opens the database file the settings name (DATABASE, relative to the persistent data
-        /// folder). A missing file is made from the schema Resources/static.sql.
+        /// folder). A missing file is made from the schema Resources/static.sql. Settings that
+        /// name no database leave the game without one.
         /// </summary>
         public void Open()
         {
-            string dbPath = Path.Combine(Application.persistentDataPath, SysDef.GetSetting("DATABASE"));
+            string dbName = SysDef.GetSetting("DATABASE");
+            if (string.IsNullOrEmpty(dbName))
+            {
+                Debuger.LogError("no DATABASE in the settings: the static tables are not opened");
+                return;
+            }
+            string dbPath = Path.Combine(Application.persistentDataPath, dbName);
             if (File.Exists(dbPath))
             {
                 staticDBA = new DbAccess(dbPath);
