@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using Mono.Data.Sqlite;
 using Seed;
@@ -24,9 +25,7 @@ namespace Game.Tests
 
         public StaticTablesFixture()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Game.sln")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            string root = TestHost.RepoRoot;
             dir = Path.Combine(Path.GetTempPath(), "seed-static-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             if (symlink(Path.Combine(root, "002_Seed", "Resources"), Path.Combine(dir, "Resources")) != 0)
@@ -34,6 +33,8 @@ namespace Game.Tests
 
             string cwd = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(dir);
+            // SysDef keeps the settings it read first; they are read again from this data folder.
+            typeof(SysDef).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             try
             {
                 App.Create();
