@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Result header. The title for the other outcome is hidden by zero scale.

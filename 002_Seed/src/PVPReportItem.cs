@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// One player row that fades in after delay seconds at circle alpha per second.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Protocol;
 
 /// <summary>
 /// One team's list of player rows with running kill totals and an outcome icon.

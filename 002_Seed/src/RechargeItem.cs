@@ -1,5 +1,5 @@
 using UnityEngine;
-using Seed =DG_Script._MyUGUI_.UISeed;
+using Seed;
 
 public class RechargeItem : MonoBehaviour
 {

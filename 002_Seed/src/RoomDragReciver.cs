@@ -1,5 +1,5 @@
 using UnityEngine;
-using Seed =DG_Script._MyUGUI_.UISeed;
+using Seed;
 
 /// <summary>
 /// Resets the room list state to 0 when a move tween reports completion.

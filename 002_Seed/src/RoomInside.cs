@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Seed =DG_Script._MyUGUI_.UISeed;
+using Seed;
 
 public class RoomInside : MonoBehaviour
 {

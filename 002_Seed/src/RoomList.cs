@@ -1,5 +1,5 @@
 using UnityEngine;
-using Seed =DG_Script._MyUGUI_.UISeed;
+using Seed;
 
 /// <summary>
 /// Holds two list pages plus currency and chat labels; Instance is set in Awake.
