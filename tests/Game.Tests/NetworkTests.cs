@@ -61,8 +61,9 @@ namespace Game.Tests
                 "GAME_SERVER_IP=127.0.0.1\nGAME_SERVER_IP_PORT=" + server.Port + "\n");
             Directory.SetCurrentDirectory(dataFolder);
             ForgetSettings();
-            App.Create();
-            App.Instance.Start();
+            UnityEngine.Engine.Quit();
+            Player.Program.Boot();
+            Player.Program.RunFrames(1);
             Assert.True(ClientNet.NetClient.Instance.IsConnected);
         }
 

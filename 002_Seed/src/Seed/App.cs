@@ -30,6 +30,8 @@ namespace Seed
             game.dataBaseMgr.Open();
             NetMsg.RegisterAll();
             NetClient.Instance.Connect(SysDef.GAME_SERVER_IP, SysDef.GAME_SERVER_IP_PORT);
+            // The log of an earlier run is uploaded to the game server once the game has started.
+            Main.Instance.BeginPostLog();
             game.sceneMgr.enterScene(new NpcSceneState("maincity", game.sceneMgr));
         }
 
