@@ -1,0 +1,10 @@
+namespace Seed
+{
+    /// <summary>
+    /// Whose equipment the equipment window opens on.
+    /// </summary>
+    public enum EquipRoleTypeE
+    {
+        Role,
+    }
+}
