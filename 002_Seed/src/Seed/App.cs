@@ -31,6 +31,7 @@ namespace Seed
 
         public void Update()
         {
+            game.timeMgr.Update();
         }
 
         public void FixedUpdate()
@@ -48,6 +49,7 @@ namespace Seed
         public void Pause(bool flag)
         {
             Debuger.Log("App pause " + flag);
+            game.timeMgr.Pause(flag);
         }
 
         public void Shutdown()
