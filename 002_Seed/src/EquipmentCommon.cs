@@ -1,19 +1,9 @@
+
 /// <summary>
-/// Shared equipment definitions.
+/// The same equipment definitions as proto.EquipmentCommon, reached without the package name by
+/// the global-namespace views. Deriving makes EquipmentCommon.EquipQuality_E the one enum of
+/// proto.EquipmentCommon.
 /// </summary>
-public class EquipmentCommon
+public class EquipmentCommon : proto.EquipmentCommon
 {
-    /// <summary>
-    /// Item quality as the item table holds it: 1 normal to 6 yellow, matching the box1..box6
-    /// frames.
-    /// </summary>
-    public enum EquipQuality_E
-    {
-        normal = 1,
-        green = 2,
-        blue = 3,
-        purple = 4,
-        orange = 5,
-        yellow = 6,
-    }
 }

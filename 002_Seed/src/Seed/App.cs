@@ -1,4 +1,5 @@
 using System;
+using ClientNet;
 using UnityEngine;
 
 namespace Seed
@@ -27,11 +28,17 @@ namespace Seed
         {
             Debuger.Log("App start");
             game.dataBaseMgr.Open();
+            NetMsg.RegisterAll();
+            NetClient.Instance.Connect(SysDef.GAME_SERVER_IP, SysDef.GAME_SERVER_IP_PORT);
+            game.sceneMgr.enterScene(new NpcSceneState("maincity", game.sceneMgr));
         }
 
         public void Update()
         {
+            NetClient.Instance.Dispatch();
             game.timeMgr.Update();
+            game.sceneMgr.Update();
+            game.guiMgr.Update();
         }
 
         public void FixedUpdate()
@@ -55,6 +62,7 @@ namespace Seed
         public void Shutdown()
         {
             Debuger.Log("App shutdown");
+            NetClient.Instance.Close();
             Log.Instance.UnRegisterLog();
         }
     }

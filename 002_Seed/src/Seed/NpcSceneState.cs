@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+namespace Seed
+{
+    /// <summary>
+    /// The main city: its Start shows the city's function frame.
+    /// </summary>
+    public class NpcSceneState : SceneState
+    {
+        /// <summary>
+        /// The city map the player is in.
+        /// </summary>
+        public int MapId = 0;
+
+        public NpcSceneState(string name, SceneMgr mgr)
+            : base(name, mgr)
+        {
+        }
+
+        public override void Start()
+        {
+            base.Start();
+            // TODO(build): MainCityFuncFrame.cs is still in Game.csproj's Compile Remove list; once
+            // it is in the build these two lines show the city's function frame:
+            // MainCityFuncFrame.Register();
+            // App.game.guiMgr.ShowFrame("MainCityFunc", false);
+        }
+    }
+}
