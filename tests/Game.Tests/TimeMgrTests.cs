@@ -3,15 +3,13 @@ using System.Threading;
 using Seed;
 using Xunit;
 
-// The tests share App.game, which each test class makes again with App.Create().
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Game.Tests
 {
     /// <summary>
     /// The clock's rules, through App.game.timeMgr as the game uses it: App.Update drives the
     /// triggers and App.Pause(false) hands the paused time to its listeners.
     /// </summary>
+    [Collection("App")]
     public class TimeMgrTests
     {
         private readonly TimeMgr timeMgr;
