@@ -118,6 +118,14 @@ namespace Seed
             return res != null ? res.icon : string.Empty;
         }
 
+        /// <summary>
+        /// The icon of what a cost or reward is paid in, e.g. crystal or blue diamonds.
+        /// </summary>
+        public static string ItemTypeIcon(lib.ItemType type, int id)
+        {
+            return GetPackageResIconName((int)type, id);
+        }
+
         public static string GetPackageResName(int type)
         {
             return GetPackageResName(type, 0);
