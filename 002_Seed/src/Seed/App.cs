@@ -38,6 +38,7 @@ namespace Seed
         public void Update()
         {
             NetClient.Instance.Dispatch();
+            game.timeMgr.Update();
             game.sceneMgr.Update();
             game.guiMgr.Update();
         }
@@ -57,6 +58,7 @@ namespace Seed
         public void Pause(bool flag)
         {
             Debuger.Log("App pause " + flag);
+            game.timeMgr.Pause(flag);
         }
 
         public void Shutdown()
