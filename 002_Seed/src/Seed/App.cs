@@ -1,4 +1,5 @@
 using System;
+using ClientNet;
 using UnityEngine;
 
 namespace Seed
@@ -26,10 +27,19 @@ namespace Seed
         public void Start()
         {
             Debuger.Log("App start");
+            game.dataBaseMgr.Open();
+            NetMsg.RegisterAll();
+            NetClient.Instance.Connect(SysDef.GAME_SERVER_IP, SysDef.GAME_SERVER_IP_PORT);
+            // The log of an earlier run is uploaded to the game server once the game has started.
+            Main.Instance.BeginPostLog();
+            game.sceneMgr.enterScene(new NpcSceneState("maincity", game.sceneMgr));
         }
 
         public void Update()
         {
+            NetClient.Instance.Dispatch();
+            game.sceneMgr.Update();
+            game.guiMgr.Update();
         }
 
         public void FixedUpdate()
@@ -52,6 +62,7 @@ namespace Seed
         public void Shutdown()
         {
             Debuger.Log("App shutdown");
+            NetClient.Instance.Close();
             Log.Instance.UnRegisterLog();
         }
     }
