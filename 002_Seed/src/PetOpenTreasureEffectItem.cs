@@ -82,4 +82,13 @@ public class PetOpenTreasureEffectItem : MonoBehaviour
     {
         petRes.localScale = enable ? Vector3.one : Vector3.zero;
     }
+
+    /// <summary>
+    /// The target of iTween's oncomplete, which passes no argument, so the slot forwards its own
+    /// index to the reveal.
+    /// </summary>
+    public void OnMoveComplete()
+    {
+        PetOpenTreasureEffect.Instance.OnMoveComplete(ItemIndex);
+    }
 }

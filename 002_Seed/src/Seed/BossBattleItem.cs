@@ -16,12 +16,33 @@ namespace Seed
         public Transform[] effect;
 
         /// <summary>
-        /// Sets the quality frame. The sprite for each quality comes from the equipment quality
-        /// enum (EquipmentCommon.EquipQuality_E), which is not in the build yet, so the frame is
-        /// left as it is for now.
+        /// Maps an equipment quality to its frame; unknown values fall back to the normal frame.
         /// </summary>
         public void SetQuality(int quality)
         {
+            string bgname = "box1_bg";
+            switch ((EquipmentCommon.EquipQuality_E)quality)
+            {
+                case EquipmentCommon.EquipQuality_E.normal:
+                    bgname = "box1_bg";
+                    break;
+                case EquipmentCommon.EquipQuality_E.green:
+                    bgname = "box2_bg";
+                    break;
+                case EquipmentCommon.EquipQuality_E.blue:
+                    bgname = "box3_bg";
+                    break;
+                case EquipmentCommon.EquipQuality_E.purple:
+                    bgname = "box4_bg";
+                    break;
+                case EquipmentCommon.EquipQuality_E.orange:
+                    bgname = "box5_bg";
+                    break;
+                case EquipmentCommon.EquipQuality_E.yellow:
+                    bgname = "box6_bg";
+                    break;
+            }
+            bg.spriteName = bgname;
         }
 
         /// <summary>
