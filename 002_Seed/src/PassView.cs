@@ -9,6 +9,8 @@ public class Pass : MonoBehaviour
     public static Pass Instance = null;
 
     public UIPanelController mapPanelCol;
+    public PassMapItem curPassItem;
+    public PassMapItem curBoxItem;
 
     void Awake()
     {

@@ -147,6 +147,12 @@ namespace Seed
             PetSoul = 5, 
         }
 
+        // Item big types compared with BagInfo.bigtype; 4 is the pet scroll ("book").
+        public class BigType
+        {
+            public const int BAG_BOOK = 4;
+        }
+
         class ItemCompare : IComparer
         {
 			public List<int> guideItems = new List<int>();
