@@ -91,7 +91,7 @@ namespace Game.Tests
             DateTime end = DateTime.Now.AddSeconds(5);
             while (DateTime.Now < end)
             {
-                App.Instance.Update();
+                Player.Program.RunFrames(1);
                 if (condition())
                     return true;
                 Thread.Sleep(10);

@@ -33,6 +33,13 @@ namespace Game.Tests
 
             Assert.IsType<NpcSceneState>(App.game.sceneMgr.State);
             Assert.Contains("Log: load scene maincity", TestHost.Logged);
+            Assert.NotNull(MainCityFunc.Instance);
+
+            Player.Program.Click(UnityEngine.GameObject.Find("MainCityFunc/menu/rank"), null);
+            Player.Program.RunFrames(2);
+
+            Assert.IsType<RankSceneState>(App.game.sceneMgr.State);
+            Assert.NotNull(App.game.guiMgr.getFrame("RankingUI"));
         }
 
         [Fact]

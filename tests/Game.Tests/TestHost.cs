@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using Mono.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
@@ -30,10 +31,25 @@ namespace Game.Tests
         {
             Engine.Quit();
             Directory.SetCurrentDirectory(Path.Combine(RepoRoot, "002_Seed"));
+            MakeDatabase("INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'fte_task_arrow', 'int', '10');");
             Logged.Clear();
             Application.logMessageReceived -= Record;
             Application.logMessageReceived += Record;
             Player.Program.Boot();
+        }
+
+        /// <summary>
+        /// The content the main city reads at its start, in a database made anew from the schema.
+        /// </summary>
+        static void MakeDatabase(string rows)
+        {
+            File.Delete("static.db");
+            using (SqliteConnection db = new SqliteConnection("URI=file:static.db"))
+            {
+                db.Open();
+                using (SqliteCommand command = new SqliteCommand(File.ReadAllText("Resources/static.sql") + rows, db))
+                    command.ExecuteNonQuery();
+            }
         }
 
         static void Record(string condition, string stackTrace, LogType type)

@@ -21,10 +21,8 @@ namespace Seed
         public override void Start()
         {
             base.Start();
-            // TODO(build): MainCityFuncFrame.cs is still in Game.csproj's Compile Remove list; once
-            // it is in the build these two lines show the city's function frame:
-            // MainCityFuncFrame.Register();
-            // App.game.guiMgr.ShowFrame("MainCityFunc", false);
+            MainCityFuncFrame.Register();
+            App.game.guiMgr.ShowFrame("MainCityFunc", false);
         }
     }
 }
