@@ -30,29 +30,9 @@ namespace ranking
             [ProtoMember(5)]
             public int wing_id;
             [ProtoMember(6)]
-            public EquipmentInfo equipment;
+            public profile.ProfileInfoResponse.EquipmentInfo equipment;
             [ProtoMember(7)]
             public List<int> fashions = new List<int>();
-        }
-
-        /// <summary>
-        /// The item id worn in each equipment slot.
-        /// </summary>
-        [ProtoContract]
-        public class EquipmentInfo
-        {
-            [ProtoMember(1)]
-            public int head;
-            [ProtoMember(2)]
-            public int chest;
-            [ProtoMember(3)]
-            public int ring;
-            [ProtoMember(4)]
-            public int shoes;
-            [ProtoMember(5)]
-            public int necklace;
-            [ProtoMember(6)]
-            public int weapon;
         }
     }
 }
