@@ -59,8 +59,7 @@ namespace Game.Tests
         {
             // The link is removed by itself, never followed into the repo's folder.
             unlink(Path.Combine(dir, "Resources"));
-            File.Delete(DbPath);
-            Directory.Delete(dir);
+            Directory.Delete(dir, true);
         }
 
         private void Insert(string table, params object[] values)

@@ -1,6 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using Mono.Data.Sqlite;
+using ProtoBuf;
+using proto.cmd;
 using UnityEngine;
 using Xunit;
 
@@ -9,29 +14,54 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Starts the program as the Player does, from the data folder 002_Seed, and records what the
-    /// engine logs.
+    /// Starts the program as the Player does, from the data folder 002_Seed, with a game server
+    /// stand-in that answers from the reply lines a test gives, and records what the engine logs
+    /// and what the server receives.
     /// </summary>
     public static class TestHost
     {
         public static readonly List<string> Logged = new List<string>();
+        static readonly StringWriter serverLog = new StringWriter();
+        static GameServer.Server server;
+
+        /// <summary>
+        /// Where the server stand-in keeps the log uploads of this start.
+        /// </summary>
+        public static string UploadFolder;
+
+        public static int ServerPort
+        {
+            get { return server.Port; }
+        }
 
         public static string RepoRoot
         {
             get
             {
-                string dir = System.AppDomain.CurrentDomain.BaseDirectory;
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
                 while (!File.Exists(Path.Combine(dir, "Game.sln")))
                     dir = Path.GetDirectoryName(dir);
                 return dir;
             }
         }
 
-        public static void Start()
+        /// <summary>
+        /// Starts the game on a database made anew with the rows given (SQL) beside the content
+        /// the main city reads, and a server stand-in answering with the reply lines given.
+        /// </summary>
+        public static void Start(string rows = "", params string[] replyLines)
         {
             Engine.Quit();
+            if (server != null)
+                server.Stop();
             Directory.SetCurrentDirectory(Path.Combine(RepoRoot, "002_Seed"));
-            MakeDatabase("INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'fte_task_arrow', 'int', '10');");
+            MakeDatabase("INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'fte_task_arrow', 'int', '10');" + rows);
+            lock (serverLog)
+                serverLog.GetStringBuilder().Clear();
+            UploadFolder = Path.Combine(Path.GetTempPath(), "uploads-" + Guid.NewGuid().ToString("N"));
+            server = new GameServer.Server(GameServer.ReplyFile.Parse(replyLines), UploadFolder, TextWriter.Synchronized(serverLog));
+            server.Start(0);
+            PointSettingsAtServer(server.Port);
             Logged.Clear();
             Application.logMessageReceived -= Record;
             Application.logMessageReceived += Record;
@@ -39,8 +69,60 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The content the main city reads at its start, in a database made anew from the schema.
+        /// A reply-file line: the server answers the request with this message.
         /// </summary>
+        public static string Reply<T>(Cmd request, Cmd reply, T message)
+        {
+            MemoryStream ms = new MemoryStream();
+            Serializer.Serialize(ms, message);
+            return (int)request + " " + (int)reply + " " + Convert.ToBase64String(ms.ToArray());
+        }
+
+        /// <summary>
+        /// The last request of that command the server received, running frames while waiting;
+        /// null when none arrives.
+        /// </summary>
+        public static T Request<T>(Cmd cmd) where T : class
+        {
+            string prefix = "request " + (int)cmd + " ";
+            string body = null;
+            RunFramesUntil(() =>
+            {
+                string text;
+                lock (serverLog)
+                    text = serverLog.ToString();
+                foreach (string line in text.Split('\n'))
+                    if (line.StartsWith(prefix))
+                        body = line.Substring(prefix.Length).Trim();
+                return body != null;
+            });
+            return body == null ? null : Serializer.Deserialize<T>(new MemoryStream(Convert.FromBase64String(body)));
+        }
+
+        /// <summary>
+        /// Runs game frames until the condition holds, for 3 s at most.
+        /// </summary>
+        public static bool RunFramesUntil(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end)
+            {
+                Player.Program.RunFrames(1);
+                if (condition())
+                    return true;
+                Thread.Sleep(5);
+            }
+            return false;
+        }
+
+        static void PointSettingsAtServer(int port)
+        {
+            FieldInfo field = typeof(SysDef).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static);
+            field.SetValue(null, null);
+            SysDef.GetSetting("GAME_SERVER_IP");
+            ((Dictionary<string, string>)field.GetValue(null))["GAME_SERVER_IP_PORT"] = port.ToString();
+        }
+
         static void MakeDatabase(string rows)
         {
             File.Delete("static.db");
