@@ -15,7 +15,7 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.Activities_ActiveCodeReply, OnActiveCodeReply);
         }
 
         /// <summary>
@@ -40,6 +40,23 @@ namespace Seed
         public static void SendFindSign()
         {
             NetClient.Instance.Send(Cmd.Activities_FindSign, new core.Empty());
+        }
+
+        /// <summary>
+        /// The code was redeemed: its items go to the bag (which queues their gain notices) and
+        /// the code popup closes.
+        /// </summary>
+        private static void OnActiveCodeReply(byte[] body)
+        {
+            proto.activities.ActiveCodeResponse msg = NetClient.Parse<proto.activities.ActiveCodeResponse>(body);
+            for (int i = 0; i < msg.rewards.Count; i++)
+            {
+                BagMgr.Instance.AddItem(msg.rewards[i].item_id, msg.rewards[i].num);
+            }
+            if (ActiveCodeFrame.Instance != null)
+            {
+                App.game.guiMgr.sendEvnet("ActiveCode_Close", null);
+            }
         }
     }
 }
