@@ -19,6 +19,7 @@ namespace Seed
             NetClient.Instance.Register(Cmd.Profile_AttributeReply, OnAttributeReply);
             NetClient.Instance.Register(Cmd.Profile_BattleScoreReply, OnBattleScoreReply);
             NetClient.Instance.Register(Cmd.Profile_MenuInfoReply, OnMenuInfoReply);
+            NetClient.Instance.Register(Cmd.Profile_FindVipReply, OnFindVipReply);
         }
 
         public static profile.ProfileInfoResponse lastProfileInfo = null;
@@ -111,6 +112,24 @@ namespace Seed
         {
             profile.MenuInfoResponse msg = NetClient.Parse<profile.MenuInfoResponse>(body);
             ResponseMenuInfo(msg);
+        }
+
+        /// <summary>
+        /// Keeps the vip level; when the event window asked (the growth fund's vip check), tells it
+        /// how much vip experience the fund's vip level still needs (s_vip_info.value of that level).
+        /// </summary>
+        private static void OnFindVipReply(byte[] body)
+        {
+            profile.FindVipResponse msg = NetClient.Parse<profile.FindVipResponse>(body);
+            App.game.localUserData.Vip = msg.vip;
+            if (ActivityFrame.Instance != null && ActivityFrame.Instance.isFindVip)
+            {
+                ActivityFrame.Instance.isFindVip = false;
+                int vipNeed = int.Parse(SysDef.GetConfig("activity_fund_require_vip"));
+                s_vip_info.s_vip_info_data vip = s_vip_info.GetDataById(vipNeed);
+                int needExp = vip != null ? Math.Max(0, vip.value - msg.vip_exp) : 0;
+                ActivityFrame.Instance.ShowGrowthFundPopVIPChecked(needExp, msg.vip >= vipNeed);
+            }
         }
     }
 }

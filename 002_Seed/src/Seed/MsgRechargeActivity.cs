@@ -48,7 +48,14 @@ namespace Seed
         {
             gift.ActivityShowResponse msg = NetClient.Parse<gift.ActivityShowResponse>(body);
             lastActivityShow = msg;
-            // Frames: ActivityFrame.Instance.SetUIInfo(msg) here.
+            // The first reply opens the event window; later ones (a tab, a payment sync, the end of
+            // the online-award countdown) refresh it.
+            if (ActivityFrame.Instance == null)
+            {
+                ActivityFrame.Register();
+                App.game.guiMgr.ShowFrame("Activity", false);
+            }
+            ActivityFrame.Instance.SetUIInfo(msg);
         }
     }
 }

@@ -102,6 +102,7 @@ namespace proto.cmd
         Profile_BattleScore = 3003,
         Profile_MenuInfo = 3004,
         Profile_ProfileInfo = 3005,
+        Profile_FindVipReply = 3051,
         Profile_AttributeReply = 3052,
         Profile_BattleScoreReply = 3053,
         Profile_MenuInfoReply = 3054,
