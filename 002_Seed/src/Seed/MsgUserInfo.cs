@@ -15,7 +15,8 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.UserInfo_WearReply, OnWearReply);
+            NetClient.Instance.Register(Cmd.UserInfo_ItemSync, OnItemSync);
         }
 
         /// <summary>
@@ -64,6 +65,43 @@ namespace Seed
         public static void WearFashion(int fashionId)
         {
             NetClient.Instance.Send(Cmd.UserInfo_WearFashion, new proto.userinfo.WearFashionRequest() { fashion_id = fashionId });
+        }
+
+        /// <summary>
+        /// An item is worn: the bag, when open, takes it as the slot's item, and a wear from the main
+        /// city's tip is written to the worn slots.
+        /// </summary>
+        private static void OnWearReply(byte[] body)
+        {
+            proto.userinfo.WearResponse msg = NetClient.Parse<proto.userinfo.WearResponse>(body);
+            if (BagFrame.Instance != null)
+            {
+                s_item_info.s_item_info_data itemInfo = s_item_info.GetDataById(msg.item_id);
+                ModulBagMgr.Instance.SetItemIdByType(itemInfo.bigtype, itemInfo.smalltype, msg.item_id);
+            }
+            BagMgr.Instance.UpdateEquip();
+            BagMgr.Instance.bEquipTip = false;
+        }
+
+        /// <summary>
+        /// The bag changed: each item goes to the bag (which tells its listeners and shows the gain),
+        /// then each gained item is checked for a better piece of equipment to suggest.
+        /// </summary>
+        private static void OnItemSync(byte[] body)
+        {
+            proto.userinfo.ItemSync msg = NetClient.Parse<proto.userinfo.ItemSync>(body);
+            Debuger.Log("item sync, source " + msg.source);
+            for (int i = 0; i < msg.items.Count; i++)
+            {
+                BagMgr.Instance.AddItem(msg.items[i].item_id, msg.items[i].num);
+            }
+            for (int i = 0; i < msg.items.Count; i++)
+            {
+                if (msg.items[i].num > 0)
+                {
+                    BagMgr.Instance.CompareRoleEquipById(msg.items[i].item_id);
+                }
+            }
         }
     }
 }

@@ -154,6 +154,8 @@ namespace proto.cmd
         UserInfo_Wear = 4004,
         UserInfo_UnWearFashion = 4005,
         UserInfo_WearFashion = 4006,
+        UserInfo_WearReply = 4054,
+        UserInfo_ItemSync = 4099,
 
         // MsgWanted
         Wanted_WantedListInfo = 4101,
