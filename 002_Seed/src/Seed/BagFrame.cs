@@ -3,8 +3,11 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The player's bag (view "Bag"); the caller shows it. The home land shows it with only its
-    /// seeds.
+    /// The player's bag (view "Bag"); the caller shows it. At its start the bag is sorted (guide
+    /// items first) and split into the tabs of s_bag_table_info by ModulBagMgr, the first tab
+    /// shown; a tab's button (Bag_Tap, Tag = the tab's id) shows that tab's items. Closed, it drops
+    /// the tabs and looks through the bag again for better equipment to suggest, which is not done
+    /// while it is open. The home land shows it with only its seeds.
     /// </summary>
     class BagFrame : GUIFrame
     {
@@ -24,6 +27,7 @@ namespace Seed
         {
             Instance = this;
             App.game.guiMgr.RegisterEvent("Bag_Close", Bag_Close);
+            App.game.guiMgr.RegisterEvent("Bag_Tap", Bag_Tap);
             App.game.guiMgr.RegisterCloseEvent("Bag", Bag_Close);
         }
 
@@ -31,13 +35,28 @@ namespace Seed
         {
             Instance = null;
             App.game.guiMgr.UnRegisterEvent("Bag_Close");
+            App.game.guiMgr.UnRegisterEvent("Bag_Tap");
             App.game.guiMgr.UnRegisterCloseEvent("Bag");
+            ModulBagMgr.DestoryModulBagMgr();
+        }
+
+        public override void Start()
+        {
+            base.Start();
+            BagMgr.Instance.SortItem();
+            ModulBagMgr.Instance.ResetCurBagItems(1);
         }
 
         public void Bag_Close(string msg)
         {
             App.game.guiMgr.CloseFrame("Bag");
             UnRegister();
+            BagMgr.Instance.CompareRoleEquip();
+        }
+
+        private void Bag_Tap(string msg)
+        {
+            ModulBagMgr.Instance.ResetCurBagItems(int.Parse(msg));
         }
 
         /// <summary>
