@@ -13,6 +13,10 @@ namespace Seed
 
         public GameObject menu;
         public GameObject area4;
+        /// <summary>
+        /// The better-equipment tip, made from the EquipTip view the first time one is shown.
+        /// </summary>
+        [System.NonSerialized]
         public GameObject equiptip;
 
         public Transform Arrow;
