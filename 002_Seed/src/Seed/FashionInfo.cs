@@ -13,10 +13,10 @@ namespace Seed
         public int state;
         /// <summary>1 while its row shows the rental options.</summary>
         public int uistate;
-        /// <summary>Which rental option is chosen: 1 the first, 2 the second.</summary>
-        public int daystate;
-        /// <summary>Seconds it is still owned.</summary>
-        public int leave_time;
+        /// <summary>Which rental option is chosen: 1 the first (the row starts on it), 2 the second.</summary>
+        public int daystate = 1;
+        /// <summary>Seconds it is still owned: 0 expired, -1 never bought or no limit.</summary>
+        public int leave_time = -1;
 
         public int day;
         public int count;

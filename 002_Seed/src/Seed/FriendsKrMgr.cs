@@ -23,8 +23,7 @@ namespace Seed
         /// </summary>
         public void SendAddFriend(long roleId)
         {
-            // TODO(net): MsgFriends.SendAddFriend
-            Debuger.Log("add friend " + roleId);
+            MsgFriends.SendAddFriend(roleId);
         }
     }
 }

@@ -19,6 +19,14 @@ namespace Seed
         }
 
         /// <summary>
+        /// Asks to add a player as a friend.
+        /// </summary>
+        public static void SendAddFriend(long roleId)
+        {
+            NetClient.Instance.Send(Cmd.Friends_AddFriend, new proto.friends.AddFriendRequest() { role_id = roleId });
+        }
+
+        /// <summary>
         /// Removes a friend.
         /// </summary>
         public static void SendDeleteFriend(long roleId)

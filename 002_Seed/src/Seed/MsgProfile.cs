@@ -91,21 +91,31 @@ namespace Seed
         {
             profile.ProfileInfoResponse msg = NetClient.Parse<profile.ProfileInfoResponse>(body);
             lastProfileInfo = msg;
-            // Frames: ProfileFrame.Instance.initProfile(msg) here.
+            // The profile opens on the reply, for one's own (main city "fashion") or another
+            // player's (a podium model tapped in the ranking scene); an open one is filled again.
+            ProfileFrame.Register();
+            App.game.guiMgr.ShowFrame("Profile", false);
+            ProfileFrame.Instance.initProfile(msg);
         }
 
         private static void OnAttributeReply(byte[] body)
         {
             profile.AttributeResponse msg = NetClient.Parse<profile.AttributeResponse>(body);
             lastAttribute = msg;
-            // Frames: ProfileFrame.Instance.initAttribute(msg) here.
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.initAttribute(msg);
+            }
         }
 
         private static void OnBattleScoreReply(byte[] body)
         {
             profile.BattleScoreResponse msg = NetClient.Parse<profile.BattleScoreResponse>(body);
             lastBattleScore = msg;
-            // Frames: ProfileFrame.Instance.initBattleScore(msg) here.
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.initBattleScore(msg);
+            }
         }
 
         private static void OnMenuInfoReply(byte[] body)

@@ -16,6 +16,8 @@ namespace Seed
         public static void Register()
         {
             NetClient.Instance.Register(Cmd.Title_ListReply, OnListReply);
+            NetClient.Instance.Register(Cmd.Title_EnableReply, OnEnableReply);
+            NetClient.Instance.Register(Cmd.Title_DisableReply, OnDisableReply);
         }
 
         public static title.ListResponse lastList = null;
@@ -48,7 +50,32 @@ namespace Seed
         {
             title.ListResponse msg = NetClient.Parse<title.ListResponse>(body);
             lastList = msg;
-            // Frames: ProfileFrame.Instance.ShowMyTitle(msg) here.
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.ShowMyTitle(msg);
+            }
+        }
+
+        /// <summary>
+        /// The title asked for is worn: the profile shows it as the one in use.
+        /// </summary>
+        private static void OnEnableReply(byte[] body)
+        {
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.myTitleState(true);
+            }
+        }
+
+        /// <summary>
+        /// The title is taken off: the profile and the player show none.
+        /// </summary>
+        private static void OnDisableReply(byte[] body)
+        {
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.myTitleState(false);
+            }
         }
     }
 }

@@ -15,7 +15,11 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.UserInfo_FindPackageFashionReply, OnFindPackageFashionReply);
+            NetClient.Instance.Register(Cmd.UserInfo_BuyFashionReply, OnBuyFashionReply);
+            NetClient.Instance.Register(Cmd.UserInfo_FashionExtendTimeReply, OnFashionExtendTimeReply);
+            NetClient.Instance.Register(Cmd.UserInfo_WearFashionReply, OnWearFashionReply);
+            NetClient.Instance.Register(Cmd.UserInfo_UnWearFashionReply, OnUnWearFashionReply);
         }
 
         /// <summary>
@@ -64,6 +68,141 @@ namespace Seed
         public static void WearFashion(int fashionId)
         {
             NetClient.Instance.Send(Cmd.UserInfo_WearFashion, new proto.userinfo.WearFashionRequest() { fashion_id = fashionId });
+        }
+
+        /// <summary>
+        /// The fashions the player has: each is kept in FashionMgr with its state and time left,
+        /// then the open profile builds its fashion lists once.
+        /// </summary>
+        private static void OnFindPackageFashionReply(byte[] body)
+        {
+            proto.userinfo.FindPackageFashionResponse msg = NetClient.Parse<proto.userinfo.FindPackageFashionResponse>(body);
+            for (int i = 0; i < msg.list.Count; i++)
+            {
+                FashionInfo info = FashionMgr.Instance.GetFashionById(msg.list[i].fashion_id);
+                if (info == null)
+                {
+                    info = new FashionInfo();
+                    info.fashionid = msg.list[i].fashion_id;
+                    FashionMgr.Instance.AddFashion(info);
+                }
+                info.state = msg.list[i].state;
+                info.leave_time = msg.list[i].leave_time;
+            }
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.bFashion = true;
+                ProfileFrame.Instance.UpdateFashions();
+            }
+        }
+
+        /// <summary>
+        /// The fashion bought (FashionMgr.CurFashionID) is owned for the time chosen; its row goes
+        /// back from the time choice to the fashion.
+        /// </summary>
+        private static void OnBuyFashionReply(byte[] body)
+        {
+            FashionInfo info = FashionMgr.Instance.GetFashionById(FashionMgr.Instance.CurFashionID);
+            if (info == null)
+            {
+                return;
+            }
+            if (info.leave_time < 0)
+            {
+                info.leave_time = 0;
+            }
+            info.state = 1;
+            info.uistate = 0;
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.UpdateTime(info);
+                ProfileFrame.Instance.UpdateFashionState(info);
+                ProfileFrame.Instance.UpdateFashionUIState(info);
+            }
+        }
+
+        /// <summary>
+        /// The fashion renewed (FashionMgr.CurFashionID) is owned again, for the time chosen more.
+        /// </summary>
+        private static void OnFashionExtendTimeReply(byte[] body)
+        {
+            FashionInfo info = FashionMgr.Instance.GetFashionById(FashionMgr.Instance.CurFashionID);
+            if (info == null)
+            {
+                return;
+            }
+            if (info.state == 0)
+            {
+                info.state = 1;
+            }
+            info.uistate = 0;
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.UpdateTime(info);
+                ProfileFrame.Instance.UpdateFashionState(info);
+                ProfileFrame.Instance.UpdateFashionUIState(info);
+            }
+        }
+
+        /// <summary>
+        /// The fashion (FashionMgr.CurFashionID) is worn in place of the one of its kind worn
+        /// before (1 weapon, 2 costume).
+        /// </summary>
+        private static void OnWearFashionReply(byte[] body)
+        {
+            FashionInfo info = FashionMgr.Instance.GetFashionById(FashionMgr.Instance.CurFashionID);
+            if (info == null)
+            {
+                return;
+            }
+            int worn = info.type == 1 ? App.game.localUserData.fashionWeapon : App.game.localUserData.fashionChest;
+            FashionInfo old = FashionMgr.Instance.GetFashionById(worn);
+            if (old != null && old != info)
+            {
+                old.state = 1;
+                if (ProfileFrame.Instance != null)
+                {
+                    ProfileFrame.Instance.UpdateFashionState(old);
+                }
+            }
+            info.state = 2;
+            if (info.type == 1)
+            {
+                App.game.localUserData.fashionWeapon = info.fashionid;
+            }
+            else
+            {
+                App.game.localUserData.fashionChest = info.fashionid;
+            }
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.UpdateFashionState(info);
+            }
+        }
+
+        /// <summary>
+        /// The fashion (FashionMgr.CurFashionID) is taken off and stays owned.
+        /// </summary>
+        private static void OnUnWearFashionReply(byte[] body)
+        {
+            FashionInfo info = FashionMgr.Instance.GetFashionById(FashionMgr.Instance.CurFashionID);
+            if (info == null)
+            {
+                return;
+            }
+            info.state = 1;
+            if (info.type == 1)
+            {
+                App.game.localUserData.fashionWeapon = -1;
+            }
+            else
+            {
+                App.game.localUserData.fashionChest = -1;
+            }
+            if (ProfileFrame.Instance != null)
+            {
+                ProfileFrame.Instance.UpdateFashionState(info);
+            }
         }
     }
 }

@@ -41,6 +41,7 @@ namespace proto.cmd
 
         // MsgFriends
         Friends_DeleteFriend = 1801,
+        Friends_AddFriend = 1802,
 
         // MsgGift
         Gift_ActivityIntegral = 1901,
@@ -129,6 +130,8 @@ namespace proto.cmd
         Title_Disable = 3401,
         Title_Enable = 3402,
         Title_List = 3403,
+        Title_DisableReply = 3451,
+        Title_EnableReply = 3452,
         Title_ListReply = 3453,
 
         // MsgSamsara
@@ -138,6 +141,7 @@ namespace proto.cmd
         // MsgScene
         Scene_LeaveCity = 3601,
         Scene_LoadingSceneSuccess = 3602,
+        Scene_LeaveCityReply = 3651,
 
         // MsgShop
         Shop_FindShopLab = 3701,
@@ -156,6 +160,11 @@ namespace proto.cmd
         UserInfo_Wear = 4004,
         UserInfo_UnWearFashion = 4005,
         UserInfo_WearFashion = 4006,
+        UserInfo_BuyFashionReply = 4051,
+        UserInfo_FashionExtendTimeReply = 4052,
+        UserInfo_FindPackageFashionReply = 4053,
+        UserInfo_UnWearFashionReply = 4055,
+        UserInfo_WearFashionReply = 4056,
 
         // MsgWanted
         Wanted_WantedListInfo = 4101,
