@@ -15,7 +15,7 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.Scene_LeaveCityReply, OnLeaveCityReply);
         }
 
         /// <summary>
@@ -24,6 +24,25 @@ namespace Seed
         public static void SendLeaveCity()
         {
             NetClient.Instance.Send(Cmd.Scene_LeaveCity, new core.Empty());
+        }
+
+        /// <summary>
+        /// The city is left for the ranking scene (main city "rank"): the reply holds the
+        /// leaderboard's players, who stand on the podium and fill the list.
+        /// </summary>
+        private static void OnLeaveCityReply(byte[] body)
+        {
+            ranking.RankingModelResponse msg = NetClient.Parse<ranking.RankingModelResponse>(body);
+            RankSceneState state = App.game.sceneMgr.State as RankSceneState;
+            if (state == null)
+            {
+                return;
+            }
+            state.InitData(msg);
+            if (RankingUIFrame.Instance != null)
+            {
+                RankingUIFrame.Instance.ShowRanking(msg);
+            }
         }
 
         /// <summary>

@@ -1,11 +1,13 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Seed
 {
     /// <summary>
     /// The leaderboards of the ranking scene (view "RankingUI"). nowType is the leaderboard shown;
-    /// the scene gives each ranked player the title of that leaderboard. Closing it goes back to
-    /// the city map the player left for the ranking.
+    /// the scene gives each ranked player the title of that leaderboard, and the list (Ranking)
+    /// shows one row a ranked player. Closing it goes back to the city map the player left for
+    /// the ranking.
     /// </summary>
     class RankingUIFrame : GUIFrame
     {
@@ -38,6 +40,28 @@ namespace Seed
             Instance = null;
             App.game.guiMgr.UnRegisterEvent("RankingUI_Close");
             App.game.guiMgr.UnRegisterCloseEvent("RankingUI");
+        }
+
+        /// <summary>
+        /// Shows the leaderboard's players in rank order, one row each: rank, name and the value
+        /// ranked by; the local player's row is marked.
+        /// </summary>
+        public void ShowRanking(ranking.RankingModelResponse dataMsg)
+        {
+            Dictionary<int, RankingUIInfo.RankInfo> infoDic = new Dictionary<int, RankingUIInfo.RankInfo>();
+            for (int i = 0; i < dataMsg.list.Count; i++)
+            {
+                RankingUIInfo.RankInfo info = new RankingUIInfo.RankInfo();
+                info.uiId = i;
+                info.isBase = true;
+                info.level = i + 1;
+                info.isMine = dataMsg.list[i].role_id == App.game.localUserData.UserID;
+                info.nickName = dataMsg.list[i].nickname;
+                info.value1 = dataMsg.list[i].value.ToString();
+                info.value2 = string.Empty;
+                infoDic.Add(i, info);
+            }
+            Ranking.instance.SetUI(infoDic, (int)nowType - 1, App.game.multiLangMgr.GetText("ranking_" + nowType.ToString().ToLower()), string.Empty);
         }
 
         private void RankingUI_Close(string msg)
