@@ -5,7 +5,8 @@ namespace Seed
 {
     /// <summary>
     /// The chat window (view "Chat"). It keeps the roles whose private chats came in and are not
-    /// read yet, and the role of the private chat that is open (-1 for none).
+    /// read yet, the role of the private chat that is open (-1 for none) and the lines of each
+    /// private chat.
     /// </summary>
     class ChatFrame : GUIFrame
     {
@@ -14,6 +15,11 @@ namespace Seed
         public static int curPrivateRoleId = -1;
 
         private static List<long> newPrivateChatList = new List<long>();
+
+        /// <summary>
+        /// The lines of each private chat, by the other role's id, oldest first.
+        /// </summary>
+        public static Dictionary<long, List<string>> privateChats = new Dictionary<long, List<string>>();
 
         public static void Register(bool isShow = false)
         {
@@ -67,20 +73,32 @@ namespace Seed
         }
 
         /// <summary>
-        /// Opens the private chat with roleId, which is then no longer unread.
+        /// Opens the private chat window (PrivateChatFrame) with roleId, whose chat is then no
+        /// longer unread.
         /// </summary>
         public static void ShowPrivateChat(long roleId)
         {
             curPrivateRoleId = (int)roleId;
             newPrivateChatList.Remove(roleId);
-            Register(true);
+            PrivateChatFrame.Register(true);
         }
 
         /// <summary>
-        /// Sends a line to the role of the open private chat.
+        /// Adds a line to the private chat that is open; with none open it is dropped.
         /// </summary>
         public static void AddPrivateChatMessage(string message)
         {
+            if (curPrivateRoleId < 0)
+            {
+                return;
+            }
+            List<string> lines;
+            if (!privateChats.TryGetValue(curPrivateRoleId, out lines))
+            {
+                lines = new List<string>();
+                privateChats.Add(curPrivateRoleId, lines);
+            }
+            lines.Add(message);
             Debuger.Log("private chat to " + curPrivateRoleId + ": " + message);
         }
     }
