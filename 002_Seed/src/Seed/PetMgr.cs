@@ -97,6 +97,55 @@ namespace Seed
             petInfoList.Add(petInfo);
         }
 
+        /// <summary>
+        /// Drops the pets, before the pet-info reply gives them anew.
+        /// </summary>
+        public void ClearPets()
+        {
+            petInfoList.Clear();
+        }
+
+        /// <summary>
+        /// The index of the pet in the list, -1 when the player has no such pet.
+        /// </summary>
+        public int GetPetIndexById(int id)
+        {
+            for (int i = 0; i < petInfoList.Count; i++)
+            {
+                if (petInfoList[i].Id == id)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Sets how many of the pet item the player owns.
+        /// </summary>
+        public void SetItemNum(int itemId, int num)
+        {
+            itemNumDic[itemId] = num;
+        }
+
+        /// <summary>
+        /// Forgets the properties of the evolution before, when a new one is done.
+        /// </summary>
+        public void ClearEvolutionProps()
+        {
+            propInfoDic.Clear();
+            addPropInfoDic.Clear();
+        }
+
+        /// <summary>
+        /// A property's value before the evolution and what the evolution added to it.
+        /// </summary>
+        public void SetEvolutionProp(PropE type, int value, int add)
+        {
+            propInfoDic[type] = value;
+            addPropInfoDic[type] = add;
+        }
+
         public int GetPetCount()
         {
             return petInfoList.Count;

@@ -90,6 +90,11 @@ namespace proto.cmd
         Pet_FindPetInfo = 2801,
         Pet_Promote = 2802,
         Pet_SynthetizeEquip = 2803,
+        Pet_Evolution = 2804,
+        Pet_FindPetInfoReply = 2851,
+        Pet_PromoteReply = 2852,
+        Pet_SynthetizeEquipReply = 2853,
+        Pet_EvolutionReply = 2854,
 
         // MsgPlayer
         Player_PlayerMove = 2901,
