@@ -147,10 +147,12 @@ namespace Seed
             PetSoul = 5, 
         }
 
-        // Item big types compared with BagInfo.bigtype; 4 is the pet scroll ("book").
+        // Item big types compared with BagInfo.bigtype. BAG_BOOK is the pet scroll ("book"): the
+        // item s_pet_info_info.itemid names, the same big type 5 (ItemBigTypeE.PetSoul) that
+        // MainCityFuncFrame.CheckPetHint looks for.
         public class BigType
         {
-            public const int BAG_BOOK = 4;
+            public const int BAG_BOOK = 5;
         }
 
         class ItemCompare : IComparer
