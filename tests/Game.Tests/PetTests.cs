@@ -72,6 +72,7 @@ namespace Game.Tests
             PetFrame.Instance = null;
             PetBagFrame.Instance = null;
             PetDefendFrame.Instance = null;
+            PetDegradeFrame.Instance = null;
             PetEquipSynthesiseFrame.Instance = null;
             PetPromoteFrame.Instance = null;
             PetEvolutionSuccessFrame.Instance = null;
@@ -138,9 +139,13 @@ namespace Game.Tests
             Assert.True(Shown("PetBagItem0/hasTran"));
             Assert.Equal("3/10", Text("PetBagItem1/progressTran/percentNumLab"));
 
+            Player.Program.Click(GameObject.Find("tapPetDegrade/button"), null);
+            Assert.Null(PetBagFrame.Instance);
+            Assert.NotNull(PetDegradeFrame.Instance);
+
             // Back to the pets; the window's close button closes it.
             Player.Program.Click(GameObject.Find("tapPet/button"), null);
-            Assert.Null(PetBagFrame.Instance);
+            Assert.Null(PetDegradeFrame.Instance);
             Assert.NotNull(PetFrame.Instance);
             Player.Program.Click(GameObject.Find("WinTap/close"), null);
             Player.Program.RunFrames(1);
