@@ -10,8 +10,12 @@
 //   - A component is a type name, short ("UILabel") or full ("Seed.MainArea1Item"), looked up in Assembly-CSharp,
 //     Plugins, UnityEngine and the other loaded assemblies.
 //   - field=value sets a field (any visibility) or a settable property of the component whose type is a string, a
-//     number, a bool or an enum. A value may be written in double quotes ("a, b") to hold ',', ')' or spaces;
-//     inside quotes \" is a quote, \\ a backslash and \n a line break.
+//     number, a bool, an enum or a Vector3 ("x y z": Transform(localScale=0 0 0) starts an object hidden by scale).
+//     A value may be written in double quotes ("a, b") to hold ',', ')' or spaces; inside quotes \" is a quote,
+//     \\ a backslash and \n a line break.
+//   - A field of a GameObject or Component type may be given the name of an object of the file instead
+//     ("target=Protocol"): the first object of that name found breadth-first from the root, as a prefab points a
+//     field at any object of its own; name binding (below) then leaves that field alone.
 //   - The first line at the left margin is the root; if there are several, a blank root named after the file holds them.
 //
 // Example:
@@ -44,6 +48,17 @@ namespace UnityEngine
         static readonly Dictionary<string, GameObject> loaded = new Dictionary<string, GameObject>();
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 
+        // The fields a file points at an object by name, resolved once its tree is built.
+        class NamedRef
+        {
+            public Component owner;
+            public FieldInfo field;
+            public string target;
+            public string where;
+        }
+
+        static readonly List<NamedRef> namedRefs = new List<NamedRef>();
+
         public static Object Load(string path)
         {
             string file = Path.Combine(Path.Combine(Application.dataPath, "Resources"), path + ".txt");
@@ -59,6 +74,7 @@ namespace UnityEngine
 
         static GameObject Build(string[] lines, string fileName, string file)
         {
+            namedRefs.Clear();
             var tops = new List<GameObject>();
             var stack = new List<GameObject>();
             for (int n = 0; n < lines.Length; n++)
@@ -88,7 +104,14 @@ namespace UnityEngine
                 root = new GameObject(fileName, false);
                 foreach (GameObject top in tops) top.transform.Attach(root.transform);
             }
+            foreach (NamedRef r in namedRefs)
+            {
+                GameObject found = FindFirst(root, r.target);
+                if (found == null) Debug.LogError(r.where + ": no object named '" + r.target + "' for " + r.field.Name);
+                else r.field.SetValue(r.owner, Pick(found, r.field.FieldType, new Queue<Component>()));
+            }
             Bind(root);
+            namedRefs.Clear();
             return root;
         }
 
@@ -117,7 +140,7 @@ namespace UnityEngine
                         Debug.LogError(file + ":" + lineNo + ": expected field=value, got '" + pair.Trim() + "'");
                         continue;
                     }
-                    string error = SetMember(c, pair.Substring(0, eq).Trim(), Unquote(pair.Substring(eq + 1).Trim()));
+                    string error = SetMember(c, pair.Substring(0, eq).Trim(), Unquote(pair.Substring(eq + 1).Trim()), file + ":" + lineNo);
                     if (error != null) Debug.LogError(file + ":" + lineNo + ": " + error);
                 }
             }
@@ -168,12 +191,17 @@ namespace UnityEngine
             return sb.ToString();
         }
 
-        static string SetMember(Component c, string member, string raw)
+        static string SetMember(Component c, string member, string raw, string where)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             for (Type t = c.GetType(); t != null && t != typeof(Object); t = t.BaseType)
             {
                 FieldInfo f = t.GetField(member, flags | BindingFlags.DeclaredOnly);
+                if (f != null && !f.IsInitOnly && IsObjectType(f.FieldType))
+                {
+                    namedRefs.Add(new NamedRef { owner = c, field = f, target = raw, where = where });
+                    return null;
+                }
                 if (f != null && !f.IsInitOnly)
                 {
                     object value;
@@ -202,6 +230,12 @@ namespace UnityEngine
                 else if (type.IsEnum) value = Enum.Parse(type, raw, true);
                 else if (type == typeof(bool)) value = bool.Parse(raw);
                 else if (type.IsPrimitive || type == typeof(decimal)) value = Convert.ChangeType(raw, type, CultureInfo.InvariantCulture);
+                else if (type == typeof(Vector3))
+                {
+                    string[] xyz = raw.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (xyz.Length != 3) return false;
+                    value = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+                }
                 else return false;
                 return true;
             }
@@ -259,6 +293,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in Cloner.SavedFields(c.GetType()))
                 {
                     Type ft = f.FieldType;
+                    if (namedRefs.Exists(r => ReferenceEquals(r.owner, c) && r.field.Name == f.Name && r.field.DeclaringType == f.DeclaringType)) continue;
                     if (IsObjectType(ft)) BindOne(c, f, root, queue);
                     else if (ft.IsArray && IsObjectType(ft.GetElementType())) BindMany(c, f, ft.GetElementType(), root, queue);
                     else if (Cloner.IsList(ft) && IsObjectType(ft.GetGenericArguments()[0])) BindMany(c, f, ft.GetGenericArguments()[0], root, queue);
