@@ -29,7 +29,8 @@
 // component's own object (itself included), else in the whole tree; an array or List gets every object of that name,
 // in file order. An object found without the component asked for gets one added. A field still empty gets a new
 // blank child of that name carrying a component of the field's type (the placeholder for missing art); an array's
-// empty slots get one each. Components added so are bound the same way.
+// empty slots get one each. Components added so are bound the same way. A placeholder belongs to the field it was made
+// for: no other field is bound to it (two items of a view each get their own blank "icon").
 //
 // The result is a template: not live, no Awake until Object.Instantiate copies it. A name without a file gives a
 // blank GameObject of that name. Loads are cached by file path.
@@ -58,6 +59,9 @@ namespace UnityEngine
         }
 
         static readonly List<NamedRef> namedRefs = new List<NamedRef>();
+
+        // The placeholders made while binding the tree being built; searches by name pass over them.
+        static readonly HashSet<GameObject> placeholders = new HashSet<GameObject>();
 
         public static Object Load(string path)
         {
@@ -112,6 +116,7 @@ namespace UnityEngine
             }
             Bind(root);
             namedRefs.Clear();
+            placeholders.Clear();
             return root;
         }
 
@@ -360,6 +365,7 @@ namespace UnityEngine
         static GameObject Placeholder(Component owner, string name)
         {
             var go = new GameObject(name, false);
+            placeholders.Add(go);
             go.transform.Attach(owner.transform);
             return go;
         }
@@ -383,6 +389,7 @@ namespace UnityEngine
             while (queue.Count > 0)
             {
                 Transform t = queue.Dequeue();
+                if (placeholders.Contains(t.go)) continue;
                 if (t.go.name == name) return t.go;
                 foreach (Transform child in t.children) queue.Enqueue(child);
             }
@@ -391,6 +398,7 @@ namespace UnityEngine
 
         static void FindAll(GameObject go, string name, List<GameObject> found)
         {
+            if (placeholders.Contains(go)) return;
             if (go.name == name) found.Add(go);
             foreach (Transform child in go.transform.children) FindAll(child.go, name, found);
         }

@@ -1,0 +1,449 @@
+using System.Collections.Generic;
+using Seed;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The views that no frame drives, one family a test: each is built from its view file as the
+    /// engine loads it, fed as its host would, and run by frames and taps on its own buttons.
+    /// </summary>
+    public class ViewTests
+    {
+        static GameObject Show(string view)
+        {
+            GameObject go = App.game.resMgr.Instantiate(view, false) as GameObject;
+            // A tap of an earlier test may still hold the items' shared 0.3 s click cooldown.
+            NGUICommonTools.sNextClickTime = 0f;
+            Player.Program.RunFrames(1);
+            return go;
+        }
+
+        static T Part<T>(GameObject view, string path) where T : Component
+        {
+            return view.transform.Find(path).GetComponent<T>();
+        }
+
+        static void NoFault()
+        {
+            Assert.DoesNotContain(TestHost.Logged, l => l.StartsWith("Warning") || l.StartsWith("Error") || l.StartsWith("Exception"));
+        }
+
+        [Fact]
+        public void ParticlesStartAfterTheDelayThenRampDownLinearlyToNothing()
+        {
+            TestHost.Start();
+            ParticleEmitter emitter = Show("fx_Particletime").GetComponent<ParticleEmitter>();
+            Player.Program.RunFrames(9);
+            Assert.False(emitter.emit);
+
+            Player.Program.RunFrames(25);
+            Assert.True(emitter.emit);
+            Assert.Equal(40f, emitter.maxEmission);
+
+            // The ramp starts at 1 s (delay 0.5 + 0.5) and halves the emission 0.5 s later.
+            Player.Program.RunFrames(40);
+            Assert.InRange(emitter.maxEmission, 19f, 21f);
+            Assert.InRange(emitter.minEmission, 4.7f, 5.3f);
+
+            Player.Program.RunFrames(30);
+            Assert.Equal(0f, emitter.maxEmission);
+            Assert.Equal(0f, emitter.minEmission);
+            NoFault();
+        }
+
+        [Fact]
+        public void LoginAgreementEnablesAgreeOnlyWithBothBoxesTickedAndDownloadShowsProgress()
+        {
+            TestHost.Start();
+            GameObject protocol = Show("Protocol");
+            NGUIButtonEvent agree = Part<NGUIButtonEvent>(protocol, "AgreeButton");
+            string agreed = null;
+            App.game.guiMgr.RegisterEvent("Protocol_Agree", msg => agreed = "yes");
+            Assert.False(agree.ButtonEnable);
+
+            Player.Program.Click(protocol.transform.Find("GameBox").gameObject, null);
+            Assert.True(protocol.transform.Find("GameBox/GameCheck").gameObject.activeSelf);
+            Assert.False(agree.ButtonEnable);
+            Player.Program.Click(agree.gameObject, null);
+            Assert.Null(agreed);
+
+            Player.Program.Click(protocol.transform.Find("PlayerBox").gameObject, null);
+            Assert.True(agree.ButtonEnable);
+            Player.Program.Click(agree.gameObject, null);
+            Assert.Equal("yes", agreed);
+
+            Player.Program.Click(protocol.transform.Find("GameBox").gameObject, null);
+            Assert.False(agree.ButtonEnable);
+
+            Player.Program.Click(protocol.transform.Find("ReadPlayer").gameObject, null);
+            Assert.True(protocol.transform.Find("Info/PlayerInfo").gameObject.activeSelf);
+            Assert.False(protocol.transform.Find("Info/GameInfo").gameObject.activeSelf);
+
+            GameObject download = Show("DownLoad");
+            DownLoad.Instance.AddItem(7, new Vector3(0, -60, 0), "Patch 2", 0);
+            DownLoad.Instance.SetExp(7, 30, 120);
+            GameObject item = download.transform.Find("list/CopyItem(Clone)").gameObject;
+            Assert.Equal("Patch 2", Part<UILabel>(item, "nameLabel").text);
+            Assert.Equal("30/120", Part<UILabel>(item, "expvalue").text);
+            Assert.Equal(75, Part<UISprite>(item, "progressExpBar").width);
+            Assert.True(item.transform.Find("stop").gameObject.activeSelf);
+            Assert.False(item.transform.Find("start").gameObject.activeSelf);
+
+            string started = null;
+            App.game.guiMgr.RegisterEvent("DownLoad_Start", msg => started = msg);
+            DownLoad.Instance.SetButtonStatus(7, 2);
+            Player.Program.Click(item.transform.Find("start").gameObject, null);
+            Assert.Equal("7", started);
+            NoFault();
+        }
+
+        [Fact]
+        public void HelpersScaleInPutTipsOnOneDepthAndReportTheCameraRoam()
+        {
+            TestHost.Start();
+            GameObject effect = Show("RechargeEffect");
+            RechargeEffect.Instance.Val = "600";
+            Assert.Equal(Vector3.zero, effect.transform.localScale);
+            Player.Program.RunFrames(30);
+            Assert.Equal(Vector3.one, effect.transform.localScale);
+            Assert.Equal("600", Part<UILabel>(effect, "val").text);
+
+            GameObject tips = Show("SamsaraTowerTips");
+            Assert.Equal(20, Part<UISprite>(tips, "widgets").depth);
+
+            GameObject roam = Show("RoamCameraObj");
+            iTween.MoveTo(roam, iTween.Hash("position", new Vector3(0, 5, 0), "time", 0.1f, "oncomplete", "OnCompleteRoamPos"));
+            Player.Program.RunFrames(10);
+            Assert.Contains("Log: camera roam position complete", TestHost.Logged);
+            NoFault();
+        }
+
+        [Fact]
+        public void BattleViewsFloatTheDamageAndOpenTheSkillLock()
+        {
+            TestHost.Start();
+            GameObject damage = Show("Damage");
+            damage.GetComponent<Damage>().Init(2, "375");
+            Mesh mesh = damage.GetComponent<MeshFilter>().mesh;
+            Assert.Equal(12, mesh.vertices.Length);
+            Assert.Equal(18, mesh.triangles.Length);
+            Assert.Equal(new Vector2(0.7f, 0.5f), mesh.uv[4]);
+            Assert.Equal(new Vector3(0.3f, 0.3f, 0.3f), damage.transform.localScale);
+            Player.Program.RunFrames(30);
+            Assert.True(damage != null);
+            Player.Program.RunFrames(10);
+            Assert.True(damage == null);
+
+            GameObject revive = Show("Revive");
+            Revive.Instance.CanRevive = false;
+            Assert.False(Revive.Instance.CanRevive);
+            Assert.Equal(Vector3.zero, revive.transform.Find("ButtonRevive").localScale);
+            Assert.Equal(Vector3.one, revive.transform.Find("Failed").localScale);
+
+            GameObject skill = Show("EffectOpenSkillLock");
+            bool ended = false;
+            EffectOpenSkillLock.Instance.destoryEffectOpen = () => ended = true;
+            EffectOpenSkillLock.Instance.SetIcon("skill_3");
+            EffectOpenSkillLock.Instance.Play();
+            Assert.Equal("skill_3_cool", Part<UISprite>(skill, "icon").spriteName);
+            Assert.True(skill.transform.Find("openLockEffect").gameObject.activeSelf);
+            Player.Program.RunFrames(2);
+            Assert.Equal("skill_3", Part<UISprite>(skill, "icon").spriteName);
+            Assert.Null(skill.transform.Find("LockAin"));
+            Assert.False(ended);
+            Player.Program.RunFrames(90);
+            Assert.True(ended);
+            NoFault();
+        }
+
+        [Fact]
+        public void EquipmentListScrollsByDragAndArrowAndTapsSendTheRow()
+        {
+            TestHost.Start();
+            GameObject equipment = Show("Equipment");
+            EquipmentItems list = EquipmentItems.Instance;
+            list.CreateItems(8);
+            EquipmentItem third = list.EquipmentItemsList[2];
+            third.SetStarLevel(25);
+            Assert.Equal(new[] { "qianghua_star", "qianghua_star", "qianghua_star_box" },
+                System.Array.ConvertAll(third.starBg, s => s.spriteName));
+
+            // A drag on a row scrolls the column up to where the last of five visible rows shows.
+            third.gameObject.SendMessage("OnDrag", new Vector2(0, 500));
+            Assert.Equal(315f, list.transform.localPosition.y);
+            Assert.False(list.bottomEffect.activeSelf);
+            third.gameObject.SendMessage("OnDrag", new Vector2(0, -1000));
+            Assert.Equal(0f, list.transform.localPosition.y);
+            Player.Program.Click(list.bottomEffect, null);
+            Assert.Equal(315f, list.transform.localPosition.y);
+
+            string clicked = null;
+            App.game.guiMgr.RegisterEvent("Equipment_ClickItem", msg => clicked = msg);
+            third.gameObject.SendMessage("OnPress", false);
+            Assert.Null(clicked);
+            third.gameObject.SendMessage("OnPress", false);
+            Assert.Equal("2", clicked);
+
+            EquipPromote promote = equipment.GetComponentInChildren<EquipPromote>();
+            promote.SetCanPromote(false);
+            App.game.guiMgr.RegisterEvent("Equipment_Promote", msg => clicked = "promote");
+            Player.Program.Click(promote.BtnEvent.gameObject, null);
+            Assert.Equal("2", clicked);
+
+            GameObject devour = Show("EquipmentDevour");
+            UIPanelController tags = EquipmentDevour.Instance.equTagPanelCol;
+            tags.bottom = 300;
+            devour.transform.Find("equTagPanelCol/trans/tag").gameObject.SendMessage("OnDrag", new Vector2(0, 120));
+            Assert.Equal(120f, tags.trans.localPosition.y);
+            NoFault();
+        }
+
+        [Fact]
+        public void DigPutsPetsToWorkAndPopsTheChestRewardsOneByOne()
+        {
+            TestHost.Start();
+            GameObject view = Show("Dig");
+            Dig dig = Dig.Instance;
+            dig.SetWorkShow(new List<DigUIInfo.WorkShow> { new DigUIInfo.WorkShow(), new DigUIInfo.WorkShow(), new DigUIInfo.WorkShow() });
+            dig.SetWorkerMenu(new List<DigUIInfo.WorkButton> {
+                new DigUIInfo.WorkButton { workerIcon = "pet_a", workerBg = "bg_a", petBoxId = 0, workShowId = 0 },
+                new DigUIInfo.WorkButton { workShowId = 1 },
+                new DigUIInfo.WorkButton { tip = "Lv 30", isLock = true, workShowId = 2 } });
+            dig.SetPetMenu(new List<DigUIInfo.Pet> {
+                new DigUIInfo.Pet { icon = "pet_a", bg = "bg_a", fight = 300, isWork = true, workBoxId = 0 },
+                new DigUIInfo.Pet { icon = "pet_b", bg = "bg_b", fight = 250 } });
+            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton2/lockTra").localScale);
+            Assert.Equal("Lv 30", Part<UILabel>(view, "menuTra/workButton2/tipLab").text);
+
+            // The picker for the empty slot shows only the idle pet; choosing it puts it to work there.
+            dig.ShowPetMenu(true, 1);
+            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton1/selectTra").localScale);
+            Transform pets = view.transform.Find("petMenuTra/petCol/trans");
+            Assert.Equal(Vector3.zero, pets.Find("pet0").localScale);
+            Assert.Equal(Vector3.one, pets.Find("pet1").localScale);
+            dig.SelectPet(1, 1);
+            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton1/workTra").localScale);
+            Assert.Equal("bg_b", dig.WorkShowList[1].petBgSpr.spriteName);
+            Assert.Equal(Vector3.one, dig.WorkShowList[1].workTra.localScale);
+
+            // Moving the first pet to that slot frees its old slot and sends the other pet back.
+            dig.SelectPet(0, 1);
+            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton0/noWorkTra").localScale);
+            Assert.Equal(Vector3.zero, dig.WorkShowList[0].workTra.localScale);
+            Assert.False(pets.Find("pet1").GetComponent<DigPet>().isWork);
+
+            dig.ShowReward(new List<DigUIInfo.Reward> {
+                new DigUIInfo.Reward { name = "Gold", numb = 500, itemId = 12, itemType = 3 },
+                new DigUIInfo.Reward { name = "Gem", numb = 2, itemId = 40, itemType = 1, fragment = true } });
+            Transform rewards = view.transform.Find("openBoxTra/rewards");
+            Assert.Equal("12,3", rewards.Find("reward0/buttonEvent").GetComponent<NGUIButtonEvent>().Tag);
+            Assert.Equal(Vector3.zero, rewards.Find("reward1").localScale);
+            Player.Program.RunFrames(52);
+            Assert.Equal(Vector3.one, rewards.Find("reward0").localScale);
+            Assert.Equal(Vector3.zero, view.transform.Find("openBoxTra/getRewardButton").localScale);
+            Player.Program.RunFrames(20);
+            Assert.Equal(Vector3.one, rewards.Find("reward1").localScale);
+            Assert.Equal(Vector3.one, view.transform.Find("openBoxTra/getRewardButton").localScale);
+            NoFault();
+        }
+
+        [Fact]
+        public void PassMapMarksTheCellToEnterAndScrollsAndTheWinPanelShowsItsCloseLater()
+        {
+            TestHost.Start();
+            GameObject view = Show("Pass");
+            Transform map = view.transform.Find("mapPanelCol/trans");
+            PassMapItem passed = map.Find("cell1").GetComponent<PassMapItem>();
+            PassMapItem next = map.Find("cell2").GetComponent<PassMapItem>();
+            PassMapItem chest = map.Find("cell3").GetComponent<PassMapItem>();
+            passed.SetPass(true, false, "head_1");
+            next.SetPass(false, false, "head_2");
+            chest.SetBox(false, true, true, "box_open", "box_close");
+            Assert.Equal("0", passed.buttonEvent.Tag);
+            Assert.Equal("1", next.buttonEvent.Tag);
+            Assert.Same(next, Pass.Instance.curPassItem);
+            Assert.Equal(Vector3.zero, chest.transform.localScale);
+
+            string entered = null;
+            App.game.guiMgr.RegisterEvent("Pass_ClickItem", msg => entered = msg);
+            Player.Program.Click(next.buttonEvent.gameObject, null);
+            Assert.Equal("1", entered);
+            Pass.Instance.mapPanelCol.bottom = 400;
+            next.gameObject.SendMessage("OnDrag", new Vector2(0, 150));
+            Assert.Equal(150f, map.localPosition.y);
+
+            GameObject win = Show("PassWin");
+            PassWin.Instance.SetInfo(new PassUIInfo.Soldier { name = "Ann", level = "12", hp = 0.5f },
+                new List<PassUIInfo.Soldier> { new PassUIInfo.Soldier { level = "8" } });
+            Assert.True(PassWin.Instance.minePets[0].gameObject.activeSelf);
+            Assert.False(PassWin.Instance.minePets[1].gameObject.activeSelf);
+            Assert.Equal(Vector3.zero, PassWin.Instance.closeButtonTra.localScale);
+            Player.Program.RunFrames(101);
+            Assert.Equal(Vector3.one, PassWin.Instance.closeButtonTra.localScale);
+
+            Show("PassShop");
+            List<PassUIInfo.Item> goods = new List<PassUIInfo.Item>();
+            for (int i = 0; i < 6; i++)
+                goods.Add(new PassUIInfo.Item { name = "Good " + i, price = 10 * i, canBuy = i < 3 });
+            PassShop.Instance.SetItem(goods);
+            Assert.Equal("50", PassShop.Instance.item[5].priceLab.text);
+            Assert.Equal(Vector3.one, PassShop.Instance.item[5].cantBuyTra.localScale);
+            NoFault();
+        }
+
+        [Fact]
+        public void SamsaraTowerClimbsFloorByFootstepsAndListsRecordsAndRewards()
+        {
+            TestHost.Start();
+            Show("SamsaraTower");
+            SamsaraTower tower = SamsaraTower.Instance;
+            tower.AddFloor("Floor 1", "floor_1", 1);
+            tower.AddFloor("Floor 2", "floor_2", 0);
+            tower.AddFloor("Floor 3", "floor_3", 0);
+            Player.Program.RunFrames(1);
+            Assert.Equal(-180, tower.FloorController.top);
+            Assert.Equal(new Vector3(0, 180, 0), tower.FloorItems[1].transform.Find("Back").localEulerAngles);
+            Assert.Equal("Floor 2", tower.FloorItems[1].Name[1].text);
+            Assert.Equal(Vector3.zero, tower.FloorItems[0].Lock.localScale);
+
+            tower.ResetFloor();
+            Assert.Same(tower.FirstFloor, tower.Character.parent);
+            tower.FloorItems[0].SetFootStep(0, 3);
+            List<UISprite> steps = tower.FloorItems[0].LineTrans.Footsteps;
+            Assert.Equal(9, steps.Count);
+            Assert.Equal("lhzt_step01", steps[5].spriteName);
+            Assert.Equal("lhzt_step02", steps[4].spriteName);
+            Assert.Same(steps[5].transform, tower.Character.parent);
+
+            string floor = null;
+            App.game.guiMgr.RegisterEvent("SamasaraTower_ClickFloor", msg => floor = msg);
+            Player.Program.Click(tower.FloorItems[1].gameObject, null);
+            Assert.Equal("1", floor);
+
+            tower.AddSamsara("Floor 1", "300,coin_bg,Gold,2,gem_bg,Gem");
+            Transform record = tower.Recorditems[0].transform.Find("items");
+            Assert.Equal("Floor 1", tower.Recorditems[0].Title.text);
+            Assert.Equal("Gem", record.GetChild(2).Find("name").GetComponent<UILabel>().text);
+
+            Show("SamsaraReport");
+            SamsaraReport.Instance.AddReward(5, "10", "x3", "reward_icon", 2);
+            SamsaraReport.Instance.SetState(5, 1);
+            string taken = null;
+            App.game.guiMgr.RegisterEvent("SamsaraReport_OnClick", msg => taken = msg);
+            Player.Program.Click(SamsaraReport.Instance.transform.GetChild(1).gameObject, null);
+            Assert.Equal("5,1", taken);
+            NoFault();
+        }
+
+        [Fact]
+        public void PvpReportFadesInTheRowsAndRoomListPagesByDragAndArrow()
+        {
+            TestHost.Start();
+            GameObject report = Show("PVPReport");
+            PVPReport.Instance.IsWin(false);
+            PVPReport.Instance.PrivateReward = "+30";
+            Assert.Equal(Vector3.zero, report.transform.Find("TitleWin").localScale);
+            Assert.Equal("+30", Part<UILabel>(report, "Reward/label").text);
+
+            PVPReportTeam team = PVPReport.Instance.pvpteams[0];
+            team.SetWinState(2);
+            team.AddUser(1, "Ann", 5, 2, "league_1", 1200, 15, true);
+            team.AddUser(2, "Bob", 3, 4, "league_2", 900, -10, false, true);
+            Assert.Equal("8", team.totalkillnum.text);
+            Assert.Equal("6", team.totalkillednum.text);
+            Transform bob = team.transform.GetChild(team.transform.childCount - 1);
+            Assert.Equal("10", bob.Find("cups/new").GetComponent<UILabel>().text);
+            Assert.Equal(new Color(1, 0, 0, 1), bob.Find("cups/new").GetComponent<UILabel>().color);
+            Assert.Equal(0f, bob.GetComponent<UIPanel>().alpha);
+
+            // Bob's row starts 0.45 s in and is half shown a second later, when the outcome icon pops.
+            Player.Program.RunFrames(60);
+            Assert.Equal(Vector3.zero, team.winIcon.transform.localScale);
+            Player.Program.RunFrames(20);
+            Assert.Equal("fail_icon", team.winIcon.spriteName);
+            Assert.NotEqual(Vector3.zero, team.winIcon.transform.localScale);
+            Player.Program.RunFrames(50);
+            Assert.Equal(Vector3.one, team.winIcon.transform.localScale);
+            Assert.Equal(1f, bob.GetComponent<UIPanel>().alpha);
+
+            GameObject rooms = Show("RoomList");
+            RoomListController page = RoomListController.Instance;
+            string chosen = null;
+            page.clickRoomItem = id => chosen = id;
+            page.CreateGroup();
+            page.CreateGroup();
+            Assert.Equal("1/2", page.pageNum.text);
+            RoomItemController room = page.RoomList[0][0];
+            room.RoomId = "1001";
+            room.MaxPeople = 4;
+            room.CurrentPeople = 2;
+            Assert.Equal("(2/4)", room.people.text);
+            Assert.Equal(Vector3.zero, page.RoomList[0][1].transform.localScale);
+            Player.Program.Click(room.gameObject, null);
+            Assert.Equal("1001", chosen);
+
+            room.gameObject.SendMessage("OnDrag", new Vector2(-40, 0));
+            Assert.Equal("2/2", page.pageNum.text);
+            Assert.Equal(1, page.State);
+            Assert.Equal(Vector3.zero, page.RightButton.localScale);
+            Player.Program.RunFrames(55);
+            Assert.Equal(0, page.State);
+            Assert.Equal(-800f, room.gameObject.transform.parent.parent.localPosition.x);
+            Player.Program.Click(page.LeftButton.gameObject, null);
+            Assert.Equal("1/2", page.pageNum.text);
+            NoFault();
+        }
+
+        [Fact]
+        public void StaminaPopupOpensFromTheCityAndResourceRechargeAndPartnerViewsShowTheirRows()
+        {
+            TestHost.Start();
+            Player.Program.RunFrames(2);
+            Player.Program.Click(GameObject.Find("MainCityFunc/menu/giftStamina"), null);
+            Player.Program.RunFrames(1);
+            GameObject stamina = GameObject.Find("ReceiveStamina");
+            ReceiveStamina.Instance.SetStaminaValue(60, false);
+            Assert.Equal(Vector3.zero, stamina.transform.Find("timeTra").localScale);
+            Assert.Equal(Vector3.one, stamina.transform.Find("periodTra").localScale);
+            Player.Program.Click(stamina.transform.Find("close").gameObject, null);
+            Player.Program.RunFrames(1);
+            Assert.Null(GameObject.Find("ReceiveStamina"));
+
+            Show("ResourcePVE");
+            for (int i = 0; i < 4; i++)
+                ResourcePVE.Instance.AddItem(300 + i, "Dungeon " + i, "", "res_" + i, "Enter", "2", "10", "Lv " + (20 * i), i < 2);
+            Transform rows = ResourcePVE.Instance.Trans;
+            Assert.Equal(new Vector3(0, -330, 0), rows.Find("2").localPosition);
+            Assert.Equal(Vector3.one, rows.Find("1/Operation").localScale);
+            Assert.Equal(Vector3.zero, rows.Find("2/Operation").localScale);
+            Assert.Equal("302", rows.Find("2/Operation/buttonEvent").GetComponent<NGUIButtonEvent>().Tag);
+            Assert.Equal(165f, ResourcePVE.Instance.uiPanelController.bottom);
+
+            GameObject recharge = Show("Recharge");
+            Recharge.Instance.SetExp(100, 400);
+            Assert.Equal("100/400", Part<UILabel>(recharge, "expvalue").text);
+            Assert.Equal(100, Part<UISprite>(recharge, "progressExpBar").width);
+            Recharge.Instance.AddItem(3, new Vector3(0, -100, 0), LOGOTYPE.DOUBLE, "card", "Month card", "$4.99", "", DESCTYPE.MONTHCARD_LEFTDAY, 12, 300);
+            Transform good = recharge.transform.Find("goods/CopyItem(Clone)/bg");
+            Assert.Equal("12", good.Find("monthcard_leftday/leftday").GetComponent<UILabel>().text);
+            Assert.True(good.Find("doublelogo").gameObject.activeSelf);
+            string bought = null;
+            App.game.guiMgr.RegisterEvent("Recharge_Buy", msg => bought = msg);
+            Player.Program.Click(good.gameObject, null);
+            Assert.Equal("3", bought);
+
+            Show("ProtectPartner");
+            ProtectPartner.Instance.UpdatePartner(1, "partner_2", "bg_2", "Kai", "star", 2, 10, 0);
+            PartnerItem kai = ProtectPartner.Instance.PartnerObjsController.items[1];
+            Assert.Equal("Kai", kai.nameLab.text);
+            Assert.False(kai.stars[2].gameObject.activeSelf);
+            ProtectPartner.Instance.prop.SetLevel(30, 60);
+            Assert.Equal(100, ProtectPartner.Instance.prop.progressLvlBar.width);
+            ProtectPartner.Instance.prop.SetPower(0, 60);
+            Assert.False(ProtectPartner.Instance.prop.progressPowerBar.enabled);
+            NoFault();
+        }
+    }
+}
