@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Seed
@@ -24,6 +25,7 @@ namespace Seed
         {
             Instance = this;
             App.game.guiMgr.RegisterEvent("Bag_Close", Bag_Close);
+            App.game.guiMgr.RegisterEvent("Bag_Item", Bag_Item);
             App.game.guiMgr.RegisterCloseEvent("Bag", Bag_Close);
         }
 
@@ -31,6 +33,7 @@ namespace Seed
         {
             Instance = null;
             App.game.guiMgr.UnRegisterEvent("Bag_Close");
+            App.game.guiMgr.UnRegisterEvent("Bag_Item");
             App.game.guiMgr.UnRegisterCloseEvent("Bag");
         }
 
@@ -45,7 +48,32 @@ namespace Seed
         /// </summary>
         public void ShowItemByBigType(int bigType)
         {
-            Debuger.Log("Bag show items of big type " + bigType);
+            shownBigType = bigType;
+            List<BagInfo> items = new List<BagInfo>();
+            for (int i = 0; i < BagMgr.Instance.GetItemsCount(); i++)
+            {
+                BagInfo info = BagMgr.Instance.GetItemByIndex(i);
+                if (info.bigtype == bigType)
+                {
+                    items.Add(info);
+                }
+            }
+            Bag.Instance.ShowItems(items);
         }
+
+        /// <summary>
+        /// An item tapped in the bag shown with the home land's seeds is the seed to plant.
+        /// </summary>
+        void Bag_Item(string msg)
+        {
+            int itemId;
+            if (shownBigType == SeedBigType && HomelandFrame.Instance != null && int.TryParse(msg, out itemId))
+            {
+                HomelandFrame.Instance.SetSeedID(itemId);
+            }
+        }
+
+        private const int SeedBigType = 18;
+        private int shownBigType = -1;
     }
 }

@@ -15,7 +15,61 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.Homeland_HomePageReply, OnHomePageReply);
+            NetClient.Instance.Register(Cmd.Homeland_OperateReply, OnOperateReply);
+            NetClient.Instance.Register(Cmd.Homeland_FriendListReply, OnFriendListReply);
+            NetClient.Instance.Register(Cmd.Homeland_HomeLevelReply, OnHomeLevelReply);
+        }
+
+        /// <summary>
+        /// A homeland's page: shows the homeland frame (opening it when it is not up) with its
+        /// owner and plots.
+        /// </summary>
+        static void OnHomePageReply(byte[] body)
+        {
+            proto.homeland.HomePageResponse r = NetClient.Parse<proto.homeland.HomePageResponse>(body);
+            if (App.game.guiMgr.getFrame("Homeland") == null)
+            {
+                HomelandFrame.Register();
+                App.game.guiMgr.ShowFrame("Homeland", false);
+            }
+            HomelandFrame.Instance.SetHomeInfo(r.role_id, r.nickname, r.career, r.home_level, r.exp, r.status);
+            foreach (proto.homeland.LandInfo land in r.lands)
+            {
+                HomelandFrame.Instance.SetLandInfo(land.land_id, (HomelandFrame.LandStatus)land.status, land.seed_id, land.seed_at);
+            }
+        }
+
+        static void OnOperateReply(byte[] body)
+        {
+            proto.homeland.OperateResponse r = NetClient.Parse<proto.homeland.OperateResponse>(body);
+            if (HomelandFrame.Instance != null)
+            {
+                HomelandFrame.Instance.OperateSuccess(r.role_id, r.land_id, r.op_type, r.value);
+            }
+        }
+
+        static void OnFriendListReply(byte[] body)
+        {
+            proto.homeland.FriendListResponse r = NetClient.Parse<proto.homeland.FriendListResponse>(body);
+            if (HomelandFrame.Instance == null)
+            {
+                return;
+            }
+            HomelandFrame.Instance.ClearFriendList();
+            foreach (proto.homeland.FriendInfo f in r.friends)
+            {
+                HomelandFrame.Instance.AddFriend(f.role_id, f.nickname, f.level, f.home_level, f.status, f.career);
+            }
+        }
+
+        static void OnHomeLevelReply(byte[] body)
+        {
+            proto.homeland.HomeLevelResponse r = NetClient.Parse<proto.homeland.HomeLevelResponse>(body);
+            if (HomelandFrame.Instance != null)
+            {
+                HomelandFrame.Instance.HomeLevelUpdate(r.home_level, r.exp);
+            }
         }
 
         /// <summary>

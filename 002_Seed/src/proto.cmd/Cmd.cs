@@ -56,6 +56,10 @@ namespace proto.cmd
         GodTree_MessagePage = 2003,
         GodTree_MessagePre = 2004,
         GodTree_TreePage = 2005,
+        GodTree_LeaveMessageReply = 2051,
+        GodTree_MessageNextReply = 2052,
+        GodTree_MessagePageReply = 2053,
+        GodTree_MessagePreReply = 2054,
 
         // MsgGuild
         Guild_FindGroupAll = 2101,
@@ -65,11 +69,19 @@ namespace proto.cmd
         GuildBattle_BattleLeave = 2202,
         GuildBattle_BattleReport = 2203,
         GuildBattle_ChallengeJoin = 2204,
+        GuildBattle_BattleEnterReply = 2251,
+        GuildBattle_BattleLeaveReply = 2252,
+        GuildBattle_BattleReportReply = 2253,
+        GuildBattle_BattleEndReply = 2299,
 
         // MsgHomeland
         Homeland_FriendList = 2301,
         Homeland_HomePage = 2302,
         Homeland_Operate = 2303,
+        Homeland_FriendListReply = 2351,
+        Homeland_HomePageReply = 2352,
+        Homeland_OperateReply = 2353,
+        Homeland_HomeLevelReply = 2399,
 
         // MsgMail
         Mail_FindCloseMail = 2401,
@@ -94,6 +106,8 @@ namespace proto.cmd
         // MsgPlayer
         Player_PlayerMove = 2901,
         Player_PlayerRevive = 2902,
+        Player_PlayerReviveReply = 2952,
+        Player_PlayerDeadReply = 2999,
 
         // MsgProfile
         Profile_FindVip = 3001,
