@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Seed
@@ -10,15 +11,32 @@ namespace Seed
         public long receive_id;
 
         /// <summary>
-        /// Shows the message board of roleId's home.
+        /// Shows the message board of roleId's home (the board already open turns to that home)
+        /// and asks for its first page.
         /// </summary>
         public static void openMessageBoard(long roleId)
         {
-            string name = GUIResPathMgr.GetFrameName<HomelandMessageBoardFrame>();
-            App.game.guiMgr.RegisterFrame<HomelandMessageBoardFrame>(name);
-            App.game.guiMgr.ShowFrame(name, false);
-            HomelandMessageBoardFrame frame = App.game.guiMgr.getFrame(name) as HomelandMessageBoardFrame;
-            frame.receive_id = roleId;
+            Register(true);
+            Instance.receive_id = roleId;
+            MsgGodTree.SendMessagePage(1);
+        }
+
+        /// <summary>
+        /// Shows one page of the board, counted from 1, of maxPage: its messages and log entries.
+        /// </summary>
+        public void ShowPage(int page, int maxPage, List<HomelandMessage> messages, List<HomelandLog> logs)
+        {
+            HomelandMessageBoard.Instance.SetPage(page, maxPage);
+            HomelandMessageBoard.Instance.ShowMessages(messages);
+            HomelandMessageBoard.Instance.ShowLogs(logs);
+        }
+
+        /// <summary>
+        /// The message written was left on the board: the input is emptied.
+        /// </summary>
+        public void MessageLeft()
+        {
+            HomelandMessageBoard.Instance.ClearInput();
         }
     }
 }

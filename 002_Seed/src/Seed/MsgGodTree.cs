@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ClientNet;
 using proto.cmd;
 
@@ -15,7 +16,69 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.GodTree_MessagePageReply, OnMessagePageReply);
+            NetClient.Instance.Register(Cmd.GodTree_MessageNextReply, OnMessagePageReply);
+            NetClient.Instance.Register(Cmd.GodTree_MessagePreReply, OnMessagePageReply);
+            NetClient.Instance.Register(Cmd.GodTree_LeaveMessageReply, OnLeaveMessageReply);
+        }
+
+        /// <summary>
+        /// One page of the board: its messages and log entries are shown on the open board.
+        /// </summary>
+        static void OnMessagePageReply(byte[] body)
+        {
+            proto.godtree.MessagePageResponse r = NetClient.Parse<proto.godtree.MessagePageResponse>(body);
+            if (HomelandMessageBoardFrame.Instance == null)
+            {
+                return;
+            }
+            List<HomelandMessage> messages = new List<HomelandMessage>();
+            foreach (proto.godtree.MessageInfo m in r.messages)
+            {
+                HomelandMessage message = new HomelandMessage();
+                message.messageId = m.message_id;
+                message.iconName = CommonTools.GetHeadIcon(m.career);
+                // The vip badge is "vip_05" for vip 5; no badge below vip 1.
+                message.vipName = m.vip > 0 ? "vip_" + m.vip.ToString("00") : string.Empty;
+                message.level = m.level;
+                message.playerName = m.nickname;
+                message.messageTime = TimeText(m.time);
+                message.messageContext = m.message;
+                messages.Add(message);
+            }
+            List<HomelandLog> logs = new List<HomelandLog>();
+            foreach (proto.godtree.LogInfo l in r.logs)
+            {
+                HomelandLog log = new HomelandLog();
+                log.id = l.id;
+                log.type = l.type;
+                log.roleID = l.role_id;
+                log.name = l.name;
+                log.param = l.param;
+                log.time = TimeText(l.time);
+                logs.Add(log);
+            }
+            HomelandMessageBoardFrame.Instance.ShowPage(r.page, r.max_page, messages, logs);
+        }
+
+        /// <summary>
+        /// The message was left: the board clears what was written and shows the page it answers.
+        /// </summary>
+        static void OnLeaveMessageReply(byte[] body)
+        {
+            if (HomelandMessageBoardFrame.Instance != null)
+            {
+                HomelandMessageBoardFrame.Instance.MessageLeft();
+            }
+            OnMessagePageReply(body);
+        }
+
+        /// <summary>
+        /// Seconds since 1970 as local date and time, e.g. "2015-06-01 14:30".
+        /// </summary>
+        static string TimeText(int seconds)
+        {
+            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds).ToLocalTime().ToString("yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
