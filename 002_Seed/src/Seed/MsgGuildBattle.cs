@@ -15,7 +15,59 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.GuildBattle_BattleEnterReply, OnBattleEnterReply);
+            NetClient.Instance.Register(Cmd.GuildBattle_BattleReportReply, OnBattleReportReply);
+            NetClient.Instance.Register(Cmd.GuildBattle_BattleEndReply, OnBattleEndReply);
+            NetClient.Instance.Register(Cmd.GuildBattle_BattleLeaveReply, OnBattleLeaveReply);
+        }
+
+        /// <summary>
+        /// In the battle: its status and the totems of both sides are shown.
+        /// </summary>
+        static void OnBattleEnterReply(byte[] body)
+        {
+            GuildStatusFrame.Register(true);
+            GuildTotemFrame.Register(true);
+        }
+
+        /// <summary>
+        /// A side's report arrived: that side is not asked for again.
+        /// </summary>
+        static void OnBattleReportReply(byte[] body)
+        {
+            proto.guildbattle.BattleReportResponse r = NetClient.Parse<proto.guildbattle.BattleReportResponse>(body);
+            if (GuildTotemFrame.Instance == null)
+            {
+                return;
+            }
+            if (r.our_side)
+            {
+                GuildTotemFrame.Instance.HasFetchedTeamInfo = true;
+            }
+            else
+            {
+                GuildTotemFrame.Instance.HasFetchedRivalInfo = true;
+            }
+        }
+
+        /// <summary>
+        /// The battle is over (sent by the server): the reward is shown; its confirm leaves the battle.
+        /// </summary>
+        static void OnBattleEndReply(byte[] body)
+        {
+            App.game.guiMgr.RegisterFrame<GuildOnlineRewardFrame>("GuildOnlineReward");
+            App.game.guiMgr.ShowFrame("GuildOnlineReward", false);
+        }
+
+        /// <summary>
+        /// Out of the battle: its frames are closed.
+        /// </summary>
+        static void OnBattleLeaveReply(byte[] body)
+        {
+            App.game.guiMgr.UnRegisterFrame("GuildOnlineReward", false);
+            App.game.guiMgr.UnRegisterFrame("GuildOnlineRecover", false);
+            GuildTotemFrame.UnRegister();
+            GuildStatusFrame.UnRegister();
         }
 
         /// <summary>

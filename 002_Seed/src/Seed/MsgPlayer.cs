@@ -16,7 +16,30 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.Player_PlayerDeadReply, OnPlayerDeadReply);
+            NetClient.Instance.Register(Cmd.Player_PlayerReviveReply, OnPlayerReviveReply);
+        }
+
+        /// <summary>
+        /// The player fell (sent by the server): in the guild battle the revive countdown is shown,
+        /// and at its end the revive is asked for.
+        /// </summary>
+        static void OnPlayerDeadReply(byte[] body)
+        {
+            if (App.game.guiMgr.getFrame("GuildStatus") == null)
+            {
+                return;
+            }
+            App.game.guiMgr.RegisterFrame<GuildOnlineRecoverFrame>("GuildOnlineRecover");
+            App.game.guiMgr.ShowFrame("GuildOnlineRecover", false);
+        }
+
+        /// <summary>
+        /// The player is back: the revive countdown is closed.
+        /// </summary>
+        static void OnPlayerReviveReply(byte[] body)
+        {
+            App.game.guiMgr.UnRegisterFrame("GuildOnlineRecover", false);
         }
 
         /// <summary>
