@@ -70,7 +70,6 @@ namespace Game.Tests
         {
             // The server sends the bag when the main city asks for its menu, and answers a wear
             // with the wear and the bag's change.
-            MainCityFuncFrame.NeedInit = true;
             TestHost.Start(Rows
                 + Item(13001, 713001, 1, 1, 1, 1, 10) + Item(13002, 713002, 1, 5, 1, 1, 50)
                 + Item(13003, 713002, 1, 30, 1, 1, 90) + Item(13004, 713002, 2, 1, 1, 1, 80)
@@ -80,6 +79,7 @@ namespace Game.Tests
                     Changes(SyncSource.SHOP_BUY_ITEM, 13002, 1, 13003, 1, 13004, 1, 13005, 1, 13010, 3)),
                 TestHost.Reply(Cmd.UserInfo_Wear, Cmd.UserInfo_WearReply, new WearResponse() { item_id = 13002 }),
                 TestHost.Reply(Cmd.UserInfo_Wear, Cmd.UserInfo_ItemSync, Changes(SyncSource.ITEM_EQUIP_WEAR, 13002, -1, 13001, 1)));
+            MainCityFuncFrame.NeedInit = true;
             Wearing(13001, 13006);
             var heard = new List<string>();
             BagMgr.UpdateItemFun listener = (id, num, add, hide) => heard.Add(id + ":" + num + ":" + add);

@@ -54,6 +54,7 @@ namespace Game.Tests
             Engine.Quit();
             if (server != null)
                 server.Stop();
+            ResetGameStatics();
             Directory.SetCurrentDirectory(Path.Combine(RepoRoot, "002_Seed"));
             MakeDatabase("INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'fte_task_arrow', 'int', '10');" + rows);
             lock (serverLog)
@@ -113,6 +114,26 @@ namespace Game.Tests
                 Thread.Sleep(5);
             }
             return false;
+        }
+
+        /// <summary>
+        /// The program starts once a process: each start here gets the game's static state as a new
+        /// process has it (every static field cleared, then the static initializers run again).
+        /// </summary>
+        static void ResetGameStatics()
+        {
+            Type[] types = typeof(Seed.App).Assembly.GetTypes();
+            foreach (Type type in types)
+            {
+                if (type.ContainsGenericParameters)
+                    continue;
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!field.IsLiteral)
+                        field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            }
+            foreach (Type type in types)
+                if (!type.ContainsGenericParameters && type.TypeInitializer != null)
+                    type.TypeInitializer.Invoke(null, null);
         }
 
         static void PointSettingsAtServer(int port)
