@@ -25,7 +25,6 @@ namespace Game.Tests
             proto.activities.ActiveCodeResponse reply = new proto.activities.ActiveCodeResponse();
             reply.rewards.Add(new proto.activities.ActiveCodeResponse.RewardItem() { item_id = 301, num = 3 });
             TestHost.Start(Potion, TestHost.Reply(Cmd.Activities_ActiveCode, Cmd.Activities_ActiveCodeReply, reply));
-            BagMgr.Instance.Clear();
             Player.Program.RunFrames(1);
             Player.Program.Click(GameObject.Find("MainCityFunc/menu/activeCode"), null);
             Player.Program.RunFrames(1);

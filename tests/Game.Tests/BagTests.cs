@@ -13,7 +13,7 @@ namespace Game.Tests
     /// The bag: items pushed by the server reach the bag, its listeners and the gain notice; the
     /// main city suggests better equipment and wears it; the bag's tabs split the items by big type.
     /// </summary>
-    public class BagTests : IDisposable
+    public class BagTests
     {
         // The texts, and the configs of the quick wear and the bag's guide items.
         const string Rows =
@@ -25,23 +25,6 @@ namespace Game.Tests
         {
             return "INSERT INTO s_item_info (id, name, quality, petquality, describe1, describe2, describe3, icon, mesh, effect, requireCareer, requireLevel, bigtype, smalltype, period, properties, propertiesValue, propertiesValueUp, addProperties, addPropertiesValue, fighting, GemstoneType, giftSum, decomposition, instanceid, goldSale, upgradeexp, petid) VALUES ("
                 + id + ", " + name + ", 2, 0, 0, 0, 0, 'icon" + id + "', '', '', " + career + ", " + level + ", " + bigtype + ", " + smalltype + ", 0, '', '', '', '', '', " + fighting + ", '', '', '', '', 0, 0, 0);";
-        }
-
-        // The gain notice's view is another job's: its frame stands as already shown, so a notice
-        // is queued and not displayed.
-        readonly ObtainTipsFrame notice = new ObtainTipsFrame();
-
-        public BagTests()
-        {
-            BagMgr.Instance.Clear();
-            BagMgr.Instance.ClearEquipTip();
-            PlatformStatistics.Reports.Clear();
-            notice.RegisterEvents();
-        }
-
-        public void Dispose()
-        {
-            notice.UnRegisteEvents();
         }
 
         static ItemSync Changes(int source, params int[] idAndNum)

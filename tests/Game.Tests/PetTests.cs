@@ -68,20 +68,6 @@ namespace Game.Tests
         /// </summary>
         static void OpenPetWindow(int level, int stones, params string[] replies)
         {
-            PetTapFrame.Instance = null;
-            PetFrame.Instance = null;
-            PetBagFrame.Instance = null;
-            PetDefendFrame.Instance = null;
-            PetDegradeFrame.Instance = null;
-            PetEquipSynthesiseFrame.Instance = null;
-            PetPromoteFrame.Instance = null;
-            PetEvolutionSuccessFrame.Instance = null;
-            PetSkillOpenFrame.Instance = null;
-            PetSkillUpFrame.Instance = null;
-            if (ObtainTipsFrame.Instance != null)
-                ObtainTipsFrame.Instance.UnRegisteEvents();
-            PetMgr.DestoryPetMgr();
-            BagMgr.Instance.Clear();
             TestHost.Start(Rows, new[] { TestHost.Reply(Cmd.Pet_FindPetInfo, Cmd.Pet_FindPetInfoReply, Pets(stones)) }.Concat(replies).ToArray());
             App.game.localUserData.Level = level;
             Player.Program.RunFrames(1);
