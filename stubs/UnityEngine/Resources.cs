@@ -10,8 +10,9 @@
 //   - A component is a type name, short ("UILabel") or full ("Seed.MainArea1Item"), looked up in Assembly-CSharp,
 //     Plugins, UnityEngine and the other loaded assemblies.
 //   - field=value sets a field (any visibility) or a settable property of the component whose type is a string, a
-//     number, a bool or an enum. A value may be written in double quotes ("a, b") to hold ',', ')' or spaces;
-//     inside quotes \" is a quote, \\ a backslash and \n a line break.
+//     number, a bool, an enum, or a Vector2/Vector3 written as its numbers in quotes ("5,2", "0,-100,0"). A value may
+//     be written in double quotes ("a, b") to hold ',', ')' or spaces; inside quotes \" is a quote, \\ a backslash
+//     and \n a line break.
 //   - The first line at the left margin is the root; if there are several, a blank root named after the file holds them.
 //
 // Example:
@@ -202,6 +203,14 @@ namespace UnityEngine
                 else if (type.IsEnum) value = Enum.Parse(type, raw, true);
                 else if (type == typeof(bool)) value = bool.Parse(raw);
                 else if (type.IsPrimitive || type == typeof(decimal)) value = Convert.ChangeType(raw, type, CultureInfo.InvariantCulture);
+                else if (type == typeof(Vector2) || type == typeof(Vector3))
+                {
+                    string[] parts = raw.Split(',');
+                    var n = new float[3];
+                    if (parts.Length != (type == typeof(Vector2) ? 2 : 3)) return false;
+                    for (int i = 0; i < parts.Length; i++) n[i] = float.Parse(parts[i].Trim(), CultureInfo.InvariantCulture);
+                    value = type == typeof(Vector2) ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n[2]);
+                }
                 else return false;
                 return true;
             }

@@ -94,6 +94,17 @@ namespace Seed
         }
 
         /// <summary>
+        /// Tells the listeners that a synced player value changed (its kind and new amount).
+        /// </summary>
+        public void SyncLab(proto.common.profile.Sync.SyncType type, int value)
+        {
+            foreach (Action<proto.common.profile.Sync.SyncType, int> lab in syncLabs.ToArray())
+            {
+                lab(type, value);
+            }
+        }
+
+        /// <summary>
         /// The worn equipment changed: the player's model in the scene is to be dressed again.
         /// </summary>
         public void ChangeSceneModel()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using ClientNet;
 using proto.cmd;
 
@@ -16,6 +17,8 @@ namespace Seed
         public static void Register()
         {
             NetClient.Instance.Register(Cmd.Gift_ActivityIntegralReply, OnActivityIntegralReply);
+            NetClient.Instance.Register(Cmd.Gift_FindLuckyReply, OnFindLuckyReply);
+            NetClient.Instance.Register(Cmd.Gift_ReceiveLuckyReply, OnReceiveLuckyReply);
         }
 
         /// <summary>
@@ -79,6 +82,107 @@ namespace Seed
         public static void SendTargetList()
         {
             NetClient.Instance.Send(Cmd.Gift_TargetList, new core.Empty());
+        }
+
+        /// <summary>
+        /// The state of a draw: the chest frame (the main city's button asks) or the pet summon frame
+        /// (the pet window's summon tab asks for both pet draws) is opened, then told the draw's free
+        /// time and the draws left until the guaranteed reward.
+        /// </summary>
+        private static void OnFindLuckyReply(byte[] body)
+        {
+            gift.FindLuckyResponse msg = NetClient.Parse<gift.FindLuckyResponse>(body);
+            if (msg.type == OpenTreasureTypeE.Normal)
+            {
+                if (OpenTreasureFrame.Instance == null)
+                {
+                    OpenTreasureFrame.Register();
+                    App.game.guiMgr.ShowFrame("OpenTreasure");
+                }
+                OpenTreasureFrame.Instance.RemainTime = msg.remain_time;
+                OpenTreasureFrame.Instance.NeedRefreshTime = 0;
+                OpenTreasureFrame.Instance.remainLuckTime = msg.luck_time;
+                OpenTreasureFrame.Instance.ResponseFindLucky(msg.remain_time <= 0);
+                return;
+            }
+            if (PetOpenTreasureFrame.Instance == null)
+            {
+                PetOpenTreasureFrame.Register();
+                App.game.guiMgr.ShowFrame(UIName.PetOpenTreasure, false);
+            }
+            if (msg.type == OpenTreasureTypeE.PetCostRes)
+            {
+                PetOpenTreasureFrame.Instance.RemainTimeRes = msg.remain_time;
+                PetOpenTreasureFrame.Instance.NeedRefreshTimeRes = 0;
+                PetOpenTreasureFrame.Instance.RemainLuckTimeRes = msg.luck_time;
+            }
+            else
+            {
+                PetOpenTreasureFrame.Instance.RemainTimeDia = msg.remain_time;
+                PetOpenTreasureFrame.Instance.NeedRefreshTimeDia = 0;
+                PetOpenTreasureFrame.Instance.RemainLuckTimeDia = msg.luck_time;
+            }
+            PetOpenTreasureFrame.Instance.ResponseFindLucky(msg.type);
+        }
+
+        /// <summary>
+        /// What a draw gave: shown by the chest's prize reveal (opened on the first draw) or by the
+        /// pet summon frame, which opens its own reveal. A reply for a frame no longer open is
+        /// dropped.
+        /// </summary>
+        private static void OnReceiveLuckyReply(byte[] body)
+        {
+            gift.ReceiveLuckyResponse msg = NetClient.Parse<gift.ReceiveLuckyResponse>(body);
+            int count = msg.items.Count;
+            lib.ItemType[] itemTypes = new lib.ItemType[count];
+            int[] items = new int[count];
+            int[] itemNums = new int[count];
+            for (int i = 0; i < count; i++)
+            {
+                itemTypes[i] = (lib.ItemType)msg.items[i].item_type;
+                items[i] = msg.items[i].item_id;
+                itemNums[i] = msg.items[i].item_num;
+            }
+            if (msg.type == OpenTreasureTypeE.Normal)
+            {
+                if (OpenTreasureFrame.Instance == null)
+                {
+                    return;
+                }
+                OpenTreasureFrame.Instance.RemainTime = msg.remain_time;
+                if (OpenTreasureEffectFrame.Instance != null)
+                {
+                    OpenTreasureEffectFrame.Instance.ResponseFindLucky(itemTypes, items, itemNums);
+                    return;
+                }
+                // The reveal hides itself when its frame starts, and guiMgr starts a frame on the
+                // update after the replies of that frame: the prize is put in once it has started.
+                OpenTreasureEffectFrame.Register(true);
+                OpenTreasureEffect.Instance.StartCoroutine(RevealAfterStart(itemTypes, items, itemNums));
+                return;
+            }
+            if (PetOpenTreasureFrame.Instance == null)
+            {
+                return;
+            }
+            if (msg.type == OpenTreasureTypeE.PetCostRes)
+            {
+                PetOpenTreasureFrame.Instance.RemainTimeRes = msg.remain_time;
+            }
+            else
+            {
+                PetOpenTreasureFrame.Instance.RemainTimeDia = msg.remain_time;
+            }
+            PetOpenTreasureFrame.Instance.ResponseReceiveLucky(msg.type, itemTypes, items, itemNums);
+        }
+
+        private static IEnumerator RevealAfterStart(lib.ItemType[] itemTypes, int[] items, int[] itemNums)
+        {
+            yield return null;
+            if (OpenTreasureEffectFrame.Instance != null)
+            {
+                OpenTreasureEffectFrame.Instance.ResponseFindLucky(itemTypes, items, itemNums);
+            }
         }
 
         private static void OnActivityIntegralReply(byte[] body)

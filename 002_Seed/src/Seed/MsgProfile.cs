@@ -19,6 +19,7 @@ namespace Seed
             NetClient.Instance.Register(Cmd.Profile_AttributeReply, OnAttributeReply);
             NetClient.Instance.Register(Cmd.Profile_BattleScoreReply, OnBattleScoreReply);
             NetClient.Instance.Register(Cmd.Profile_MenuInfoReply, OnMenuInfoReply);
+            NetClient.Instance.Register(Cmd.Profile_Sync, OnSync);
         }
 
         public static profile.ProfileInfoResponse lastProfileInfo = null;
@@ -111,6 +112,67 @@ namespace Seed
         {
             profile.MenuInfoResponse msg = NetClient.Parse<profile.MenuInfoResponse>(body);
             ResponseMenuInfo(msg);
+        }
+
+        /// <summary>
+        /// The server's push of a changed player value: the value and its change go to
+        /// localUserData (the change* fields are what the gain notices show), then to the sync
+        /// listeners; a gain first signs the gain notices up.
+        /// </summary>
+        private static void OnSync(byte[] body)
+        {
+            profile.Sync msg = NetClient.Parse<profile.Sync>(body);
+            LocalUserData user = App.game.localUserData;
+            int value = (int)msg.value;
+            switch (msg.type)
+            {
+                case profile.Sync.SyncType.Experience:
+                    user.changeExp = msg.change;
+                    break;
+                case profile.Sync.SyncType.Cash:
+                    user.Coin = value;
+                    user.changeCoin = msg.change;
+                    break;
+                case profile.Sync.SyncType.Premium:
+                    user.Diaminds_Blue = value;
+                    user.changeDiaminds_Blue = msg.change;
+                    break;
+                case profile.Sync.SyncType.Energy:
+                    user.Essence = value;
+                    user.changeEssence = msg.change;
+                    break;
+                case profile.Sync.SyncType.PetSoul:
+                    user.PetSoul = value;
+                    user.changePetSoul = msg.change;
+                    break;
+                case profile.Sync.SyncType.Stamina:
+                    user.Stamina = value;
+                    user.changeStamina = msg.change;
+                    break;
+                case profile.Sync.SyncType.Exploit:
+                    user.Denounce = value;
+                    user.changeDenounce = msg.change;
+                    break;
+                case profile.Sync.SyncType.BrandSoul:
+                    user.WordsSoul = value;
+                    user.changeWordsSoul = msg.change;
+                    break;
+                case profile.Sync.SyncType.CrossExperience:
+                    user.changeCrossExperience = msg.change;
+                    break;
+                case profile.Sync.SyncType.Crystal:
+                    user.Crystal = value;
+                    user.changeCrystal = msg.change;
+                    break;
+                case profile.Sync.SyncType.COMBAT_POWER:
+                    user.CombatPower = value;
+                    break;
+            }
+            if (msg.change > 0)
+            {
+                ObtainTipsFrame.RetisterProps();
+            }
+            user.SyncLab(msg.type, value);
         }
     }
 }

@@ -3,11 +3,19 @@ using ProtoBuf;
 namespace profile
 {
     /// <summary>
-    /// The server's push of a changed player value; the files use its kinds.
+    /// The server's push of a changed player value: which value, its new amount and the change
+    /// that led to it (negative when spent).
     /// </summary>
     [ProtoContract]
     public class Sync
     {
+        [ProtoMember(1)]
+        public SyncType type;
+        [ProtoMember(2)]
+        public long value;
+        [ProtoMember(3)]
+        public long change;
+
         /// <summary>
         /// Which player value changed.
         /// </summary>

@@ -49,6 +49,8 @@ namespace proto.cmd
         Gift_ReceiveLucky = 1905,
         Gift_TargetList = 1906,
         Gift_ActivityIntegralReply = 1951,
+        Gift_FindLuckyReply = 1954,
+        Gift_ReceiveLuckyReply = 1955,
 
         // MsgGodTree
         GodTree_LeaveMessage = 2001,
@@ -105,6 +107,7 @@ namespace proto.cmd
         Profile_BattleScoreReply = 3053,
         Profile_MenuInfoReply = 3054,
         Profile_ProfileInfoReply = 3055,
+        Profile_Sync = 3099,
 
         // MsgPVE
         Pve_GetChallengeInfo = 3101,

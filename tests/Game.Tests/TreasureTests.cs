@@ -1,0 +1,222 @@
+using System;
+using System.Linq;
+using gift;
+using proto.cmd;
+using Seed;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Chests, pet summons, the festival exchange and the gain notices: from the main city's
+    /// buttons through the server stand-in's replies to what the frames show.
+    /// </summary>
+    public class TreasureTests
+    {
+        const MsgGift.OpenTreasureTypeE Normal = MsgGift.OpenTreasureTypeE.Normal;
+
+        // A chest for every level (one draw 100 diamonds, ten 900) holding potions; ten potions
+        // (items 1001..1010 named "Potion 1".."Potion 10"), gold, and the texts and settings read.
+        static string Rows()
+        {
+            string rows = "INSERT INTO s_treasure_info VALUES (1, 1, 0, 100, 1, 2, 100, 900);"
+                + "INSERT INTO s_drop_packet_info VALUES (1, '5,1001,0,1;2,0,0,500', '', '', '', '');"
+                + "INSERT INTO s_drop_packet_info VALUES (2, '5,1002,0,10', '', '', '', '');"
+                + "INSERT INTO s_resources_info VALUES (1, 21, 'spirit_icon', 6000);"
+                + "INSERT INTO s_resources_info VALUES (2, 2, 'jinbi_icon', 6001);"
+                + "INSERT INTO s_resources_info VALUES (3, 22, 'petsoul_icon', 6002);"
+                + "INSERT INTO s_integral_info VALUES (1, 1, 1, 1, 0, 300);"
+                + "INSERT INTO s_integral_info VALUES (2, 1, 2, 10, 0, 100);"
+                + Text(6001, "gold", "Gold") + Text(7001, "hint_noenough_coin", "Not enough diamonds")
+                + Text(7002, "hint_noenough_crystal", "Not enough crystal") + Text(8007, "pet7", "Kitty")
+                + Config(2, "openTreasure_high_quality", "1,2") + Config(3, "system_daily_refresh_hour", "5");
+            for (int i = 1; i <= 10; i++)
+                rows += Item(1000 + i, 5000 + i, "potion" + i) + Text(5000 + i, "item" + i, "Potion " + i);
+            return rows;
+        }
+
+        static string Item(int id, int name, string icon)
+        {
+            return "INSERT INTO s_item_info VALUES (" + id + ", " + name + ", 1, 0, 0, 0, 0, '" + icon
+                + "', '', '', 0, 0, 2, 0, 0, '', '', '', '', '', 0, '', '', '', '', 0, 0, 0);";
+        }
+
+        static string Text(int id, string name, string text)
+        {
+            return "INSERT INTO s_multi_language VALUES (" + id + ", '" + name + "', '" + text + "', '', '', '');";
+        }
+
+        static string Config(int id, string name, string number)
+        {
+            return "INSERT INTO s_config_info VALUES (" + id + ", '" + name + "', 'string', '" + number + "');";
+        }
+
+        /// <summary>The server's push of a changed player value, sent with the reply to request.</summary>
+        static string Sync(Cmd request, profile.Sync.SyncType type, long value, long change)
+        {
+            return TestHost.Reply(request, Cmd.Profile_Sync, new profile.Sync() { type = type, value = value, change = change });
+        }
+
+        static string Chest(int remainTime)
+        {
+            return TestHost.Reply(Cmd.Gift_FindLucky, Cmd.Gift_FindLuckyReply, new FindLuckyResponse() { type = Normal, remain_time = remainTime, luck_time = 7 });
+        }
+
+        static string Prizes(MsgGift.OpenTreasureTypeE type, int itemType, params int[] ids)
+        {
+            var reply = new ReceiveLuckyResponse() { type = type, remain_time = 3600 };
+            foreach (int id in ids)
+                reply.items.Add(new ReceiveLuckyResponse.LuckyItem() { item_type = itemType, item_id = id, item_num = 2 });
+            return TestHost.Reply(Cmd.Gift_ReceiveLucky, Cmd.Gift_ReceiveLuckyReply, reply);
+        }
+
+        /// <summary>
+        /// TestHost.Start, after forgetting the frames a test before may have left open (a frame
+        /// object outlives its game's objects).
+        /// </summary>
+        static void Start(params string[] replies)
+        {
+            OpenTreasureFrame.Instance = null;
+            OpenTreasureEffectFrame.Instance = null;
+            PetOpenTreasureFrame.Instance = null;
+            PetOpenTreasureEffectFrame.Instance = null;
+            ExchageFrame.Instance = null;
+            MsgGift.onActivityIntegralResponse = null;
+            new ObtainTipsFrame().UnRegisteEvents();
+            TestHost.Start(Rows(), replies);
+        }
+
+        static void OpenChestFromMainCity()
+        {
+            Player.Program.RunFrames(2);
+            Player.Program.Click(GameObject.Find("MainCityFunc/menu/activities"), null);
+            Player.Program.Click(GameObject.Find("MainCityFunc/area4/openTreasure"), null);
+            Assert.Equal(Normal, TestHost.Request<FindLuckyRequest>(Cmd.Gift_FindLucky).type);
+            Assert.True(TestHost.RunFramesUntil(() => OpenTreasureFrame.Instance != null));
+            Player.Program.RunFrames(2);
+        }
+
+        static void Click(string path)
+        {
+            GameObject button = GameObject.Find(path);
+            Assert.NotNull(button);
+            Player.Program.Click(button, null);
+        }
+
+        static string Label(string path)
+        {
+            return GameObject.Find(path).GetComponent<UILabel>().text;
+        }
+
+        static bool Shown(string path)
+        {
+            GameObject go = GameObject.Find(path);
+            return go != null && go.transform.localScale == Vector3.one;
+        }
+
+        static bool TipShown(string text)
+        {
+            return ObtainTips.Instance != null && ObtainTips.Instance.GetComponentsInChildren<UILabel>(false).Any(l => l.text == text);
+        }
+
+        static void Dump(string n) { var w = new System.IO.StringWriter(); Player.Program.Run("show", w); System.IO.File.WriteAllText("/tmp/i7/show" + n + ".txt", w.ToString()); System.IO.File.WriteAllLines("/tmp/i7/log" + n + ".txt", TestHost.Logged); }
+
+        static void NoException()
+        {
+            Assert.DoesNotContain(TestHost.Logged, l => l.Contains("Exception") || l.Contains("exception"));
+        }
+
+        [Fact]
+        public void TenDrawShowsTheTenPrizesOfTheReply()
+        {
+            Start(Chest(3725), Sync(Cmd.Gift_FindLucky, profile.Sync.SyncType.Premium, 1000, 0),
+                Prizes(Normal, (int)lib.ItemType.ITEM, 1001, 1002, 1003, 1004, 1005, 1006, 1007, 1008, 1009, 1010),
+                Sync(Cmd.Gift_ReceiveLucky, profile.Sync.SyncType.Premium, 100, -900));
+
+            OpenChestFromMainCity();
+
+            Assert.Equal("01:02:05", Label("OpenTreasure/treasureTran/TreasureFreeTimeLab"));
+            Assert.Equal("100", Label("OpenTreasure/treasureTran/costOneTran/OneCoinLab"));
+            Assert.Equal("900", Label("OpenTreasure/treasureTran/TenCoinLab"));
+            Assert.Equal("x1", Label("OpenTreasure/previewTran/grid/page_0/item_0/ItemNum"));
+            Assert.Equal(1000, App.game.localUserData.Diaminds_Blue);
+
+            Click("OpenTreasure/treasureTran/Ten");
+
+            Assert.True(TestHost.Request<ReceiveLuckyRequest>(Cmd.Gift_ReceiveLucky).ten);
+            Assert.True(TestHost.RunFramesUntil(() => OpenTreasureEffectFrame.Instance != null && OpenTreasureEffect.Instance.itemsLab.All(l => l.text != "")));
+            Assert.True(Shown("OpenTreasureEffect/tenBtn") && Shown("OpenTreasureEffect/confirmBtn"));
+            string[] names = Enumerable.Range(1, 10).Select(i => "[eeffbd]Potion " + i + "[-]").OrderBy(t => t).ToArray();
+            Assert.Equal(names, OpenTreasureEffect.Instance.itemsLab.Select(l => l.text).OrderBy(t => t).ToArray());
+            Assert.Equal(100, App.game.localUserData.Diaminds_Blue);
+
+            Click("OpenTreasureEffect/confirmBtn");
+            Player.Program.RunFrames(1);
+            Assert.Null(OpenTreasureEffectFrame.Instance);
+            Assert.NotNull(OpenTreasureFrame.Instance);
+            NoException();
+        }
+
+        [Fact]
+        public void WithoutDiamondsNothingIsSentAndTheTipShows_FreeDrawShowsItsGains()
+        {
+            Start(Chest(0), Prizes(Normal, 2, 0),
+                Sync(Cmd.Gift_ReceiveLucky, profile.Sync.SyncType.Cash, 600, 500));
+
+            OpenChestFromMainCity();
+            Assert.Equal(0, App.game.localUserData.Diaminds_Blue);
+            Click("OpenTreasure/treasureTran/Ten");
+
+            Assert.True(TestHost.RunFramesUntil(() => TipShown("Not enough diamonds")));
+            Assert.Null(TestHost.Request<ReceiveLuckyRequest>(Cmd.Gift_ReceiveLucky));
+
+            // The free draw gives 500 gold: the reveal names it, the gain notice shows the amount.
+            Assert.True(Shown("OpenTreasure/treasureTran/costFreeTran"));
+            Click("OpenTreasure/treasureTran/costFreeTran/Free");
+            Assert.False(TestHost.Request<ReceiveLuckyRequest>(Cmd.Gift_ReceiveLucky).ten);
+            Assert.True(TestHost.RunFramesUntil(() => TipShown("500")));
+            Assert.Equal(600, App.game.localUserData.Coin);
+            Assert.True(TestHost.RunFramesUntil(() => OpenTreasureEffectFrame.Instance != null && Label("OpenTreasureEffect/titleLab") != ""));
+            Assert.True(Shown("OpenTreasureEffect/oneBtn") && Shown("OpenTreasureEffect/confirmBtn"));
+            Assert.Equal("[eeffbd]Gold[-]", Label("OpenTreasureEffect/titleLab"));
+            Assert.True(Shown("OpenTreasure/treasureTran/costOneTran"));
+
+            // Items gained in the main city (the bag's sync adds them) are told too.
+            Click("OpenTreasure/Close");
+            Player.Program.RunFrames(1);
+            BagMgr.Instance.AddItem(1003, 3);
+            Assert.True(TestHost.RunFramesUntil(() => TipShown("Potion 3[ffff00] X 3")));
+            NoException();
+        }
+
+        [Fact]
+        public void FestivalBannerLeadsToTheExchangeLeaderboard()
+        {
+            int now = CommonTools.getCurrentTime();
+            var integral = new ActivityIntegralResponse() { fragment = 42, integral = 77, start_time = now - 3600, end_time = now + 86400 };
+            integral.infos.Add(new ActivityIntegralResponse.IntegralInfo() { role_id = 9, role_name = "Bob", rank = 2, integral = 90 });
+            integral.infos.Add(new ActivityIntegralResponse.IntegralInfo() { role_id = 8, role_name = "Ann", rank = 1, integral = 120 });
+            Start(Chest(0), TestHost.Reply(Cmd.Gift_ActivityIntegral, Cmd.Gift_ActivityIntegralReply, integral));
+
+            OpenChestFromMainCity();
+            Assert.True(TestHost.RunFramesUntil(() => Shown("OpenTreasure/transActivity")));
+            DateTime end = TimeMgr.FormatStamp(now + 86400);
+            Assert.Equal(end.Year + "." + end.Month + "." + end.Day + "-" + end.Hour, Label("OpenTreasure/transActivity/lblActivityDeadline"));
+            Assert.Equal("42", Label("OpenTreasure/lblSpirit"));
+
+            Click("OpenTreasure/transActivity/RankDetail");
+
+            Assert.True(TestHost.RunFramesUntil(() => ExchangeView.Instance != null));
+            Assert.Equal("77", Label("Exchange/lblMyScore"));
+            Assert.Equal("0", Label("Exchange/lblMyRank"));
+            string[] rows = ExchangeView.Instance.GetComponentsInChildren<Transform>(false)
+                .Where(t => t.name.StartsWith("rowItem") && t.localScale == Vector3.one)
+                .Select(t => t.Find("rank").GetComponent<UILabel>().text + " " + t.Find("name").GetComponent<UILabel>().text
+                    + " " + t.Find("score").GetComponent<UILabel>().text + " " + t.Find("bonus").GetComponent<UILabel>().text)
+                .ToArray();
+            Assert.Equal(new[] { "1 Ann 120 300", "2 Bob 90 100" }, rows);
+            NoException();
+        }
+    }
+}
