@@ -10,7 +10,8 @@
 //   - A component is a type name, short ("UILabel") or full ("Seed.MainArea1Item"), looked up in Assembly-CSharp,
 //     Plugins, UnityEngine and the other loaded assemblies.
 //   - field=value sets a field (any visibility) or a settable property of the component whose type is a string, a
-//     number, a bool, an enum or a Vector3 ("x y z": Transform(localScale=0 0 0) starts an object hidden by scale).
+//     number, a bool, an enum, or a Vector2/Vector3 as its numbers split by spaces or commas ("x y z":
+//     Transform(localScale=0 0 0) starts an object hidden by scale; "5,2" in quotes).
 //     A value may be written in double quotes ("a, b") to hold ',', ')' or spaces; inside quotes \" is a quote,
 //     \\ a backslash and \n a line break.
 //   - A field of a GameObject or Component type may be given the name of an object of the file instead
@@ -235,11 +236,13 @@ namespace UnityEngine
                 else if (type.IsEnum) value = Enum.Parse(type, raw, true);
                 else if (type == typeof(bool)) value = bool.Parse(raw);
                 else if (type.IsPrimitive || type == typeof(decimal)) value = Convert.ChangeType(raw, type, CultureInfo.InvariantCulture);
-                else if (type == typeof(Vector3))
+                else if (type == typeof(Vector2) || type == typeof(Vector3))
                 {
-                    string[] xyz = raw.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                    if (xyz.Length != 3) return false;
-                    value = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+                    string[] parts = raw.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    var n = new float[3];
+                    if (parts.Length != (type == typeof(Vector2) ? 2 : 3)) return false;
+                    for (int i = 0; i < parts.Length; i++) n[i] = float.Parse(parts[i].Trim(), CultureInfo.InvariantCulture);
+                    value = type == typeof(Vector2) ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n[2]);
                 }
                 else return false;
                 return true;
