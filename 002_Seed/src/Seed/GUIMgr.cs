@@ -12,7 +12,6 @@ namespace Seed
     {
         private Dictionary<string, GUIFrame> frames = new Dictionary<string, GUIFrame>();
         private List<GUIFrame> shown = new List<GUIFrame>();
-        private List<GUIFrame> toStart = new List<GUIFrame>();
         private Dictionary<string, Action<string>> events = new Dictionary<string, Action<string>>();
         private Dictionary<string, Action<string>> closeEvents = new Dictionary<string, Action<string>>();
 
@@ -66,8 +65,9 @@ namespace Seed
             frame.view = App.game.resMgr.Instantiate(name, false) as GameObject;
             frame.view.name = name;
             shown.Add(frame);
-            toStart.Add(frame);
             frame.RegisterEvents();
+            // Started at once, before the caller goes on to feed the frame.
+            frame.Start();
         }
 
         public void CloseFrame(string name)
@@ -76,7 +76,6 @@ namespace Seed
             if (frame == null || frame.view == null)
                 return;
             shown.Remove(frame);
-            toStart.Remove(frame);
             frame.UnRegisteEvents();
             App.game.resMgr.Destory(frame.view, true, false);
             frame.view = null;
@@ -117,17 +116,13 @@ namespace Seed
         }
 
         /// <summary>
-        /// Starts the frames shown since the last frame, then updates every shown frame.
+        /// Updates every shown frame.
         /// </summary>
         public void Update()
         {
-            GUIFrame[] starting = toStart.ToArray();
-            toStart.Clear();
-            foreach (GUIFrame frame in starting)
-                frame.Start();
             foreach (GUIFrame frame in shown.ToArray())
             {
-                if (frame.view != null && Array.IndexOf(starting, frame) < 0)
+                if (frame.view != null)
                     frame.Update();
             }
         }

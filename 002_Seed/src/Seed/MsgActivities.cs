@@ -15,7 +15,7 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.Activities_BattleActivitiesReply, OnBattleActivitiesReply);
         }
 
         /// <summary>
@@ -40,6 +40,28 @@ namespace Seed
         public static void SendFindSign()
         {
             NetClient.Instance.Send(Cmd.Activities_FindSign, new core.Empty());
+        }
+
+        /// <summary>
+        /// Opens the battle activity list with a row for each activity open, unless the list was
+        /// asked for at the main menu's first entry.
+        /// </summary>
+        private static void OnBattleActivitiesReply(byte[] body)
+        {
+            proto.activities.BattleActivitiesResponse msg = NetClient.Parse<proto.activities.BattleActivitiesResponse>(body);
+            if (msg.init)
+            {
+                return;
+            }
+            BattleActivityFrame.Register(true);
+            foreach (int id in msg.ids)
+            {
+                s_battle_activities_info.s_battle_activities_info_data data = s_battle_activities_info.GetDataById(id);
+                if (data != null)
+                {
+                    BattleActivity.Instance.AddItem(id, App.game.multiLangMgr.GetText(data.name), App.game.multiLangMgr.GetText(data.button));
+                }
+            }
         }
     }
 }

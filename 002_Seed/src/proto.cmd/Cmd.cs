@@ -18,6 +18,7 @@ namespace proto.cmd
         Activities_ActiveCode = 1101,
         Activities_BattleActivities = 1102,
         Activities_FindSign = 1103,
+        Activities_BattleActivitiesReply = 1152,
 
         // MsgBoss
         Boss_WorldBossExit = 1201,
