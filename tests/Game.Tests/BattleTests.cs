@@ -89,7 +89,6 @@ namespace Game.Tests
             Assert.Equal("Enter", Label("BattleActivity/uiPanelController/trans/activity1/attend/label"));
 
             Click("BattleActivity/uiPanelController/trans/activity1/introduction");
-            Assert.True(GameObject.Find("ActivityIntroduction/desc") != null, string.Join("\n", TestHost.Logged));
             Assert.Equal("Climb the tower", Label("ActivityIntroduction/desc"));
             Assert.Equal("300,5", GameObject.Find("ActivityIntroduction/ActivityInfoItemGroup").GetComponent<NGUIButtonEvent>().Tag);
             Assert.Equal("box4_bg", GameObject.Find("ActivityIntroduction/ActivityInfoItemGroup/bg").GetComponent<UISprite>().spriteName);
@@ -98,6 +97,108 @@ namespace Game.Tests
             Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Samsara_GetSamsara));
             Assert.Null(BattleActivityFrame.Instance);
             AssertNoFrameException();
+        }
+
+        static string Config(int id, string name, string value)
+        {
+            return Row("s_config_info", "id", id, "name", name, "type", "string", "number", value);
+        }
+
+        /// <summary>
+        /// A PVE map on the scene obsidian_pve01 with one goal, its star conditions and texts
+        /// ("Kill {0}/{1}", "Protect {0}%", "Stars2 {0}", "Stars3 {0}"), and the camera settings.
+        /// </summary>
+        static string PveMap(int id, string goal, int time01, int time02)
+        {
+            return Row("s_pve_info", "id", id, "scene", "obsidian_pve01", "type", 1, "goal", goal, "goalcondition", "0",
+                    "limitedTime", 120, "time01", time01, "time02", time02, "text01", goal == "2" ? "501" : "500", "text02", 502, "text03", 503) +
+                Text(500, "Kill {0}/{1}") + Text(501, "Protect {0}%") + Text(502, "Stars2 {0}") + Text(503, "Stars3 {0}") +
+                Config(2, "camera_rotation_pve", "30,45,0") + Config(3, "camera_fieldOfView_pve", "40");
+        }
+
+        /// <summary>
+        /// Enters the single-player map as the reply to the challenge request puts the player on
+        /// it.
+        /// </summary>
+        static void EnterPveMap(int id, string goal, int time01, int time02)
+        {
+            TestHost.Start(PveMap(id, goal, time01, time02),
+                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = id, single = true }));
+            Player.Program.RunFrames(1);
+            MsgPVE.SendGetChallengeInfo();
+            Assert.True(TestHost.RunFramesUntil(() => BattleTask.Instance != null));
+        }
+
+        [Fact]
+        public void PveMapFromTheBattleListShowsItsGoalsThenTheResultAndLeaves()
+        {
+            var list = new proto.activities.BattleActivitiesResponse();
+            list.ids.Add(2);
+            var reward = new pve.RequestRewardResponse() { map_id = 10, star = 2 };
+            reward.list.Add(new pve.RequestRewardResponse.RewardItem() { type = lib.ItemType.ITEM, item_id = 301, num = 2 });
+            TestHost.Start(
+                Row("s_battle_activities_info", "id", 2, "function", "pve") + PveMap(10, "0", 60, 30) +
+                Row("s_item_info", "id", 301, "name", 104, "quality", 3) + Text(104, "Sword"),
+                TestHost.Reply(Cmd.Activities_BattleActivities, Cmd.Activities_BattleActivitiesReply, list),
+                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = 10, single = true }),
+                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_RequestRewardReply, reward));
+            Player.Program.RunFrames(1);
+            ClickActivity("battle");
+            Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("BattleActivity/uiPanelController/trans/activity2") != null));
+
+            Click("BattleActivity/uiPanelController/trans/activity2/attend");
+            Assert.True(TestHost.RunFramesUntil(() => BattleAccounts.Instance != null && BattleTask.Instance.baseLab.text != ""));
+
+            PveSceneState state = Assert.IsType<PveSceneState>(App.game.sceneMgr.State);
+            Assert.Equal(10, state.MapID);
+            Assert.Equal("Kill 0/0", Label("BattleTask/Camera/baseLab"));
+            Assert.Equal("[4eff00]Stars2 60[-]", Label("BattleTask/Camera/star2Lab"));
+            Assert.Equal("[4eff00]Stars3 30[-]", Label("BattleTask/Camera/star3Lab"));
+            Assert.StartsWith("00:01:5", Label("BattleTime/time"));
+            Assert.True(GameObject.Find("BattleAccounts/winObj") != null);
+            Assert.Equal(new[] { true, true, false }, System.Array.ConvertAll(BattleAccounts.Instance.stars, star => star.enabled));
+            // The reward came in the same answer, before the goal line's first refresh.
+            Assert.Equal(new[] { "", "Stars2 60", "Stars3 30" }, System.Array.ConvertAll(BattleAccounts.Instance.targetLabs, lab => lab.text));
+            Assert.Equal("Sword", Label("BattleAccounts/gifts/giftObjList/name"));
+            Assert.Equal("2", Label("BattleAccounts/gifts/giftObjList/num"));
+            Assert.Equal("box3_bg", GameObject.Find("BattleAccounts/gifts/giftObjList/bg").GetComponent<UISprite>().spriteName);
+
+            Click("BattleAccounts/ensure");
+            Assert.True(TestHost.Request<pve.LeaveRoomRequest>(Cmd.Pve_LeaveRoom).single);
+            AssertNoFrameException();
+        }
+
+        [Fact]
+        public void KillGoalCountsTheMapsMonstersAndLosesTheThirdStarAfterItsTime()
+        {
+            EnterPveMap(11, "0", 60, 30);
+            var group = new NPCGroup();
+            group.playerObjects.AddRange(new[] { 1, 2, 3 });
+            ((PveSceneState)App.game.sceneMgr.State).npcGroupDic.Add(1, group);
+            PveSceneState.monsterNumb = 1;
+            BattleTime.Instance.BattleTimer = 120 - 45;
+
+            Assert.True(TestHost.RunFramesUntil(() => Label("BattleTask/Camera/baseLab") == "Kill 1/3"));
+            Assert.Equal("[4eff00]Stars2 60[-]", Label("BattleTask/Camera/star2Lab"));
+            Assert.Equal("[C0C0C0]Stars3 30[-]", Label("BattleTask/Camera/star3Lab"));
+            Assert.Equal(2, App.game.simulationMgr.SinglePveDataIns.Star);
+        }
+
+        [Fact]
+        public void ProtectGoalShowsTheProtectedActorsHealthAndEarnsStarsAtOrAboveItsShares()
+        {
+            EnterPveMap(12, "2", 40, 50);
+            var athena = new PlayerObject(77, 0, 1, ModelFact.CreateSingleModel("npc_athena"));
+            athena.actorData.HP = 450;
+            athena.actorData.HPMAX = 1000;
+            ObjectContainer.AddPlayerObject(77, athena);
+            PveSceneState.athenaId = 77;
+
+            Assert.True(TestHost.RunFramesUntil(() => Label("BattleTask/Camera/baseLab") == "Protect 45%"));
+            Assert.Equal("[4eff00]Stars2 40[-]", Label("BattleTask/Camera/star2Lab"));
+            Assert.Equal("[C0C0C0]Stars3 50[-]", Label("BattleTask/Camera/star3Lab"));
+            Assert.Equal(2, App.game.simulationMgr.SinglePveDataIns.Star);
+            ObjectContainer.DestroyAllPlayers();
         }
     }
 }

@@ -15,6 +15,7 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
+            NetClient.Instance.Register(Cmd.Pve_GetChallengeInfoReply, OnGetChallengeInfoReply);
             NetClient.Instance.Register(Cmd.Pve_RequestRewardReply, OnRequestRewardReply);
         }
 
@@ -22,10 +23,9 @@ namespace Seed
         /// Whether the last pve battle was won.
         /// </summary>
         public static bool g_MsgPveIsWin = false;
-        public static pve.RequestRewardResponse lastReward = null;
 
         /// <summary>
-        /// Asks for the challenge maps.
+        /// Asks to enter the challenge; the reply names the map the player is put on.
         /// </summary>
         public static void SendGetChallengeInfo()
         {
@@ -48,11 +48,45 @@ namespace Seed
             NetClient.Instance.Send(Cmd.Pve_ResourceChallenge, new core.Empty());
         }
 
+        /// <summary>
+        /// Enters the map's battle scene with the map's goals, and starts its clock from the
+        /// map's time limit.
+        /// </summary>
+        private static void OnGetChallengeInfoReply(byte[] body)
+        {
+            pve.ChallengeInfoResponse msg = NetClient.Parse<pve.ChallengeInfoResponse>(body);
+            s_pve_info.s_pve_info_data data = s_pve_info.GetDataById(msg.map_id);
+            if (data == null)
+            {
+                return;
+            }
+            App.game.simulationMgr.singlePveData.curMapId = msg.map_id;
+            App.game.simulationMgr.singlePveData.map_type = data.type;
+            PveSceneState state = new PveSceneState(data.scene, App.game.sceneMgr);
+            state.MapID = msg.map_id;
+            state.isSingle = msg.single;
+            state.InitGoal(msg.map_id);
+            App.game.sceneMgr.enterScene(state);
+            BattleTimeFrame.Register();
+            BattleTime.Instance.SetTime(data.limitedTime);
+        }
+
+        /// <summary>
+        /// The battle is over: the result screen shows the stars and rewards; a battle with no
+        /// star is lost.
+        /// </summary>
         private static void OnRequestRewardReply(byte[] body)
         {
             pve.RequestRewardResponse msg = NetClient.Parse<pve.RequestRewardResponse>(body);
-            lastReward = msg;
-            // Frames: BattleAccountsFrame.Instance.InitFrameInfo(msg) here.
+            g_MsgPveIsWin = msg.star > 0;
+            if (BattleTime.Instance != null)
+            {
+                App.game.simulationMgr.SinglePveDataIns.mapTime = BattleTime.Instance.usedTime;
+            }
+            BattleAccountsFrame.Register();
+            BattleAccountsFrame frame = (BattleAccountsFrame)App.game.guiMgr.getFrame("BattleAccounts");
+            frame.InitFrameInfo(msg);
+            frame.ShowFrame();
         }
     }
 }

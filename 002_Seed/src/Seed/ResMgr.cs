@@ -9,8 +9,16 @@ namespace Seed
     /// </summary>
     public class ResMgr
     {
+        /// <summary>
+        /// A new instance of the prefab; preload only loads the prefab, ahead of its first use,
+        /// and returns it.
+        /// </summary>
         public Object Instantiate(string name, bool preload)
         {
+            if (preload)
+            {
+                return Resources.Load(name);
+            }
             return Object.Instantiate(Resources.Load(name));
         }
 

@@ -11,6 +11,7 @@ namespace Seed
     public class SceneMgr
     {
         private SceneState state = null;
+        private GameObject sceneObjects = null;
         public SceneState State
         {
             get { return state; }
@@ -30,7 +31,13 @@ namespace Seed
                 state.UnRegisterRes();
             }
             state = newState;
-            // The engine scene itself is not part of the game's code: it loads empty here.
+            // The engine scene's objects are the prefab of the scene's name (none when it has no
+            // file); loading it unloads the objects of the scene before.
+            if (sceneObjects != null)
+            {
+                UnityEngine.Object.Destroy(sceneObjects);
+            }
+            sceneObjects = App.game.resMgr.Instantiate(newState.sceneName, false) as GameObject;
             Debuger.Log("load scene " + newState.sceneName);
             newState.Enter();
         }

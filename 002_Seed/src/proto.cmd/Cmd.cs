@@ -111,6 +111,7 @@ namespace proto.cmd
         Pve_GetChallengeInfo = 3101,
         Pve_LeaveRoom = 3102,
         Pve_ResourceChallenge = 3103,
+        Pve_GetChallengeInfoReply = 3151,
         Pve_RequestRewardReply = 3199,
 
         // MsgPVP
