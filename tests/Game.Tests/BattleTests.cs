@@ -200,5 +200,71 @@ namespace Game.Tests
             Assert.Equal(2, App.game.simulationMgr.SinglePveDataIns.Star);
             ObjectContainer.DestroyAllPlayers();
         }
+
+        /// <summary>
+        /// Four leagues of 100 cups each from 0, the last from 300 to 999, with their names and
+        /// icons; the texts of the report's "score" and "denouce".
+        /// </summary>
+        static string Leagues()
+        {
+            string rows = Row("s_multi_language", "id", 600, "name", "score", "English", "Score") +
+                Row("s_multi_language", "id", 601, "name", "denouce", "English", "Denounce");
+            for (int i = 1; i <= 4; i++)
+                rows += Row("s_league_info", "id", i, "name", 610 + i, "icon", "cup" + i, "darkIcon", "cup" + i + "_gray",
+                    "integralMin", (i - 1) * 100, "integralMax", i == 4 ? 999 : i * 100 - 1) + Text(610 + i, "League " + i);
+            return rows;
+        }
+
+        /// <summary>
+        /// The match of the main city's pvp button on map 1 (scene obsidian_pvp01), answered with
+        /// the cups report at its end.
+        /// </summary>
+        static void FightPvp(int cups, int rewardCups)
+        {
+            TestHost.Start(Leagues() + Row("s_pvp_info", "id", 1, "scene", 5) + Row("s_scene_list", "id", 5, "scene", "obsidian_pvp01") +
+                    Config(4, "camera_rotation_pvp", "30,45,0") + Config(5, "camera_fieldOfView_pvp", "40"),
+                TestHost.Reply(Cmd.Pvp_SinglePvp, Cmd.Pvp_SinglePvpReply, new proto.pvp.SinglePvpResponse() { map_id = 1, battle_model = 1 }),
+                TestHost.Reply(Cmd.Pvp_SinglePvp, Cmd.Pvp_CupsReportReply, new proto.pvp.CupsReportResponse() { cups = cups, reward_cups = rewardCups, denounce = 50 }));
+            Player.Program.RunFrames(1);
+            ClickActivity("pvp");
+            Assert.True(TestHost.RunFramesUntil(() => PVPCupsReport.Instance != null));
+        }
+
+        [Fact]
+        public void PvpMatchKeepsTheScoreThenReportsTheCupsAndLeaves()
+        {
+            FightPvp(150, 30);
+
+            Assert.Equal("obsidian_pvp01", Assert.IsType<PvpSceneState>(App.game.sceneMgr.State).sceneName);
+            Assert.NotNull(BattlePVPScoreFrame.Instance);
+            Assert.NotNull(MainPlayerInfoFrame.Instance);
+            Assert.Equal(new[] { "League 1", "League 2", "League 3" }, System.Array.ConvertAll(PVPCupsReport.Instance.Cups, cup => cup.name.text));
+            Assert.Equal("Denounce:50", Label("PVPCupsReport/RewardCoin"));
+            Assert.Equal("Score:180", Label("PVPCupsReport/TotalCups"));
+            // From 150 to 180 cups in league 2: the first bar is full, the second goes from 0.5 to 0.8.
+            Assert.True(TestHost.RunFramesUntil(() => System.Math.Abs(PVPCupsReport.Instance.Process[1].fillAmount - 0.8f) < 0.001f));
+            Assert.Equal(1f, PVPCupsReport.Instance.Process[0].fillAmount);
+            Assert.Equal("cup2", PVPCupsReport.Instance.Cups[1].icon.spriteName);
+
+            Click("PVPCupsReport/ensure");
+            Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Pvp_LeaveRoom));
+            Assert.Null(PVPCupsReportFrame.Instance);
+            AssertNoFrameException();
+        }
+
+        [Fact]
+        public void CupsReportOnTheLastLeagueShowsTheMiddleCupOnly()
+        {
+            FightPvp(350, 20);
+
+            Assert.False(PVPCupsReport.Instance.Cups[0].gameObject.activeSelf);
+            Assert.False(PVPCupsReport.Instance.Cups[2].gameObject.activeSelf);
+            Transform cup = PVPCupsReport.Instance.Cups[1].transform;
+            Assert.False(cup.FindChild("process").gameObject.activeSelf);
+            Assert.Equal("League 4", cup.FindChild("label").GetComponent<UILabel>().text);
+            Assert.Equal("300Score", cup.FindChild("num/label").GetComponent<UILabel>().text);
+            Assert.Equal("cup4", cup.FindChild("action/bg").GetComponent<UISprite>().spriteName);
+            AssertNoFrameException();
+        }
     }
 }

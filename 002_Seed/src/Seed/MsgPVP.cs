@@ -15,7 +15,8 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.Pvp_SinglePvpReply, OnSinglePvpReply);
+            NetClient.Instance.Register(Cmd.Pvp_CupsReportReply, OnCupsReportReply);
         }
 
         /// <summary>
@@ -40,6 +41,41 @@ namespace Seed
         public static void SendSinglePvp()
         {
             NetClient.Instance.Send(Cmd.Pvp_SinglePvp, new core.Empty());
+        }
+
+        /// <summary>
+        /// Enters the match's map (s_pvp_info, its scene in s_scene_list) with the player's head-up
+        /// info.
+        /// </summary>
+        private static void OnSinglePvpReply(byte[] body)
+        {
+            proto.pvp.SinglePvpResponse msg = NetClient.Parse<proto.pvp.SinglePvpResponse>(body);
+            s_pvp_info.s_pvp_info_data map = s_pvp_info.GetDataById(msg.map_id);
+            s_scene_list.s_scene_list_data scene = map != null ? s_scene_list.GetDataById(map.scene) : null;
+            if (scene == null)
+            {
+                return;
+            }
+            PvpSceneState state = new PvpSceneState(scene.scene, App.game.sceneMgr);
+            state.MapID = msg.map_id;
+            state.battleModel = msg.battle_model;
+            App.game.sceneMgr.enterScene(state);
+            MainPlayerInfoFrame.Register(true);
+        }
+
+        /// <summary>
+        /// The match is over: the cups report shows the cups won or lost and the reward.
+        /// </summary>
+        private static void OnCupsReportReply(byte[] body)
+        {
+            proto.pvp.CupsReportResponse msg = NetClient.Parse<proto.pvp.CupsReportResponse>(body);
+            PVPCupsReportFrame.Register();
+            PVPCupsReportFrame frame = (PVPCupsReportFrame)App.game.guiMgr.getFrame("PVPCupsReport");
+            frame.currentcups = msg.cups;
+            frame.rewardcups = msg.reward_cups;
+            App.game.guiMgr.ShowFrame("PVPCupsReport");
+            frame.SetRewardDenounce(msg.denounce);
+            frame.SetTotalCups(msg.cups + msg.reward_cups);
         }
     }
 }

@@ -118,6 +118,8 @@ namespace proto.cmd
         Pvp_FallingOffCliff = 3201,
         Pvp_LeaveRoom = 3202,
         Pvp_SinglePvp = 3203,
+        Pvp_SinglePvpReply = 3253,
+        Pvp_CupsReportReply = 3299,
 
         // MsgRechargeActivity
         RechargeActivity_ActivityBannerClick = 3301,
