@@ -64,9 +64,9 @@ namespace Game.Tests
             Click("MainCityFunc/area4/" + name);
         }
 
-        static void AssertNoFrameException()
+        static void AssertNoException()
         {
-            Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception"));
+            Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception") || l.StartsWith("Error:"));
         }
 
         [Fact]
@@ -96,7 +96,7 @@ namespace Game.Tests
             Click("BattleActivity/uiPanelController/trans/activity1/attend");
             Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Samsara_GetSamsara));
             Assert.Null(BattleActivityFrame.Instance);
-            AssertNoFrameException();
+            AssertNoException();
         }
 
         static string Config(int id, string name, string value)
@@ -165,7 +165,7 @@ namespace Game.Tests
 
             Click("BattleAccounts/ensure");
             Assert.True(TestHost.Request<pve.LeaveRoomRequest>(Cmd.Pve_LeaveRoom).single);
-            AssertNoFrameException();
+            AssertNoException();
         }
 
         [Fact]
@@ -182,6 +182,7 @@ namespace Game.Tests
             Assert.Equal("[4eff00]Stars2 60[-]", Label("BattleTask/Camera/star2Lab"));
             Assert.Equal("[C0C0C0]Stars3 30[-]", Label("BattleTask/Camera/star3Lab"));
             Assert.Equal(2, App.game.simulationMgr.SinglePveDataIns.Star);
+            AssertNoException();
         }
 
         [Fact]
@@ -249,7 +250,7 @@ namespace Game.Tests
             Click("PVPCupsReport/ensure");
             Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Pvp_LeaveRoom));
             Assert.Null(PVPCupsReportFrame.Instance);
-            AssertNoFrameException();
+            AssertNoException();
         }
 
         [Fact]
@@ -264,7 +265,96 @@ namespace Game.Tests
             Assert.Equal("League 4", cup.FindChild("label").GetComponent<UILabel>().text);
             Assert.Equal("300Score", cup.FindChild("num/label").GetComponent<UILabel>().text);
             Assert.Equal("cup4", cup.FindChild("action/bg").GetComponent<UISprite>().spriteName);
-            AssertNoFrameException();
+            AssertNoException();
+        }
+
+        /// <summary>
+        /// The world boss of the main city's boss button on scene 6, answered with the result at
+        /// its end; the server acknowledges each exit with a reply the game drops (logged).
+        /// </summary>
+        static void FightBoss(int coins, string rows = "")
+        {
+            var result = new proto.boss.WorldBossResultResponse() { rank = 3, damage = 12345 };
+            result.rewards.Add(new proto.boss.WorldBossResultResponse.Reward() { title = 620, type = lib.ItemType.ITEM, item_id = 302, num = 4 });
+            TestHost.Start(Row("s_scene_list", "id", 6, "scene", "obsidian_boss01") + Config(6, "battle_boss_revive_diamond", "20") +
+                    Row("s_item_info", "id", 302, "name", 621, "quality", 5, "icon", "icon_302") + Text(620, "Rank reward") + Text(621, "Helmet") +
+                    Row("s_multi_language", "id", 622, "name", "boss_battle_desc", "English", "Damage {0}") + rows,
+                TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Boss_WorldBossMapEnterReply, new proto.boss.WorldBossMapEnterResponse() { scene_id = 6 }),
+                TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Boss_WorldBossResultReply, result),
+                (int)Cmd.Boss_WorldBossExit + " 1251");
+            Player.Program.RunFrames(1);
+            App.game.localUserData.Coin = coins;
+            ClickActivity("boss");
+            Assert.True(TestHost.RunFramesUntil(() => BossBattle.instance != null));
+            Player.Program.RunFrames(1);
+        }
+
+        static int ExitsAcknowledged()
+        {
+            return TestHost.Logged.FindAll(l => l.Contains("no handler for command 1251")).Count;
+        }
+
+        [Fact]
+        public void WorldBossShowsThePlayersPanelsThenTheResultAndTheCountdownToLeave()
+        {
+            MsgProfile.lastProfileInfo = new profile.ProfileInfoResponse() { level = 12, exp = 30, expmax = 120 };
+            FightBoss(0);
+            App.game.localUserData.actorData = new ActorData() { HP = 50, HPMAX = 200, MP = 30, MPMAX = 60 };
+            Player.Program.RunFrames(1);
+
+            Assert.IsType<BossSceneState>(App.game.sceneMgr.State);
+            Assert.Equal("25%", Label("BattlePlayerInfo/Precent"));
+            Assert.Equal("12", Label("Root/Camera/Anchor/Panel/Transform/exp/num"));
+            Assert.Equal(0.25f, GameObject.Find("Root/Camera/Anchor/Panel/Transform/exp").GetComponent<NGUIAnnularSlider>().currentvalue);
+            Assert.Equal(0.25f, GameObject.Find("Root/Camera/Anchor/Panel/Transform/HP").GetComponent<NGUISlider>().currentvalue);
+            Assert.Equal(0.5f, GameObject.Find("Root/Camera/Anchor/Panel/Transform/MP").GetComponent<NGUISlider>().currentvalue);
+            Assert.Equal("3", Label("BossBattle/obj/value"));
+            Assert.Equal("Damage 12,345", Label("BossBattle/desc"));
+            Assert.Equal("Rank reward", Label("BossBattle/items/title"));
+            Assert.Equal("Helmet", Label("BossBattle/items/itemname"));
+            Assert.Equal("4", Label("BossBattle/items/num"));
+            Assert.Equal("box5_bg", GameObject.Find("BossBattle/items/bg").GetComponent<UISprite>().spriteName);
+
+            Click("BossBattle/get");
+            Assert.Null(BossBattleFrame.Instance);
+            Assert.StartsWith("00:01:5", Label("ActivityFinish/time"));
+            Click("ActivityFinish/leave");
+            Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Boss_WorldBossExit));
+            AssertNoException();
+        }
+
+        [Fact]
+        public void AutoReviveIsKeptOnlyWhileTheReviveCostCanBePaid()
+        {
+            FightBoss(10, Text(10000074, "Not enough coins"));
+            BossSceneState state = (BossSceneState)App.game.sceneMgr.State;
+
+            Click("BattlePlayerInfo/autoRevive");
+            Assert.False(BattlePlayerInfo.Instance.autoRevive.value);
+            Assert.False(state.autoRevive);
+            Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("ObtainTips/tipItem(Clone)/desc") != null));
+            Assert.Equal("Not enough coins", Label("ObtainTips/tipItem(Clone)/desc"));
+
+            App.game.localUserData.Coin = 20;
+            Click("BattlePlayerInfo/autoRevive");
+            Assert.True(BattlePlayerInfo.Instance.autoRevive.value);
+            Assert.True(state.autoRevive);
+            AssertNoException();
+        }
+
+        [Fact]
+        public void BossExitIsSentOnceWhenTheCountdownEndsAndLeaveIsPressed()
+        {
+            FightBoss(0);
+            Click("BossBattle/get");
+            ActivityFinishFrame.Instance.SetTime(1);
+
+            Assert.True(TestHost.RunFramesUntil(() => ExitsAcknowledged() == 1));
+            Assert.Equal(0f, ActivityFinish.instance.bar.fillAmount);
+            Click("ActivityFinish/leave");
+            Player.Program.RunFrames(20);
+            Assert.Equal(1, ExitsAcknowledged());
+            AssertNoException();
         }
     }
 }

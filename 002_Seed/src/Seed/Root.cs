@@ -4,7 +4,7 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The root object of the UI, made on first use.
+    /// The root object of the UI, made on first use from the view file "Root".
     /// </summary>
     public class Root
     {
@@ -19,7 +19,8 @@ namespace Seed
                     root = GameObject.Find("Root");
                     if (root == null)
                     {
-                        root = new GameObject("Root");
+                        root = App.game.resMgr.Instantiate("Root", false) as GameObject;
+                        root.name = "Root";
                     }
                 }
                 return root.transform;

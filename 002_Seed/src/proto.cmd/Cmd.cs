@@ -23,6 +23,8 @@ namespace proto.cmd
         // MsgBoss
         Boss_WorldBossExit = 1201,
         Boss_WorldBossMapEnter = 1202,
+        Boss_WorldBossMapEnterReply = 1252,
+        Boss_WorldBossResultReply = 1299,
 
         // MsgCard
         Card_FindCardTemp = 1301,
