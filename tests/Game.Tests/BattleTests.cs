@@ -356,5 +356,34 @@ namespace Game.Tests
             Assert.Equal(1, ExitsAcknowledged());
             AssertNoException();
         }
+
+        [Fact]
+        public void SamsaraFloorIsEnteredWithItsCountdownAndItsMonstersComeWhenTheSceneHasLoaded()
+        {
+            var monsters = new proto.scene.LoadingSceneSuccessResponse();
+            monsters.monsters.Add(new proto.scene.LoadingSceneSuccessResponse.Monster() { net_id = 501, npc_id = 900, x = 1, z = 2, group = 2, hp = 800 });
+            TestHost.Start(Row("s_samsara_tower_floor", "id", 3, "timeLimit", 90) + Row("s_npc_info", "id", 900, "bornEffectTime", 1500) +
+                    Config(7, "pve_samsara_scene_sound", "sound_lunhuita01") + Config(8, "camera_rotation_samsara", "30,45,0") + Config(9, "camera_fieldOfView_samsara", "40"),
+                TestHost.Reply(Cmd.Samsara_GetSamsara, Cmd.Samsara_GetSamsaraReply, new proto.samsara.GetSamsaraResponse() { floor = 3 }),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, monsters));
+            Player.Program.RunFrames(1);
+
+            Click("MainCityFunc/menu/samsara");
+            Assert.True(TestHost.RunFramesUntil(() => ObjectContainer.GetPlayerObject(501) != null));
+
+            SamsaraSceneState state = Assert.IsType<SamsaraSceneState>(App.game.sceneMgr.State);
+            Assert.Equal(3, state.floorCurrent);
+            Assert.Equal(3, BattleNameFrame.NowFloor);
+            Assert.StartsWith("00:01:2", Label("BattleName/Value"));
+            Assert.True(GameObject.Find("main").GetComponent<AudioSource>().loop);
+            Assert.NotNull(BattlePlayerInfo.Instance);
+            PlayerObject monster = ObjectContainer.GetPlayerObject(501);
+            Assert.Equal(new Vector3(1, 0, 2), monster.Position);
+            Assert.Equal(800, monster.actorData.HP);
+            Assert.Equal(800, monster.actorData.HPMAX);
+            Assert.Equal(2, monster.actorData.Group);
+            ObjectContainer.DestroyAllPlayers();
+            AssertNoException();
+        }
     }
 }

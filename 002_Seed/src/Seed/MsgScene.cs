@@ -1,5 +1,6 @@
 using System;
 using ClientNet;
+using UnityEngine;
 using proto.cmd;
 
 namespace Seed
@@ -15,7 +16,7 @@ namespace Seed
         /// </summary>
         public static void Register()
         {
-            // No reply handled yet: the handlers that open frames register here.
+            NetClient.Instance.Register(Cmd.Scene_LoadingSceneSuccessReply, OnLoadingSceneSuccessReply);
         }
 
         /// <summary>
@@ -32,6 +33,23 @@ namespace Seed
         public static void SendLoadingSceneSuccess()
         {
             NetClient.Instance.Send(Cmd.Scene_LoadingSceneSuccess, new core.Empty());
+        }
+
+        /// <summary>
+        /// The scene is ready: the monsters of the samsara floor come into it.
+        /// </summary>
+        private static void OnLoadingSceneSuccessReply(byte[] body)
+        {
+            proto.scene.LoadingSceneSuccessResponse msg = NetClient.Parse<proto.scene.LoadingSceneSuccessResponse>(body);
+            SamsaraSceneState state = App.game.sceneMgr.State as SamsaraSceneState;
+            if (state == null)
+            {
+                return;
+            }
+            foreach (proto.scene.LoadingSceneSuccessResponse.Monster monster in msg.monsters)
+            {
+                state.CreateMonster(monster.net_id, monster.npc_id, new Vector3(monster.x, monster.y, monster.z), monster.group, monster.hp);
+            }
         }
     }
 }

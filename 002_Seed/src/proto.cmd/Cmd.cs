@@ -138,10 +138,12 @@ namespace proto.cmd
         // MsgSamsara
         Samsara_GetSamsara = 3501,
         Samsara_LeaveRoom = 3502,
+        Samsara_GetSamsaraReply = 3551,
 
         // MsgScene
         Scene_LeaveCity = 3601,
         Scene_LoadingSceneSuccess = 3602,
+        Scene_LoadingSceneSuccessReply = 3652,
 
         // MsgShop
         Shop_FindShopLab = 3701,
