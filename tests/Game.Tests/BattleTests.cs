@@ -120,13 +120,13 @@ namespace Game.Tests
         /// Enters the single-player map as the reply to the challenge request puts the player on
         /// it.
         /// </summary>
-        static void EnterPveMap(int id, string goal, int time01, int time02)
+        static void EnterPveMap(int id, string goal, int time01, int time02, bool single = true)
         {
             TestHost.Start(PveMap(id, goal, time01, time02),
-                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = id, single = true }));
+                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = id, single = single }));
             Player.Program.RunFrames(1);
             MsgPVE.SendGetChallengeInfo();
-            Assert.True(TestHost.RunFramesUntil(() => BattleTask.Instance != null));
+            Assert.True(TestHost.RunFramesUntil(() => BattleTime.Instance != null));
         }
 
         [Fact]
@@ -151,6 +151,9 @@ namespace Game.Tests
 
             PveSceneState state = Assert.IsType<PveSceneState>(App.game.sceneMgr.State);
             Assert.Equal(10, state.MapID);
+            foreach (string frame in new[] { "ActorBlood", "BattlePlayerInfo", "TeamMembers", "Combo", "ActivityMainUI", "BossShout", "BattleTask", "BattleTime" })
+                Assert.NotNull(App.game.guiMgr.getFrame(frame));
+            Assert.NotNull(ActivityMainUI.instance);
             Assert.Equal("Kill 0/0", Label("BattleTask/Camera/baseLab"));
             Assert.Equal("[4eff00]Stars2 60[-]", Label("BattleTask/Camera/star2Lab"));
             Assert.Equal("[4eff00]Stars3 30[-]", Label("BattleTask/Camera/star3Lab"));
@@ -299,11 +302,12 @@ namespace Game.Tests
         {
             MsgProfile.lastProfileInfo = new profile.ProfileInfoResponse() { level = 12, exp = 30, expmax = 120 };
             FightBoss(0);
-            App.game.localUserData.actorData = new ActorData() { HP = 50, HPMAX = 200, MP = 30, MPMAX = 60 };
+            App.game.localUserData.actorData = new ActorData() { HP = 50, HPMAX = 200, MP = 30, MPMAX = 60, MyDamage = 12345 };
             Player.Program.RunFrames(1);
 
             Assert.IsType<BossSceneState>(App.game.sceneMgr.State);
             Assert.Equal("25%", Label("BattlePlayerInfo/Precent"));
+            Assert.Equal("12,345", Label("BattlePlayerInfo/damage"));
             Assert.Equal("12", Label("Root/Camera/Anchor/Panel/Transform/exp/num"));
             Assert.Equal(0.25f, GameObject.Find("Root/Camera/Anchor/Panel/Transform/exp").GetComponent<NGUIAnnularSlider>().currentvalue);
             Assert.Equal(0.25f, GameObject.Find("Root/Camera/Anchor/Panel/Transform/HP").GetComponent<NGUISlider>().currentvalue);
@@ -384,6 +388,33 @@ namespace Game.Tests
             Assert.Equal(2, monster.actorData.Group);
             ObjectContainer.DestroyAllPlayers();
             AssertNoException();
+        }
+
+        [Fact]
+        public void PausedTimeIsTakenOffTheCountdownsDownToZero()
+        {
+            EnterPveMap(13, "0", 60, 30, false);
+            BattleNameFrame.Register();
+            BattleNameFrame.Instance.BattleTime = 0.1f;
+            float left = BattleTime.Instance.BattleTimer;
+
+            Engine.Pause(true);
+            System.Threading.Thread.Sleep(300);
+            Engine.Pause(false);
+
+            Assert.InRange(BattleTime.Instance.BattleTimer, left - 1f, left - 0.3f);
+            Assert.Equal(0f, BattleNameFrame.Instance.BattleTime);
+            AssertNoException();
+        }
+
+        [Fact]
+        public void TestScenePutsItsCubeOnTheCubeLayer()
+        {
+            TestHost.Start();
+            App.game.sceneMgr.enterScene(new SCSceneState("SC", App.game.sceneMgr));
+
+            Assert.NotEqual(0, GameObject.Find("Cube").layer);
+            Assert.Equal(LayerMask.NameToLayer("cube"), GameObject.Find("Cube").layer);
         }
     }
 }
