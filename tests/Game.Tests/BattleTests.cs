@@ -49,9 +49,9 @@ namespace Game.Tests
             return GameObject.Find(path).GetComponent<UILabel>().text;
         }
 
-        static void Click(string path, string tag = null)
+        static void Click(string path)
         {
-            Player.Program.Click(GameObject.Find(path), tag);
+            Player.Program.Click(GameObject.Find(path), null);
             Player.Program.RunFrames(1);
         }
 
