@@ -16,6 +16,7 @@ namespace Seed
         public static void Register()
         {
             NetClient.Instance.Register(Cmd.Activities_ActiveCodeReply, OnActiveCodeReply);
+            NetClient.Instance.Register(Cmd.Activities_BattleActivitiesReply, OnBattleActivitiesReply);
         }
 
         /// <summary>
@@ -56,6 +57,28 @@ namespace Seed
             if (ActiveCodeFrame.Instance != null)
             {
                 App.game.guiMgr.sendEvnet("ActiveCode_Close", null);
+            }
+        }
+
+        /// <summary>
+        /// Opens the battle activity list with a row for each activity open, unless the list was
+        /// asked for at the main menu's first entry.
+        /// </summary>
+        private static void OnBattleActivitiesReply(byte[] body)
+        {
+            proto.activities.BattleActivitiesResponse msg = NetClient.Parse<proto.activities.BattleActivitiesResponse>(body);
+            if (msg.init)
+            {
+                return;
+            }
+            BattleActivityFrame.Register(true);
+            foreach (int id in msg.ids)
+            {
+                s_battle_activities_info.s_battle_activities_info_data data = s_battle_activities_info.GetDataById(id);
+                if (data != null)
+                {
+                    BattleActivity.Instance.AddItem(id, App.game.multiLangMgr.GetText(data.name), App.game.multiLangMgr.GetText(data.button));
+                }
             }
         }
     }

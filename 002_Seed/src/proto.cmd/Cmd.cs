@@ -19,10 +19,13 @@ namespace proto.cmd
         Activities_BattleActivities = 1102,
         Activities_FindSign = 1103,
         Activities_ActiveCodeReply = 1151,
+        Activities_BattleActivitiesReply = 1152,
 
         // MsgBoss
         Boss_WorldBossExit = 1201,
         Boss_WorldBossMapEnter = 1202,
+        Boss_WorldBossMapEnterReply = 1252,
+        Boss_WorldBossResultReply = 1299,
 
         // MsgCard
         Card_FindCardTemp = 1301,
@@ -135,12 +138,15 @@ namespace proto.cmd
         Pve_GetChallengeInfo = 3101,
         Pve_LeaveRoom = 3102,
         Pve_ResourceChallenge = 3103,
+        Pve_GetChallengeInfoReply = 3151,
         Pve_RequestRewardReply = 3199,
 
         // MsgPVP
         Pvp_FallingOffCliff = 3201,
         Pvp_LeaveRoom = 3202,
         Pvp_SinglePvp = 3203,
+        Pvp_SinglePvpReply = 3253,
+        Pvp_CupsReportReply = 3299,
 
         // MsgRechargeActivity
         RechargeActivity_ActivityBannerClick = 3301,
@@ -159,11 +165,13 @@ namespace proto.cmd
         // MsgSamsara
         Samsara_GetSamsara = 3501,
         Samsara_LeaveRoom = 3502,
+        Samsara_GetSamsaraReply = 3551,
 
         // MsgScene
         Scene_LeaveCity = 3601,
         Scene_LoadingSceneSuccess = 3602,
         Scene_LeaveCityReply = 3651,
+        Scene_LoadingSceneSuccessReply = 3652,
 
         // MsgShop
         Shop_FindShopLab = 3701,
