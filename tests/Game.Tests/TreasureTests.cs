@@ -34,7 +34,8 @@ namespace Game.Tests
                 + "INSERT INTO s_integral_info VALUES (2, 1, 2, 10, 0, 100);"
                 + Text(6001, "gold", "Gold") + Text(7001, "hint_noenough_coin", "Not enough diamonds")
                 + Text(7002, "hint_noenough_crystal", "Not enough crystal") + Text(8007, "pet7", "Kitty")
-                + Config(2, "openTreasure_high_quality", "1,2") + Config(3, "system_daily_refresh_hour", "5");
+                + Config(2, "openTreasure_high_quality", "1,2") + Config(3, "system_daily_refresh_hour", "5")
+                + Config(4, "guide_pet_init", "1") + Config(5, "pet_defend_see", "0");
             for (int i = 1; i <= 10; i++)
                 rows += Item(1000 + i, 5000 + i, "potion" + i) + Text(5000 + i, "item" + i, "Potion " + i);
             return rows;
@@ -75,19 +76,8 @@ namespace Game.Tests
             return TestHost.Reply(Cmd.Gift_ReceiveLucky, Cmd.Gift_ReceiveLuckyReply, reply);
         }
 
-        /// <summary>
-        /// TestHost.Start, after forgetting the frames a test before may have left open (a frame
-        /// object outlives its game's objects).
-        /// </summary>
         static void Start(params string[] replies)
         {
-            OpenTreasureFrame.Instance = null;
-            OpenTreasureEffectFrame.Instance = null;
-            PetOpenTreasureFrame.Instance = null;
-            PetOpenTreasureEffectFrame.Instance = null;
-            ExchageFrame.Instance = null;
-            MsgGift.onActivityIntegralResponse = null;
-            new ObtainTipsFrame().UnRegisteEvents();
             TestHost.Start(Rows(), replies);
         }
 
@@ -230,17 +220,21 @@ namespace Game.Tests
             prizes.items.Add(new ReceiveLuckyResponse.LuckyItem() { item_type = (int)lib.ItemType.Pet, item_id = 7, item_num = 1 });
             for (int i = 2; i <= 10; i++)
                 prizes.items.Add(new ReceiveLuckyResponse.LuckyItem() { item_type = (int)lib.ItemType.Item, item_id = 1000 + i, item_num = 1 });
-            Start(TestHost.Reply(Cmd.Gift_FindLucky, Cmd.Gift_FindLuckyReply, res),
+            Start(TestHost.Reply(Cmd.Pet_FindPetInfo, Cmd.Pet_FindPetInfoReply, new proto.pet.FindPetInfoResponse()),
+                TestHost.Reply(Cmd.Gift_FindLucky, Cmd.Gift_FindLuckyReply, res),
                 TestHost.Reply(Cmd.Gift_FindLucky, Cmd.Gift_FindLuckyReply, diamond),
                 Sync(Cmd.Gift_FindLucky, profile.Sync.SyncType.Premium, 1000, 0),
                 TestHost.Reply(Cmd.Gift_ReceiveLucky, Cmd.Gift_ReceiveLuckyReply, prizes));
             Player.Program.RunFrames(2);
 
-            // What the pet window's summon tab sends.
-            MsgGift.SendFindLucky(MsgGift.OpenTreasureTypeE.PetCostRes);
-            MsgGift.SendFindLucky(MsgGift.OpenTreasureTypeE.PetCostDiamond);
-
-            Assert.True(TestHost.RunFramesUntil(() => PetOpenTreasure.Instance != null && Shown("PetOpenTreasure/diamond/costFreeDiamondTran")));
+            // The pet window opens on its summon tab until the pet guide is done; back on it from
+            // another tab, the summon tab asks for both pools again.
+            Click("MainCityFunc/menu/pet");
+            Assert.True(TestHost.RunFramesUntil(() => PetOpenTreasureFrame.Instance != null && Shown("tapPetOpenTreasure/activeTran")));
+            Click("tapPetDegrade/button");
+            Assert.Null(PetOpenTreasureFrame.Instance);
+            Click("tapPetOpenTreasure/button");
+            Assert.True(TestHost.RunFramesUntil(() => PetOpenTreasureFrame.Instance != null && Shown("PetOpenTreasure/diamond/costFreeDiamondTran")));
             Assert.True(Shown("PetOpenTreasure/res/costOneResTran"));
             Assert.Equal("50", Label("PetOpenTreasure/res/costOneResTran/oneCostReslabel"));
             Assert.Equal("900", Label("PetOpenTreasure/diamond/tenCostDiamondlabel"));
@@ -254,11 +248,7 @@ namespace Game.Tests
             string[] titles = PetOpenTreasureEffect.Instance.EffectItemsList.Select(item => item.title.text).OrderBy(t => t).ToArray();
             Assert.Equal(new[] { "Kitty" }.Concat(Enumerable.Range(2, 9).Select(i => "Potion " + i)).OrderBy(t => t).ToArray(), titles);
             Assert.Contains(7, App.game.localUserData.owePetId);
-            // The pet window (PetTapFrame, built beside this job) is not open here, so the draw's
-            // last step, which refreshes that window's tab marks, finds no window.
-            string[] errors = TestHost.Logged.Where(l => l.Contains("xception")).ToArray();
-            Assert.Single(errors);
-            Assert.StartsWith("Warning: App update exception: Object reference not set to an instance of an object   at Seed.PetOpenTreasureFrame.ResponseReceiveLucky", errors[0]);
+            Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception"));
         }
     }
 }
