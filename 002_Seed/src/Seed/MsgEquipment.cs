@@ -10,15 +10,6 @@ namespace Seed
     public class MsgEquipment
     {
         /// <summary>
-        /// Registers the handlers of this module's replies with ClientNet; called once from
-        /// NetMsg.RegisterAll at the start.
-        /// </summary>
-        public static void Register()
-        {
-            // No reply handled yet: the handlers that open frames register here.
-        }
-
-        /// <summary>
         /// Asks for the role's equipment; open is set when the equipment frame opens on the reply.
         /// </summary>
         public static void SendFindRoleEquip(bool open)

@@ -10,15 +10,6 @@ namespace Seed
     public class MsgTournament
     {
         /// <summary>
-        /// Registers the handlers of this module's replies with ClientNet; called once from
-        /// NetMsg.RegisterAll at the start.
-        /// </summary>
-        public static void Register()
-        {
-            // No reply handled yet: the handlers that open frames register here.
-        }
-
-        /// <summary>
         /// Asks for the tournament.
         /// </summary>
         public static void SendContestShow()

@@ -9,23 +9,12 @@ namespace Seed
     {
         public static void RegisterAll()
         {
-            MsgAccount.Register();
             MsgActivities.Register();
             MsgBoss.Register();
-            MsgCard.Register();
-            MsgConstellation.Register();
-            MsgDig.Register();
-            MsgEquipment.Register();
-            MsgExceedLimit.Register();
-            MsgFriends.Register();
             MsgGift.Register();
             MsgGodTree.Register();
-            MsgGuild.Register();
             MsgGuildBattle.Register();
             MsgHomeland.Register();
-            MsgMail.Register();
-            MsgMyGuild.Register();
-            MsgPass.Register();
             MsgPayment.Register();
             MsgPet.Register();
             MsgPlayer.Register();
@@ -36,12 +25,7 @@ namespace Seed
             MsgRoleTitle.Register();
             MsgSamsara.Register();
             MsgScene.Register();
-            MsgShop.Register();
-            MsgSkill.Register();
-            MsgTournament.Register();
             MsgUserInfo.Register();
-            MsgWanted.Register();
-            MsgWeapon.Register();
         }
     }
 }
