@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Xml;
 using UnityEngine;
 
@@ -31,21 +32,13 @@ namespace Seed
             get { return Path.Combine(Application.persistentDataPath, FileName); }
         }
 
-        private XmlDocument doc = null;
+        private const string End = "</log>";
         private bool registered = false;
 
         public void RegisterLog()
         {
             if (registered)
                 return;
-            doc = new XmlDocument();
-            if (File.Exists(FilePath))
-            {
-                try { doc.Load(FilePath); }
-                catch (XmlException) { doc = new XmlDocument(); }
-            }
-            if (doc.DocumentElement == null)
-                doc.AppendChild(doc.CreateElement("log"));
             Application.logMessageReceived += OnLog;
             registered = true;
         }
@@ -58,22 +51,34 @@ namespace Seed
             registered = false;
         }
 
+        /// <summary>
+        /// Appends the entry before the closing tag, so the file stays one well-formed document
+        /// without being read or rewritten whole.
+        /// </summary>
         private void OnLog(string condition, string stackTrace, LogType type)
         {
-            XmlElement entry = doc.CreateElement("entry");
-            entry.SetAttribute("type", type.ToString());
-            entry.SetAttribute("time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-            XmlElement message = doc.CreateElement("message");
-            message.InnerText = condition;
-            entry.AppendChild(message);
-            if (type == LogType.Error || type == LogType.Exception)
+            StringBuilder xml = new StringBuilder();
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.ConformanceLevel = ConformanceLevel.Fragment;
+            settings.CheckCharacters = false;
+            using (XmlWriter writer = XmlWriter.Create(xml, settings))
             {
-                XmlElement stack = doc.CreateElement("stack");
-                stack.InnerText = stackTrace;
-                entry.AppendChild(stack);
+                writer.WriteStartElement("entry");
+                writer.WriteAttributeString("type", type.ToString());
+                writer.WriteAttributeString("time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                writer.WriteElementString("message", condition);
+                if (type == LogType.Error || type == LogType.Exception)
+                    writer.WriteElementString("stack", stackTrace);
+                writer.WriteEndElement();
             }
-            doc.DocumentElement.AppendChild(entry);
-            doc.Save(FilePath);
+            if (!File.Exists(FilePath))
+                File.WriteAllText(FilePath, "<log>" + End);
+            using (FileStream file = new FileStream(FilePath, FileMode.Open, FileAccess.Write))
+            {
+                file.Seek(-End.Length, SeekOrigin.End);
+                byte[] bytes = Encoding.UTF8.GetBytes(xml.Append(End).ToString());
+                file.Write(bytes, 0, bytes.Length);
+            }
         }
 
         /// <summary>
