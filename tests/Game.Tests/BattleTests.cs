@@ -18,7 +18,7 @@ namespace Game.Tests
         /// An INSERT of one row: the columns named (name, value, name, value, ...), the others 0 or
         /// '' as the schema types them.
         /// </summary>
-        static string Row(string table, params object[] pairs)
+        internal static string Row(string table, params object[] pairs)
         {
             var values = new Dictionary<string, object>();
             for (int i = 0; i < pairs.Length; i += 2)
@@ -39,7 +39,7 @@ namespace Game.Tests
             return "INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", cells) + ");";
         }
 
-        static string Text(int id, string english)
+        internal static string Text(int id, string english)
         {
             return Row("s_multi_language", "id", id, "English", english);
         }
@@ -108,7 +108,7 @@ namespace Game.Tests
         /// A PVE map on the scene obsidian_pve01 with one goal, its star conditions and texts
         /// ("Kill {0}/{1}", "Protect {0}%", "Stars2 {0}", "Stars3 {0}"), and the camera settings.
         /// </summary>
-        static string PveMap(int id, string goal, int time01, int time02)
+        internal static string PveMap(int id, string goal, int time01, int time02)
         {
             return Row("s_pve_info", "id", id, "scene", "obsidian_pve01", "type", 1, "goal", goal, "goalcondition", "0",
                     "limitedTime", 120, "time01", time01, "time02", time02, "text01", goal == "2" ? "501" : "500", "text02", 502, "text03", 503) +

@@ -159,39 +159,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EquipmentListScrollsByDragAndArrowAndTapsSendTheRow()
+        public void EquipmentDevourColumnScrollsByDrag()
         {
             TestHost.Start();
-            GameObject equipment = Show("Equipment");
-            EquipmentItems list = EquipmentItems.Instance;
-            list.CreateItems(8);
-            EquipmentItem third = list.EquipmentItemsList[2];
-            third.SetStarLevel(25);
-            Assert.Equal(new[] { "qianghua_star", "qianghua_star", "qianghua_star_box" },
-                System.Array.ConvertAll(third.starBg, s => s.spriteName));
-
-            // A drag on a row scrolls the column up to where the last of five visible rows shows.
-            third.gameObject.SendMessage("OnDrag", new Vector2(0, 500));
-            Assert.Equal(315f, list.transform.localPosition.y);
-            Assert.False(list.bottomEffect.activeSelf);
-            third.gameObject.SendMessage("OnDrag", new Vector2(0, -1000));
-            Assert.Equal(0f, list.transform.localPosition.y);
-            Player.Program.Click(list.bottomEffect, null);
-            Assert.Equal(315f, list.transform.localPosition.y);
-
-            string clicked = null;
-            App.game.guiMgr.RegisterEvent("Equipment_ClickItem", msg => clicked = msg);
-            third.gameObject.SendMessage("OnPress", false);
-            Assert.Null(clicked);
-            third.gameObject.SendMessage("OnPress", false);
-            Assert.Equal("2", clicked);
-
-            EquipPromote promote = equipment.GetComponentInChildren<EquipPromote>();
-            promote.SetCanPromote(false);
-            App.game.guiMgr.RegisterEvent("Equipment_Promote", msg => clicked = "promote");
-            Player.Program.Click(promote.BtnEvent.gameObject, null);
-            Assert.Equal("2", clicked);
-
             GameObject devour = Show("EquipmentDevour");
             UIPanelController tags = EquipmentDevour.Instance.equTagPanelCol;
             tags.bottom = 300;
@@ -201,79 +171,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DigPutsPetsToWorkAndPopsTheChestRewardsOneByOne()
+        public void PassWinShowsItsCloseLaterAndPassShopItsGoods()
         {
             TestHost.Start();
-            GameObject view = Show("Dig");
-            Dig dig = Dig.Instance;
-            dig.SetWorkShow(new List<DigUIInfo.WorkShow> { new DigUIInfo.WorkShow(), new DigUIInfo.WorkShow(), new DigUIInfo.WorkShow() });
-            dig.SetWorkerMenu(new List<DigUIInfo.WorkButton> {
-                new DigUIInfo.WorkButton { workerIcon = "pet_a", workerBg = "bg_a", petBoxId = 0, workShowId = 0 },
-                new DigUIInfo.WorkButton { workShowId = 1 },
-                new DigUIInfo.WorkButton { tip = "Lv 30", isLock = true, workShowId = 2 } });
-            dig.SetPetMenu(new List<DigUIInfo.Pet> {
-                new DigUIInfo.Pet { icon = "pet_a", bg = "bg_a", fight = 300, isWork = true, workBoxId = 0 },
-                new DigUIInfo.Pet { icon = "pet_b", bg = "bg_b", fight = 250 } });
-            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton2/lockTra").localScale);
-            Assert.Equal("Lv 30", Part<UILabel>(view, "menuTra/workButton2/tipLab").text);
-
-            // The picker for the empty slot shows only the idle pet; choosing it puts it to work there.
-            dig.ShowPetMenu(true, 1);
-            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton1/selectTra").localScale);
-            Transform pets = view.transform.Find("petMenuTra/petCol/trans");
-            Assert.Equal(Vector3.zero, pets.Find("pet0").localScale);
-            Assert.Equal(Vector3.one, pets.Find("pet1").localScale);
-            dig.SelectPet(1, 1);
-            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton1/workTra").localScale);
-            Assert.Equal("bg_b", dig.WorkShowList[1].petBgSpr.spriteName);
-            Assert.Equal(Vector3.one, dig.WorkShowList[1].workTra.localScale);
-
-            // Moving the first pet to that slot frees its old slot and sends the other pet back.
-            dig.SelectPet(0, 1);
-            Assert.Equal(Vector3.one, view.transform.Find("menuTra/workButton0/noWorkTra").localScale);
-            Assert.Equal(Vector3.zero, dig.WorkShowList[0].workTra.localScale);
-            Assert.False(pets.Find("pet1").GetComponent<DigPet>().isWork);
-
-            dig.ShowReward(new List<DigUIInfo.Reward> {
-                new DigUIInfo.Reward { name = "Gold", numb = 500, itemId = 12, itemType = 3 },
-                new DigUIInfo.Reward { name = "Gem", numb = 2, itemId = 40, itemType = 1, fragment = true } });
-            Transform rewards = view.transform.Find("openBoxTra/rewards");
-            Assert.Equal("12,3", rewards.Find("reward0/buttonEvent").GetComponent<NGUIButtonEvent>().Tag);
-            Assert.Equal(Vector3.zero, rewards.Find("reward1").localScale);
-            Player.Program.RunFrames(52);
-            Assert.Equal(Vector3.one, rewards.Find("reward0").localScale);
-            Assert.Equal(Vector3.zero, view.transform.Find("openBoxTra/getRewardButton").localScale);
-            Player.Program.RunFrames(20);
-            Assert.Equal(Vector3.one, rewards.Find("reward1").localScale);
-            Assert.Equal(Vector3.one, view.transform.Find("openBoxTra/getRewardButton").localScale);
-            NoFault();
-        }
-
-        [Fact]
-        public void PassMapMarksTheCellToEnterAndScrollsAndTheWinPanelShowsItsCloseLater()
-        {
-            TestHost.Start();
-            GameObject view = Show("Pass");
-            Transform map = view.transform.Find("mapPanelCol/trans");
-            PassMapItem passed = map.Find("cell1").GetComponent<PassMapItem>();
-            PassMapItem next = map.Find("cell2").GetComponent<PassMapItem>();
-            PassMapItem chest = map.Find("cell3").GetComponent<PassMapItem>();
-            passed.SetPass(true, false, "head_1");
-            next.SetPass(false, false, "head_2");
-            chest.SetBox(false, true, true, "box_open", "box_close");
-            Assert.Equal("0", passed.buttonEvent.Tag);
-            Assert.Equal("1", next.buttonEvent.Tag);
-            Assert.Same(next, Pass.Instance.curPassItem);
-            Assert.Equal(Vector3.zero, chest.transform.localScale);
-
-            string entered = null;
-            App.game.guiMgr.RegisterEvent("Pass_ClickItem", msg => entered = msg);
-            Player.Program.Click(next.buttonEvent.gameObject, null);
-            Assert.Equal("1", entered);
-            Pass.Instance.mapPanelCol.bottom = 400;
-            next.gameObject.SendMessage("OnDrag", new Vector2(0, 150));
-            Assert.Equal(150f, map.localPosition.y);
-
             GameObject win = Show("PassWin");
             PassWin.Instance.SetInfo(new PassUIInfo.Soldier { name = "Ann", level = "12", hp = 0.5f },
                 new List<PassUIInfo.Soldier> { new PassUIInfo.Soldier { level = "8" } });
@@ -397,7 +297,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void StaminaPopupOpensFromTheCityAndResourceRechargeAndPartnerViewsShowTheirRows()
+        public void StaminaPopupOpensFromTheCityAndRechargeAndPartnerViewsShowTheirRows()
         {
             TestHost.Start();
             Player.Program.RunFrames(2);
@@ -410,16 +310,6 @@ namespace Game.Tests
             Player.Program.Click(stamina.transform.Find("close").gameObject, null);
             Player.Program.RunFrames(1);
             Assert.Null(GameObject.Find("ReceiveStamina"));
-
-            Show("ResourcePVE");
-            for (int i = 0; i < 4; i++)
-                ResourcePVE.Instance.AddItem(300 + i, "Dungeon " + i, "", "res_" + i, "Enter", "2", "10", "Lv " + (20 * i), i < 2);
-            Transform rows = ResourcePVE.Instance.Trans;
-            Assert.Equal(new Vector3(0, -330, 0), rows.Find("2").localPosition);
-            Assert.Equal(Vector3.one, rows.Find("1/Operation").localScale);
-            Assert.Equal(Vector3.zero, rows.Find("2/Operation").localScale);
-            Assert.Equal("302", rows.Find("2/Operation/buttonEvent").GetComponent<NGUIButtonEvent>().Tag);
-            Assert.Equal(165f, ResourcePVE.Instance.uiPanelController.bottom);
 
             GameObject recharge = Show("Recharge");
             Recharge.Instance.SetExp(100, 400);

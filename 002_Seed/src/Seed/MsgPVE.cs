@@ -16,6 +16,7 @@ namespace Seed
         public static void Register()
         {
             NetClient.Instance.Register(Cmd.Pve_GetChallengeInfoReply, OnGetChallengeInfoReply);
+            NetClient.Instance.Register(Cmd.Pve_ResourceChallengeReply, OnResourceChallengeReply);
             NetClient.Instance.Register(Cmd.Pve_RequestRewardReply, OnRequestRewardReply);
         }
 
@@ -49,6 +50,14 @@ namespace Seed
         }
 
         /// <summary>
+        /// Asks to enter a resource map (s_resource_fuben_info id); the reply is the challenge's.
+        /// </summary>
+        public static void SendResourceEnter(int mapId)
+        {
+            NetClient.Instance.Send(Cmd.Pve_ResourceEnter, new pve.ResourceEnterRequest() { map_id = mapId });
+        }
+
+        /// <summary>
         /// Enters the map's battle scene with the map's goals, and starts its clock from the
         /// map's time limit.
         /// </summary>
@@ -69,6 +78,16 @@ namespace Seed
             App.game.sceneMgr.enterScene(state);
             BattleTimeFrame.Register();
             BattleTime.Instance.SetTime(data.limitedTime);
+        }
+
+        /// <summary>
+        /// The resource maps open the resource dungeons' screen.
+        /// </summary>
+        private static void OnResourceChallengeReply(byte[] body)
+        {
+            ResourcePVEFrame.Register();
+            App.game.guiMgr.ShowFrame("ResourcePVE");
+            ResourcePVEFrame.Instance.SetMaps(NetClient.Parse<pve.ResourceChallengeResponse>(body));
         }
 
         /// <summary>

@@ -10,6 +10,16 @@ namespace Seed
     public class MsgPass
     {
         /// <summary>
+        /// Registers the handlers of this module's replies with ClientNet; called once from
+        /// NetMsg.RegisterAll at the start.
+        /// </summary>
+        public static void Register()
+        {
+            NetClient.Instance.Register(Cmd.Pass_FindCrossGateReply, OnFindCrossGateReply);
+            NetClient.Instance.Register(Cmd.Pass_ChallengeReply, OnChallengeReply);
+        }
+
+        /// <summary>
         /// Asks for the cross gate.
         /// </summary>
         public static void SendFindCrossGate()
@@ -23,6 +33,34 @@ namespace Seed
         public static void SendLeave(bool flag)
         {
             NetClient.Instance.Send(Cmd.Pass_Leave, new proto.pass.LeaveRequest() { flag = flag });
+        }
+
+        /// <summary>
+        /// Asks to enter the pass the player has reached; the reply names it.
+        /// </summary>
+        public static void SendChallenge()
+        {
+            NetClient.Instance.Send(Cmd.Pass_Challenge, new core.Empty());
+        }
+
+        /// <summary>
+        /// The cross gate opens its map on the cell reached.
+        /// </summary>
+        private static void OnFindCrossGateReply(byte[] body)
+        {
+            PassFrame.Register();
+            App.game.guiMgr.ShowFrame("Pass");
+            PassFrame.Instance.SetMap(NetClient.Parse<proto.pass.FindCrossGateResponse>(body).cur_id);
+        }
+
+        /// <summary>
+        /// Enters the pass's battle scene, as the pve challenge enters its map.
+        /// </summary>
+        private static void OnChallengeReply(byte[] body)
+        {
+            s_pass_info.s_pass_info_data data = s_pass_info.GetDataById(NetClient.Parse<proto.pass.ChallengeResponse>(body).pass_id);
+            PassFrame.UnRegister();
+            App.game.sceneMgr.enterScene(new PassSceneState(data.resName, App.game.sceneMgr));
         }
     }
 }

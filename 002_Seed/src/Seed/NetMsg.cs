@@ -11,10 +11,13 @@ namespace Seed
         {
             MsgActivities.Register();
             MsgBoss.Register();
+            MsgDig.Register();
+            MsgEquipment.Register();
             MsgGift.Register();
             MsgGodTree.Register();
             MsgGuildBattle.Register();
             MsgHomeland.Register();
+            MsgPass.Register();
             MsgPayment.Register();
             MsgPet.Register();
             MsgPlayer.Register();

@@ -35,9 +35,11 @@ namespace proto.cmd
 
         // MsgDig
         Dig_FindDig = 1501,
+        Dig_FindDigReply = 1551,
 
         // MsgEquipment
         Equipment_FindRoleEquip = 1601,
+        Equipment_FindRoleEquipReply = 1651,
 
         // MsgExceedLimit
         ExceedLimit_EnterLimit = 1701,
@@ -100,6 +102,9 @@ namespace proto.cmd
         // MsgPass
         Pass_FindCrossGate = 2601,
         Pass_Leave = 2602,
+        Pass_Challenge = 2603,
+        Pass_FindCrossGateReply = 2651,
+        Pass_ChallengeReply = 2653,
 
         // MsgPayment
         Payment_FirstRechargeList = 2701,
@@ -138,7 +143,9 @@ namespace proto.cmd
         Pve_GetChallengeInfo = 3101,
         Pve_LeaveRoom = 3102,
         Pve_ResourceChallenge = 3103,
+        Pve_ResourceEnter = 3104,
         Pve_GetChallengeInfoReply = 3151,
+        Pve_ResourceChallengeReply = 3153,
         Pve_RequestRewardReply = 3199,
 
         // MsgPVP
