@@ -35,12 +35,12 @@ namespace Game.Tests
             return sync;
         }
 
-        static void Wearing(int weapon, int ring)
+        /// <summary>
+        /// The player of level 10 and career 1 wearing these, as the server tells it at the start.
+        /// </summary>
+        static profile.ProfileInfoResponse Wearing(int weapon, int ring)
         {
-            App.game.localUserData.Level = 10;
-            App.game.localUserData.Career = 1;
-            App.game.localUserData.weapon = weapon;
-            App.game.localUserData.ring = ring;
+            return new profile.ProfileInfoResponse() { role_id = 1, level = 10, career = 1, equipment = new profile.ProfileInfoResponse.EquipmentInfo() { weapon = weapon, ring = ring } };
         }
 
         static string TipName()
@@ -58,12 +58,11 @@ namespace Game.Tests
                 + Item(13003, 713002, 1, 30, 1, 1, 90) + Item(13004, 713002, 2, 1, 1, 1, 80)
                 + Item(13005, 713005, 1, 1, 1, 2, 20) + Item(13006, 713005, 1, 1, 1, 2, 5)
                 + Item(13010, 713010, 0, 1, 6, 1, 0),
+                TestHost.Reply(Cmd.Profile_ProfileInfo, Cmd.Profile_ProfileInfoReply, Wearing(13001, 13006)),
                 TestHost.Reply(Cmd.Profile_MenuInfo, Cmd.UserInfo_ItemSync,
                     Changes(SyncSource.SHOP_BUY_ITEM, 13002, 1, 13003, 1, 13004, 1, 13005, 1, 13010, 3)),
                 TestHost.Reply(Cmd.UserInfo_Wear, Cmd.UserInfo_WearReply, new WearResponse() { item_id = 13002 }),
                 TestHost.Reply(Cmd.UserInfo_Wear, Cmd.UserInfo_ItemSync, Changes(SyncSource.ITEM_EQUIP_WEAR, 13002, -1, 13001, 1)));
-            MainCityFuncFrame.NeedInit = true;
-            Wearing(13001, 13006);
             var heard = new List<string>();
             BagMgr.UpdateItemFun listener = (id, num, add, hide) => heard.Add(id + ":" + num + ":" + add);
             BagMgr.Instance.RegisterUpdateItem(listener);
@@ -114,12 +113,10 @@ namespace Game.Tests
         [Fact]
         public void TheBagSortsGuideItemsFirstAndSplitsItsTabsByBigType()
         {
-            TestHost.Start(Rows
+            TestHost.StartAs(Wearing(13020, 0), Rows
                 + "INSERT INTO s_bag_table_info (id, text, levemin) VALUES (1, 713101, '1,6,8,11'), (2, 713102, '1,2,3'), (3, 713103, '6,8,11');"
                 + Item(13020, 713001, 1, 1, 1, 1, 10) + Item(13021, 713002, 1, 1, 1, 1, 30) + Item(13022, 713010, 0, 1, 6, 1, 0)
                 + Item(13023, 713010, 0, 1, 8, 1, 0) + Item(13025, 713010, 0, 1, 11, 1, 0));
-            Player.Program.RunFrames(1);
-            Wearing(13020, 0);
             BagMgr.Instance.AddItem(13025, 1);
             BagMgr.Instance.AddItem(13023, 1);
             BagMgr.Instance.AddItem(13022, 2);

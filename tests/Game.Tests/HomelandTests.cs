@@ -39,9 +39,7 @@ namespace Game.Tests
             string[] lines = new string[replies.Length + 1];
             lines[0] = TestHost.Reply(Cmd.Homeland_HomePage, Cmd.Homeland_HomePageReply, Home(owner));
             replies.CopyTo(lines, 1);
-            TestHost.Start(Rows, lines);
-            Player.Program.RunFrames(1);
-            App.game.localUserData.UserID = 7;
+            TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 7 }, Rows, lines);
             Player.Program.Click(GameObject.Find("MainCityFunc/menu/activities"), null);
             Player.Program.Click(GameObject.Find("MainCityFunc/area4/homeland"), null);
             Assert.Equal(7, TestHost.Request<HomePageRequest>(Cmd.Homeland_HomePage).role_id);

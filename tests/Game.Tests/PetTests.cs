@@ -68,9 +68,8 @@ namespace Game.Tests
         /// </summary>
         static void OpenPetWindow(int level, int stones, params string[] replies)
         {
-            TestHost.Start(Rows, new[] { TestHost.Reply(Cmd.Pet_FindPetInfo, Cmd.Pet_FindPetInfoReply, Pets(stones)) }.Concat(replies).ToArray());
-            App.game.localUserData.Level = level;
-            Player.Program.RunFrames(1);
+            TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 1, level = level, vip_level = 3 }, Rows,
+                new[] { TestHost.Reply(Cmd.Pet_FindPetInfo, Cmd.Pet_FindPetInfoReply, Pets(stones)) }.Concat(replies).ToArray());
 
             Player.Program.Click(GameObject.Find("MainCityFunc/menu/pet"), null);
 
@@ -225,7 +224,6 @@ namespace Game.Tests
         public void PromoteShortOfStonesTakesDiamondsOnlyWhenChecked()
         {
             OpenPetWindow(25, 2, TestHost.Reply(Cmd.Pet_Promote, Cmd.Pet_PromoteReply, new PromoteResponse() { success = false }));
-            App.game.localUserData.Vip = 3;
             App.game.localUserData.Diaminds_Blue = 60;
             Player.Program.Click(GameObject.Find("Pet/petInfo/cultureBtnTran"), null);
             Player.Program.Click(GameObject.Find("PromoteBtn"), null);

@@ -49,31 +49,31 @@ namespace Game.Tests
             return new profile.ProfileInfoResponse.EquipmentInfo() { head = 1101, chest = 1102, ring = 1103, shoes = 1104, necklace = 1105, weapon = 1106 };
         }
 
-        static string ProfileReply(long roleId, string name, int level)
+        static profile.ProfileInfoResponse Role(long roleId, string name, int level)
         {
-            return TestHost.Reply(Cmd.Profile_ProfileInfo, Cmd.Profile_ProfileInfoReply, new profile.ProfileInfoResponse()
-            {
-                role_id = roleId, nickname = name, level = level, career = 1, equipment = Equipment()
-            });
+            return new profile.ProfileInfoResponse() { role_id = roleId, nickname = name, level = level, career = 1, equipment = Equipment() };
         }
 
         /// <summary>
-        /// Starts the game as the logged-in player Me (career 1, wearing the six pieces).
+        /// Starts the game as the player Me (career 1, wearing the six pieces), as the server tells
+        /// it at the start.
         /// </summary>
         static void Start(params string[] replies)
         {
-            TestHost.Start(Rows(), replies);
-            Player.Program.RunFrames(1);
-            LocalUserData me = App.game.localUserData;
-            me.UserID = Me;
-            me.Career = 1;
-            me.Level = 20;
-            me.head = 1101;
-            me.chest = 1102;
-            me.ring = 1103;
-            me.shoes = 1104;
-            me.necklace = 1105;
-            me.weapon = 1106;
+            TestHost.StartAs(Role(Me, "Hero", 12), Rows(), replies);
+        }
+
+        /// <summary>
+        /// The profile of the rival, once the start has the player's own data.
+        /// </summary>
+        static void OpenRivalProfile()
+        {
+            Start();
+            TestHost.Answer(TestHost.Reply(Cmd.Profile_ProfileInfo, Cmd.Profile_ProfileInfoReply, Role(Rival, "Rival", 30)));
+            // What the ranking scene sends for a tapped podium model (the stand-in engine's
+            // raycasts hit nothing, so the tap itself cannot be played).
+            MsgProfile.SendProfileInfo(Rival);
+            Assert.True(TestHost.RunFramesUntil(() => Profile.Instance != null && Profile.Instance.NickName.text == "Rival"));
         }
 
         static void OpenOwnProfile()
@@ -99,9 +99,10 @@ namespace Game.Tests
         {
             profile.AttributeResponse attributes = new profile.AttributeResponse();
             attributes.list.Add(new profile.AttributeInfo() { index = (int)PropertiesType.PlayerAttribute.PLAYER_ATTR_HP, value = 500 });
-            Start(ProfileReply(Me, "Hero", 12),
-                TestHost.Reply(Cmd.Profile_Attribute, Cmd.Profile_AttributeReply, attributes),
+            Start(TestHost.Reply(Cmd.Profile_Attribute, Cmd.Profile_AttributeReply, attributes),
                 TestHost.Reply(Cmd.Profile_BattleScore, Cmd.Profile_BattleScoreReply, new profile.BattleScoreResponse() { pvp_win_times = 7 }));
+            // The start's own data opens no profile; the fashion button does.
+            Assert.Null(Profile.Instance);
 
             OpenOwnProfile();
 
@@ -123,12 +124,7 @@ namespace Game.Tests
         [Fact]
         public void AnotherPlayersProfileOffersFriendshipAndChat()
         {
-            Start(ProfileReply(Rival, "Rival", 30));
-
-            // What the ranking scene sends for a tapped podium model (the stand-in engine's
-            // raycasts hit nothing, so the tap itself cannot be played).
-            MsgProfile.SendProfileInfo(Rival);
-            Assert.True(TestHost.RunFramesUntil(() => Profile.Instance != null && Profile.Instance.NickName.text == "Rival"));
+            OpenRivalProfile();
 
             Assert.Equal("Level:30", Profile.Instance.Level.text);
             Assert.Equal(Vector3.one, Profile.Instance.Trans_OtherInformation.localScale);
@@ -166,9 +162,7 @@ namespace Game.Tests
         [Fact]
         public void PrivateMessageFromTheProfileIsFilteredAndAdded()
         {
-            Start(ProfileReply(Rival, "Rival", 30));
-            MsgProfile.SendProfileInfo(Rival);
-            Assert.True(TestHost.RunFramesUntil(() => Profile.Instance != null && Profile.Instance.NickName.text == "Rival"));
+            OpenRivalProfile();
 
             Click(GameObject.Find("Profile/Trans_OtherInformation/chat").transform);
             Assert.Null(App.game.guiMgr.getFrame("Profile"));
@@ -186,8 +180,7 @@ namespace Game.Tests
         [Fact]
         public void FashionBuyIsRefusedWhenTheCoinsAreShort()
         {
-            Start(ProfileReply(Me, "Hero", 12),
-                TestHost.Reply(Cmd.UserInfo_FindPackageFashion, Cmd.UserInfo_FindPackageFashionReply, new proto.userinfo.FindPackageFashionResponse()));
+            Start(TestHost.Reply(Cmd.UserInfo_FindPackageFashion, Cmd.UserInfo_FindPackageFashionReply, new proto.userinfo.FindPackageFashionResponse()));
             App.game.localUserData.Coin = 99;
             OpenOwnProfile();
             Click(Profile.Instance.tapGroup.Items[3]);
@@ -215,8 +208,7 @@ namespace Game.Tests
             title.ListResponse titles = new title.ListResponse();
             titles.list.Add(new title.ListResponse.TitleInfo() { title_id = 1301 });
             titles.list.Add(new title.ListResponse.TitleInfo() { title_id = 1302 });
-            Start(ProfileReply(Me, "Hero", 12),
-                TestHost.Reply(Cmd.Title_List, Cmd.Title_ListReply, titles),
+            Start(TestHost.Reply(Cmd.Title_List, Cmd.Title_ListReply, titles),
                 TestHost.Reply(Cmd.Title_Enable, Cmd.Title_EnableReply, new core.Empty()),
                 TestHost.Reply(Cmd.Title_Disable, Cmd.Title_DisableReply, new core.Empty()));
             OpenOwnProfile();

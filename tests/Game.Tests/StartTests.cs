@@ -1,3 +1,4 @@
+using proto.cmd;
 using Seed;
 using Xunit;
 
@@ -14,6 +15,15 @@ namespace Game.Tests
             Assert.NotNull(App.Instance);
             Assert.Contains("Log: App start", TestHost.Logged);
             Assert.DoesNotContain(TestHost.Logged, l => l.StartsWith("Warning") || l.StartsWith("Error"));
+        }
+
+        [Fact]
+        public void TheFirstEntryOfTheCityAsksForItsMenuOnce()
+        {
+            TestHost.Start();
+
+            Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Profile_MenuInfo));
+            Assert.False(MainCityFuncFrame.NeedInit);
         }
     }
 }

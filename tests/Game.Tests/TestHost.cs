@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Mono.Data.Sqlite;
@@ -67,6 +68,24 @@ namespace Game.Tests
             Application.logMessageReceived -= Record;
             Application.logMessageReceived += Record;
             Player.Program.Boot();
+        }
+
+        /// <summary>
+        /// Starts the game as Start does, the server answering the start's request for the player's
+        /// own data with that player, and waits until the game has it.
+        /// </summary>
+        public static void StartAs(profile.ProfileInfoResponse me, string rows, params string[] replyLines)
+        {
+            Start(rows, new[] { Reply(Cmd.Profile_ProfileInfo, Cmd.Profile_ProfileInfoReply, me) }.Concat(replyLines).ToArray());
+            Assert.True(RunFramesUntil(() => Seed.App.game.localUserData.UserID == me.role_id));
+        }
+
+        /// <summary>
+        /// From now on the server answers with these reply lines instead of the start's.
+        /// </summary>
+        public static void Answer(params string[] replyLines)
+        {
+            typeof(GameServer.Server).GetField("replies", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(server, GameServer.ReplyFile.Parse(replyLines));
         }
 
         /// <summary>

@@ -32,6 +32,10 @@ namespace Seed
             NetClient.Instance.Connect(SysDef.GAME_SERVER_IP, SysDef.GAME_SERVER_IP_PORT);
             // The log of an earlier run is uploaded to the game server once the game has started.
             Main.Instance.BeginPostLog();
+            // The login is not in the tree; the start stands in for it: the player's own data is
+            // asked for, and the city's first entry asks for its menu and activities.
+            MsgProfile.SendOwnData();
+            MainCityFuncFrame.NeedInit = true;
             game.sceneMgr.enterScene(new NpcSceneState("maincity", game.sceneMgr));
         }
 

@@ -27,6 +27,7 @@ namespace Seed
         public static profile.AttributeResponse lastAttribute = null;
         public static profile.BattleScoreResponse lastBattleScore = null;
         private static profile.MenuInfoResponse menuInfo = null;
+        private static bool ownDataAsked = false;
 
         /// <summary>
         /// Takes the menu reply, or with null replays the one kept from before (the main menu does so
@@ -88,10 +89,39 @@ namespace Seed
             NetClient.Instance.Send(Cmd.Profile_ProfileInfo, new profile.ProfileInfoRequest() { role_id = roleId });
         }
 
+        /// <summary>
+        /// Asks for the player's own data at the start, standing in for the login that is not in
+        /// the tree: its reply fills localUserData and opens no profile.
+        /// </summary>
+        public static void SendOwnData()
+        {
+            ownDataAsked = true;
+            SendProfileInfo(-1);
+        }
+
         private static void OnProfileInfoReply(byte[] body)
         {
             profile.ProfileInfoResponse msg = NetClient.Parse<profile.ProfileInfoResponse>(body);
             lastProfileInfo = msg;
+            if (ownDataAsked)
+            {
+                ownDataAsked = false;
+                LocalUserData user = App.game.localUserData;
+                user.UserID = (int)msg.role_id;
+                user.Career = msg.career;
+                user.Level = msg.level;
+                user.Vip = msg.vip_level;
+                if (msg.equipment != null)
+                {
+                    user.head = msg.equipment.head;
+                    user.chest = msg.equipment.chest;
+                    user.ring = msg.equipment.ring;
+                    user.shoes = msg.equipment.shoes;
+                    user.necklace = msg.equipment.necklace;
+                    user.weapon = msg.equipment.weapon;
+                }
+                return;
+            }
             // The profile opens on the reply, for one's own (main city "fashion") or another
             // player's (a podium model tapped in the ranking scene); an open one is filled again.
             ProfileFrame.Register();
