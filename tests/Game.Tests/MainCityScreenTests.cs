@@ -73,10 +73,9 @@ namespace Game.Tests
             var reply = new pve.ResourceChallengeResponse();
             reply.maps.Add(new pve.ResourceChallengeResponse.Map() { id = 1, free_times = 2 });
             reply.maps.Add(new pve.ResourceChallengeResponse.Map() { id = 2 });
-            TestHost.Start(PveMap(10, "0", 60, 30) + Text(903, "Gold mine") +
-                Row("s_resource_fuben_info", "id", 1, "name", 903, "showimages", "res_gold", "pvemap", "10") +
+            TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 5, level = 30 }, PveMap(10, "0", 60, 30) + Text(903, "Gold mine") +
+                Row("s_resource_fuben_info", "id", 1, "name", 903, "showimages", "res_gold", "pvemap", "10", "requirdlevel", 20) +
                 Row("s_resource_fuben_info", "id", 2, "pvemap", "10", "requirdlevel", 40),
-                TestHost.Reply(Cmd.Profile_ProfileInfo, Cmd.Profile_ProfileInfoReply, new profile.ProfileInfoResponse() { role_id = 5, level = 30 }),
                 TestHost.Reply(Cmd.Pve_ResourceChallenge, Cmd.Pve_ResourceChallengeReply, reply),
                 TestHost.Reply(Cmd.Pve_ResourceEnter, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = 10, single = true }));
             Open("ResourcePVE", "MainCityFunc/menu/resource");
