@@ -97,15 +97,17 @@ namespace Game.Tests
             var list = new proto.activities.BattleActivitiesResponse();
             list.ids.Add(3);
             TestHost.Start(Row("s_battle_activities_info", "id", 3, "function", "pass") + Row("s_pass_info", "id", 4, "resName", "obsidian_pass01") +
-                Row("s_pass_mapinfo_info", "id", 1, "icon", "head_1") + Row("s_pass_mapinfo_info", "id", 2, "icon", "head_2") + Row("s_pass_mapinfo_info", "id", 3, "box", 1),
+                Row("s_pass_mapinfo_info", "id", 1, "coordinate", "0,0", "icon", "head_1") + Row("s_pass_mapinfo_info", "id", 2, "coordinate", "150,-40", "icon", "head_2") +
+                Row("s_pass_mapinfo_info", "id", 3, "coordinate", "300,0", "box", 1),
                 TestHost.Reply(Cmd.Activities_BattleActivities, Cmd.Activities_BattleActivitiesReply, list),
                 TestHost.Reply(Cmd.Pass_FindCrossGate, Cmd.Pass_FindCrossGateReply, new proto.pass.FindCrossGateResponse() { cur_id = 2 }),
                 TestHost.Reply(Cmd.Pass_Challenge, Cmd.Pass_ChallengeReply, new proto.pass.ChallengeResponse() { pass_id = 4 }));
             Open("BattleActivity/uiPanelController/trans/activity3", "MainCityFunc/menu/activities", "MainCityFunc/area4/battle");
-            GameObject view = Open("Pass", "BattleActivity/uiPanelController/trans/activity3/attend");
+            Open("Pass", "BattleActivity/uiPanelController/trans/activity3/attend");
             Transform map = Pass.Instance.mapPanelCol.trans;
             Assert.Equal(Vector3.one, map.Find("cell1/passPassedTra").localScale);
             Assert.Equal("head_2", map.Find("cell2/headIconSpr").GetComponent<UISprite>().spriteName);
+            Assert.Equal(new Vector3(150, -40, 0), map.Find("cell2").localPosition);
             Assert.Equal(Vector3.one, map.Find("cell3/lockTra").localScale);
 
             Tap(Pass.Instance.curPassItem.buttonEvent.transform);

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Seed
 {
     /// <summary>
@@ -33,7 +35,8 @@ namespace Seed
         }
 
         /// <summary>
-        /// Cell i shows map cell i + 1: passed before the one reached, locked after it.
+        /// Cell i shows map cell i + 1 at its coordinate ("x,y"): passed before the one reached,
+        /// locked after it.
         /// </summary>
         public void SetMap(int curId)
         {
@@ -41,6 +44,8 @@ namespace Seed
             for (int i = 0; i < cells.Length; i++)
             {
                 s_pass_mapinfo_info.s_pass_mapinfo_info_data data = s_pass_mapinfo_info.GetDataById(i + 1);
+                string[] pos = data.coordinate.Split(',');
+                cells[i].transform.localPosition = new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), 0);
                 if (data.box == 1)
                 {
                     cells[i].SetBox(data.id < curId, data.id > curId);
