@@ -59,7 +59,6 @@ namespace Seed
         private static void OnChallengeReply(byte[] body)
         {
             s_pass_info.s_pass_info_data data = s_pass_info.GetDataById(NetClient.Parse<proto.pass.ChallengeResponse>(body).pass_id);
-            PassFrame.UnRegister();
             App.game.sceneMgr.enterScene(new PassSceneState(data.resName, App.game.sceneMgr));
         }
     }

@@ -65,6 +65,7 @@ namespace Seed
             if (msg == "1")
             {
                 MsgPass.SendChallenge();
+                UnRegister();
             }
         }
 
