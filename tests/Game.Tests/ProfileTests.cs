@@ -156,6 +156,15 @@ namespace Game.Tests
             Assert.Equal(names, rows.Select(r => r.nickNameLab.text));
             Assert.Equal(new[] { "80", "70", "60", "50" }, rows.Select(r => r.valueLab1.text));
             Assert.Equal(new[] { "", "", "", "4" }, rows.Select(r => r.level.valuelab.text));
+            // The city's frame is gone while the ranking scene is up, and back after it; the
+            // podium names go with the scene.
+            Assert.Null(GameObject.Find("MainCityFunc"));
+
+            Player.Program.Click(GameObject.Find("RankingUI/RankingUI_Close"), null);
+            Player.Program.RunFrames(1);
+            Assert.Null(GameObject.Find("ActorBlood"));
+            Assert.NotNull(GameObject.Find("MainCityFunc/menu/rank"));
+            Assert.NotNull(MainCityFuncFrame.Instance);
             AssertNoException();
         }
 

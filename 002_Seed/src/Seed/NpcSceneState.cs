@@ -4,7 +4,7 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// The main city: its Start shows the city's function frame.
+    /// The main city: its Start shows the city's function frame; leaving the city closes it.
     /// </summary>
     public class NpcSceneState : SceneState
     {
@@ -23,6 +23,12 @@ namespace Seed
             base.Start();
             MainCityFuncFrame.Register();
             App.game.guiMgr.ShowFrame("MainCityFunc", false);
+        }
+
+        public override void UnRegisterRes()
+        {
+            base.UnRegisterRes();
+            MainCityFuncFrame.UnRegister();
         }
     }
 }

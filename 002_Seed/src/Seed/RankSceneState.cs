@@ -83,6 +83,7 @@ internal class RankSceneState : SceneState
         base.UnRegisterRes();
         App.game.inputMgr.actionMgr.UnRegisterListener(inputActionListener);
         RemoveAvatar();
+        ActorBloodFrame.UnRegister();
     }
     private void initGUI()
     {
