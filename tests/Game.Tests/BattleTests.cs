@@ -141,7 +141,8 @@ namespace Game.Tests
                 Row("s_item_info", "id", 301, "name", 104, "quality", 3) + Text(104, "Sword"),
                 TestHost.Reply(Cmd.Activities_BattleActivities, Cmd.Activities_BattleActivitiesReply, list),
                 TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = 10, single = true }),
-                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_RequestRewardReply, reward));
+                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_RequestRewardReply, reward),
+                (int)Cmd.Pve_LeaveRoom + " " + (int)Cmd.Pve_LeaveRoomReply);
             Player.Program.RunFrames(1);
             ClickActivity("battle");
             Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("BattleActivity/uiPanelController/trans/activity2") != null));
@@ -151,7 +152,8 @@ namespace Game.Tests
 
             PveSceneState state = Assert.IsType<PveSceneState>(App.game.sceneMgr.State);
             Assert.Equal(10, state.MapID);
-            foreach (string frame in new[] { "ActorBlood", "BattlePlayerInfo", "TeamMembers", "Combo", "ActivityMainUI", "BossShout", "BattleTask", "BattleTime" })
+            string[] hud = { "ActorBlood", "BattlePlayerInfo", "TeamMembers", "Combo", "ActivityMainUI", "BossShout", "BattleTask", "BattleTime" };
+            foreach (string frame in hud)
                 Assert.NotNull(App.game.guiMgr.getFrame(frame));
             Assert.NotNull(ActivityMainUI.instance);
             Assert.Equal("Kill 0/0", Label("BattleTask/Camera/baseLab"));
@@ -168,6 +170,14 @@ namespace Game.Tests
 
             Click("BattleAccounts/ensure");
             Assert.True(TestHost.Request<pve.LeaveRoomRequest>(Cmd.Pve_LeaveRoom).single);
+            // The leave's answer closes the result, the connecting notice and the battle's HUD,
+            // and the main city is entered again.
+            Assert.True(TestHost.RunFramesUntil(() => App.game.sceneMgr.State is NpcSceneState));
+            foreach (string frame in hud)
+                Assert.Null(App.game.guiMgr.getFrame(frame));
+            Assert.Null(BattleAccountsFrame.Instance);
+            Assert.Null(App.game.guiMgr.getFrame("Connecting"));
+            Assert.NotNull(GameObject.Find("MainCityFunc/menu/activities"));
             AssertNoException();
         }
 
@@ -273,7 +283,7 @@ namespace Game.Tests
 
         /// <summary>
         /// The world boss of the main city's boss button on scene 6, answered with the result at
-        /// its end; the server acknowledges each exit with a reply the game drops (logged).
+        /// its end; the server answers the exit.
         /// </summary>
         static void FightBoss(int coins, string rows = "", profile.ProfileInfoResponse player = null)
         {
@@ -284,7 +294,7 @@ namespace Game.Tests
                     Row("s_multi_language", "id", 622, "name", "boss_battle_desc", "English", "Damage {0}") + rows,
                 TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Boss_WorldBossMapEnterReply, new proto.boss.WorldBossMapEnterResponse() { scene_id = 6 }),
                 TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Boss_WorldBossResultReply, result),
-                (int)Cmd.Boss_WorldBossExit + " 1251");
+                (int)Cmd.Boss_WorldBossExit + " " + (int)Cmd.Boss_WorldBossExitReply);
             MsgProfile.lastProfileInfo = player;
             Player.Program.RunFrames(1);
             App.game.localUserData.Coin = coins;
@@ -293,9 +303,9 @@ namespace Game.Tests
             Player.Program.RunFrames(1);
         }
 
-        static int ExitsAcknowledged()
+        static int ExitsSent()
         {
-            return TestHost.Logged.FindAll(l => l.Contains("no handler for command 1251")).Count;
+            return TestHost.RequestCount(Cmd.Boss_WorldBossExit);
         }
 
         [Fact]
@@ -351,13 +361,15 @@ namespace Game.Tests
         {
             FightBoss(0);
             Click("BossBattle/get");
+            // The exit goes unanswered, so the countdown stays up.
+            TestHost.Answer();
             ActivityFinishFrame.Instance.SetTime(1);
 
-            Assert.True(TestHost.RunFramesUntil(() => ExitsAcknowledged() == 1));
+            Assert.True(TestHost.RunFramesUntil(() => ExitsSent() == 1));
             Assert.Equal(0f, ActivityFinish.instance.bar.fillAmount);
             Click("ActivityFinish/leave");
             Player.Program.RunFrames(20);
-            Assert.Equal(1, ExitsAcknowledged());
+            Assert.Equal(1, ExitsSent());
             AssertNoException();
         }
 

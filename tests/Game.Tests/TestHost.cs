@@ -120,6 +120,15 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// How many requests of that command the server has received.
+        /// </summary>
+        public static int RequestCount(Cmd cmd)
+        {
+            lock (serverLog)
+                return serverLog.ToString().Split('\n').Count(line => line.StartsWith("request " + (int)cmd + " "));
+        }
+
+        /// <summary>
         /// Runs game frames until the condition holds, for 3 s at most.
         /// </summary>
         public static bool RunFramesUntil(Func<bool> condition)

@@ -5,7 +5,8 @@ using UnityEngine;
 namespace Seed
 {
     /// <summary>
-    /// Base of the battle scenes: the map being fought on and its monster groups.
+    /// Base of the battle scenes: the map being fought on and its monster groups. Leaving the
+    /// scene closes the HUD frames the battles show.
     /// </summary>
     public class BattleSceneState : SceneState
     {
@@ -35,6 +36,9 @@ namespace Seed
         {
             base.UnRegisterRes();
             npcGroupDic.Clear();
+            ActorBloodFrame.UnRegister();
+            BattlePlayerInfoFrame.UnRegister();
+            ComboFrame.UnRegister();
         }
 
         public override void Start()

@@ -15,5 +15,11 @@ namespace Seed
             : base(name, mgr)
         {
         }
+
+        public override void UnRegisterRes()
+        {
+            base.UnRegisterRes();
+            App.game.guiMgr.UnRegisterFrame("PlayerInfo");
+        }
     }
 }

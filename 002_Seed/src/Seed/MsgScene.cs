@@ -18,6 +18,26 @@ namespace Seed
         {
             NetClient.Instance.Register(Cmd.Scene_LeaveCityReply, OnLeaveCityReply);
             NetClient.Instance.Register(Cmd.Scene_LoadingSceneSuccessReply, OnLoadingSceneSuccessReply);
+            NetClient.Instance.Register(Cmd.Pve_LeaveRoomReply, OnLeaveBattleReply);
+            NetClient.Instance.Register(Cmd.Samsara_LeaveRoomReply, OnLeaveBattleReply);
+            NetClient.Instance.Register(Cmd.Pass_LeaveReply, OnLeaveBattleReply);
+            NetClient.Instance.Register(Cmd.Pvp_LeaveRoomReply, OnLeaveBattleReply);
+            NetClient.Instance.Register(Cmd.Boss_WorldBossExitReply, OnLeaveBattleReply);
+        }
+
+        /// <summary>
+        /// A battle is left (a PVE, samsara, pass or PVP room, the world boss map): its result
+        /// frames close and the main city is entered as at the start.
+        /// </summary>
+        private static void OnLeaveBattleReply(byte[] body)
+        {
+            if (BattleAccountsFrame.Instance != null)
+            {
+                BattleAccountsFrame.Instance.ReturnVillage();
+            }
+            ActivityFinishFrame.UnRegister();
+            ConnectingFrame.EndConnect();
+            App.game.sceneMgr.enterScene(new NpcSceneState("maincity", App.game.sceneMgr));
         }
 
         /// <summary>

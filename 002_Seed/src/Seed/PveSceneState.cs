@@ -49,6 +49,11 @@ internal class PveSceneState : BattleSceneState
     public override void UnRegisterRes()
     {
         base.UnRegisterRes();
+        App.game.guiMgr.UnRegisterFrame("TeamMembers");
+        ActivityMainUIFrame.UnRegister();
+        App.game.guiMgr.UnRegisterFrame("BossShout");
+        BattleTaskFrame.UnRegister();
+        BattleTimeFrame.UnRegister();
     }
 
     public override void Start()

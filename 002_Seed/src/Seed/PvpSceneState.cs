@@ -29,6 +29,8 @@ internal class PvpSceneState : BattleSceneState
         base.UnRegisterRes();
 		// The main player info frame is unregistered here only for PVP.
 		MainPlayerInfoFrame.UnRegister();
+		App.game.guiMgr.UnRegisterFrame("TeamMembers");
+		BattlePVPScoreFrame.UnRegister();
     }
 
     public override void Start()

@@ -67,6 +67,16 @@ internal class SamsaraSceneState : SceneState
 		BattleSceneID = 4;
     }
 
+    public override void UnRegisterRes()
+    {
+        base.UnRegisterRes();
+        ActorBloodFrame.UnRegister();
+        BattlePlayerInfoFrame.UnRegister();
+        ActivityMainUIFrame.UnRegister();
+        ComboFrame.UnRegister();
+        BattleNameFrame.UnRegister();
+    }
+
     public override void Update()
     {
         base.Update();

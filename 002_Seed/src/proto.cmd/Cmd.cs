@@ -24,6 +24,7 @@ namespace proto.cmd
         // MsgBoss
         Boss_WorldBossExit = 1201,
         Boss_WorldBossMapEnter = 1202,
+        Boss_WorldBossExitReply = 1251,
         Boss_WorldBossMapEnterReply = 1252,
         Boss_WorldBossResultReply = 1299,
 
@@ -100,6 +101,7 @@ namespace proto.cmd
         // MsgPass
         Pass_FindCrossGate = 2601,
         Pass_Leave = 2602,
+        Pass_LeaveReply = 2652,
 
         // MsgPayment
         Payment_FirstRechargeList = 2701,
@@ -139,12 +141,14 @@ namespace proto.cmd
         Pve_LeaveRoom = 3102,
         Pve_ResourceChallenge = 3103,
         Pve_GetChallengeInfoReply = 3151,
+        Pve_LeaveRoomReply = 3152,
         Pve_RequestRewardReply = 3199,
 
         // MsgPVP
         Pvp_FallingOffCliff = 3201,
         Pvp_LeaveRoom = 3202,
         Pvp_SinglePvp = 3203,
+        Pvp_LeaveRoomReply = 3252,
         Pvp_SinglePvpReply = 3253,
         Pvp_CupsReportReply = 3299,
 
@@ -166,6 +170,7 @@ namespace proto.cmd
         Samsara_GetSamsara = 3501,
         Samsara_LeaveRoom = 3502,
         Samsara_GetSamsaraReply = 3551,
+        Samsara_LeaveRoomReply = 3552,
 
         // MsgScene
         Scene_LeaveCity = 3601,
