@@ -24,6 +24,7 @@ namespace proto.cmd
         // MsgBoss
         Boss_WorldBossExit = 1201,
         Boss_WorldBossMapEnter = 1202,
+        Boss_WorldBossExitReply = 1251,
         Boss_WorldBossMapEnterReply = 1252,
         Boss_WorldBossResultReply = 1299,
 
@@ -104,6 +105,7 @@ namespace proto.cmd
         Pass_Leave = 2602,
         Pass_Challenge = 2603,
         Pass_FindCrossGateReply = 2651,
+        Pass_LeaveReply = 2652,
         Pass_ChallengeReply = 2653,
 
         // MsgPayment
@@ -145,6 +147,7 @@ namespace proto.cmd
         Pve_ResourceChallenge = 3103,
         Pve_ResourceEnter = 3104,
         Pve_GetChallengeInfoReply = 3151,
+        Pve_LeaveRoomReply = 3152,
         Pve_ResourceChallengeReply = 3153,
         Pve_RequestRewardReply = 3199,
 
@@ -152,6 +155,7 @@ namespace proto.cmd
         Pvp_FallingOffCliff = 3201,
         Pvp_LeaveRoom = 3202,
         Pvp_SinglePvp = 3203,
+        Pvp_LeaveRoomReply = 3252,
         Pvp_SinglePvpReply = 3253,
         Pvp_CupsReportReply = 3299,
 
@@ -173,6 +177,7 @@ namespace proto.cmd
         Samsara_GetSamsara = 3501,
         Samsara_LeaveRoom = 3502,
         Samsara_GetSamsaraReply = 3551,
+        Samsara_LeaveRoomReply = 3552,
 
         // MsgScene
         Scene_LeaveCity = 3601,
