@@ -2,6 +2,7 @@
 // bytes decide: "POST" is the log upload (HTTP), anything else game frames:
 //   [int32 length][int32 command id][body], both big-endian, length = body bytes.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -16,6 +17,7 @@ namespace GameServer
         private readonly TextWriter log;
         private readonly object logLock = new object();
         private TcpListener listener;
+        private readonly List<TcpClient> clients = new List<TcpClient>();
 
         public int Port { get; private set; }
 
@@ -39,9 +41,15 @@ namespace GameServer
             accept.Start();
         }
 
+        /// <summary>
+        /// Stops listening and closes the connections it serves.
+        /// </summary>
         public void Stop()
         {
             listener.Stop();
+            lock (clients)
+                foreach (TcpClient client in clients)
+                    client.Close();
         }
 
         public void Log(string line)
@@ -66,6 +74,8 @@ namespace GameServer
                 {
                     return;
                 }
+                lock (clients)
+                    clients.Add(client);
                 Thread serve = new Thread(Serve);
                 serve.IsBackground = true;
                 serve.Start(client);

@@ -34,6 +34,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ServerClosingTheConnectionShowsTheDisconnectView()
+        {
+            TestHost.Start();
+            Player.Program.RunFrames(1);
+
+            TestHost.StopServer();
+
+            Assert.True(TestHost.RunFramesUntil(() => Disconnect.instance != null));
+            Assert.False(ClientNet.NetClient.Instance.IsConnected);
+        }
+
+        [Fact]
         public void ReplyForUnknownCommandIsDropped()
         {
             TestHost.Start("", (int)Cmd.Profile_Attribute + " 9999 CAE=");

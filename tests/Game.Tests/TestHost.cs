@@ -119,6 +119,11 @@ namespace Game.Tests
             return body == null ? null : Serializer.Deserialize<T>(new MemoryStream(Convert.FromBase64String(body)));
         }
 
+        public static void StopServer()
+        {
+            server.Stop();
+        }
+
         /// <summary>
         /// How many requests of that command the server has received.
         /// </summary>

@@ -42,6 +42,7 @@ namespace ClientNet
         private readonly object sendLock = new object();
         private readonly Queue<KeyValuePair<Cmd, byte[]>> received = new Queue<KeyValuePair<Cmd, byte[]>>();
         private readonly Dictionary<Cmd, Action<byte[]>> handlers = new Dictionary<Cmd, Action<byte[]>>();
+        private volatile bool lost = false;
 
         public bool IsConnected
         {
@@ -144,10 +145,13 @@ namespace ClientNet
 
         /// <summary>
         /// Runs the handler of each reply received since the last call, in order, on the caller's
-        /// (the main) thread. A reply whose command has no handler is dropped.
+        /// (the main) thread. A reply whose command has no handler is dropped. Once the replies
+        /// before it are handled, a connection the server closed is closed here too and the
+        /// Disconnect view is shown.
         /// </summary>
         public void Dispatch()
         {
+            bool closedByServer = lost;
             while (true)
             {
                 KeyValuePair<Cmd, byte[]> reply;
@@ -155,7 +159,7 @@ namespace ClientNet
                 {
                     if (received.Count == 0)
                     {
-                        return;
+                        break;
                     }
                     reply = received.Dequeue();
                 }
@@ -166,6 +170,12 @@ namespace ClientNet
                     continue;
                 }
                 handler(reply.Value);
+            }
+            if (closedByServer)
+            {
+                lost = false;
+                Close();
+                App.game.resMgr.Instantiate("Disconnect", false);
             }
         }
 
@@ -216,6 +226,7 @@ namespace ClientNet
             if (stream == s)
             {
                 Debuger.Log("ClientNet: connection closed by the server");
+                lost = true;
             }
         }
 
