@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using proto.cmd;
 using Seed;
@@ -105,12 +106,13 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A PVE map on the scene obsidian_pve01 with one goal, its star conditions and texts
-        /// ("Kill {0}/{1}", "Protect {0}%", "Stars2 {0}", "Stars3 {0}"), and the camera settings.
+        /// A PVE map on the scene obsidian_pve01 with one goal (the protect goal's condition names
+        /// npc 901), its star conditions and texts ("Kill {0}/{1}", "Protect {0}%", "Stars2 {0}",
+        /// "Stars3 {0}"), and the camera settings.
         /// </summary>
         static string PveMap(int id, string goal, int time01, int time02)
         {
-            return Row("s_pve_info", "id", id, "scene", "obsidian_pve01", "type", 1, "goal", goal, "goalcondition", "0",
+            return Row("s_pve_info", "id", id, "scene", "obsidian_pve01", "type", 1, "goal", goal, "goalcondition", goal == "2" ? "901" : "0",
                     "limitedTime", 120, "time01", time01, "time02", time02, "text01", goal == "2" ? "501" : "500", "text02", 502, "text03", 503) +
                 Text(500, "Kill {0}/{1}") + Text(501, "Protect {0}%") + Text(502, "Stars2 {0}") + Text(503, "Stars3 {0}") +
                 Config(2, "camera_rotation_pve", "30,45,0") + Config(3, "camera_fieldOfView_pve", "40");
@@ -118,13 +120,19 @@ namespace Game.Tests
 
         /// <summary>
         /// Enters the single-player map as the reply to the challenge request puts the player on
-        /// it.
+        /// it; the reply to the scene's loaded report brings the monsters (npc id, net id, group).
         /// </summary>
-        static void EnterPveMap(int id, string goal, int time01, int time02, bool single = true)
+        static void EnterPveMap(int id, string goal, int time01, int time02, bool single, params int[] monsters)
         {
-            TestHost.Start(PveMap(id, goal, time01, time02),
-                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = id, single = single }));
-            Player.Program.RunFrames(1);
+            var map = new proto.scene.LoadingSceneSuccessResponse();
+            for (int i = 0; i < monsters.Length; i += 3)
+                map.monsters.Add(new proto.scene.LoadingSceneSuccessResponse.Monster() { npc_id = monsters[i], net_id = monsters[i + 1], group = monsters[i + 2], hp = 100 });
+            TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 1 }, PveMap(id, goal, time01, time02),
+                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = id, single = single }),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, map),
+                // Two of them fall at once.
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Player_PlayerDeadReply, new proto.player.PlayerDeadResponse() { net_id = 3 }),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Player_PlayerDeadReply, new proto.player.PlayerDeadResponse() { net_id = 4 }));
             MsgPVE.SendGetChallengeInfo();
             Assert.True(TestHost.RunFramesUntil(() => BattleTime.Instance != null));
         }
@@ -172,16 +180,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void KillGoalCountsTheMapsMonstersAndLosesTheThirdStarAfterItsTime()
+        public void KillGoalCountsTheMapsMonstersAsTheyFallAndLosesTheThirdStarAfterItsTime()
         {
-            EnterPveMap(11, "0", 60, 30);
-            var group = new NPCGroup();
-            group.playerObjects.AddRange(new[] { 1, 2, 3 });
-            ((PveSceneState)App.game.sceneMgr.State).npcGroupDic.Add(1, group);
-            PveSceneState.monsterNumb = 1;
+            EnterPveMap(11, "0", 60, 30, true, 900, 2, 1, 900, 3, 1, 900, 4, 2);
             BattleTime.Instance.BattleTimer = 120 - 45;
 
-            Assert.True(TestHost.RunFramesUntil(() => Label("BattleTask/Camera/baseLab") == "Kill 1/3"));
+            Assert.True(TestHost.RunFramesUntil(() => Label("BattleTask/Camera/baseLab") == "Kill 2/3"));
             Assert.Equal("[4eff00]Stars2 60[-]", Label("BattleTask/Camera/star2Lab"));
             Assert.Equal("[C0C0C0]Stars3 30[-]", Label("BattleTask/Camera/star3Lab"));
             Assert.Equal(2, App.game.simulationMgr.SinglePveDataIns.Star);
@@ -189,19 +193,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ProtectGoalShowsTheProtectedActorsHealthAndEarnsStarsAtOrAboveItsShares()
+        public void ProtectGoalShowsTheProtectedNpcsHealthAndEarnsStarsAtOrAboveItsShares()
         {
-            EnterPveMap(12, "2", 40, 50);
-            var athena = new PlayerObject(77, 0, 1, ModelFact.CreateSingleModel("npc_athena"));
-            athena.actorData.HP = 450;
-            athena.actorData.HPMAX = 1000;
-            ObjectContainer.AddPlayerObject(77, athena);
-            PveSceneState.athenaId = 77;
+            EnterPveMap(12, "2", 40, 50, true, 900, 2, 1, 901, 77, 2);
 
-            Assert.True(TestHost.RunFramesUntil(() => Label("BattleTask/Camera/baseLab") == "Protect 45%"));
+            Assert.True(TestHost.RunFramesUntil(() => Label("BattleTask/Camera/baseLab") == "Protect 100%"));
             Assert.Equal("[4eff00]Stars2 40[-]", Label("BattleTask/Camera/star2Lab"));
-            Assert.Equal("[C0C0C0]Stars3 50[-]", Label("BattleTask/Camera/star3Lab"));
-            Assert.Equal(2, App.game.simulationMgr.SinglePveDataIns.Star);
+            Assert.Equal("[4eff00]Stars3 50[-]", Label("BattleTask/Camera/star3Lab"));
+            Assert.Equal(3, App.game.simulationMgr.SinglePveDataIns.Star);
             ObjectContainer.DestroyAllPlayers();
         }
 
@@ -220,17 +219,24 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The match of the main city's pvp button on map 1 (scene obsidian_pvp01), answered with
-        /// the cups report at its end.
+        /// The match of the main city's pvp button on map 1 (scene obsidian_pvp01), the server
+        /// answering also with the replies given.
+        /// </summary>
+        static void EnterPvp(params string[] replies)
+        {
+            TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 1 }, Leagues() + Row("s_pvp_info", "id", 1, "scene", 5) +
+                    Row("s_scene_list", "id", 5, "scene", "obsidian_pvp01") + Config(4, "camera_rotation_pvp", "30,45,0") +
+                    Config(5, "camera_fieldOfView_pvp", "40"),
+                new[] { TestHost.Reply(Cmd.Pvp_SinglePvp, Cmd.Pvp_SinglePvpReply, new proto.pvp.SinglePvpResponse() { map_id = 1, battle_model = 1 }) }.Concat(replies).ToArray());
+            ClickActivity("pvp");
+        }
+
+        /// <summary>
+        /// The match answered with the cups report at its end.
         /// </summary>
         static void FightPvp(int cups, int rewardCups)
         {
-            TestHost.Start(Leagues() + Row("s_pvp_info", "id", 1, "scene", 5) + Row("s_scene_list", "id", 5, "scene", "obsidian_pvp01") +
-                    Config(4, "camera_rotation_pvp", "30,45,0") + Config(5, "camera_fieldOfView_pvp", "40"),
-                TestHost.Reply(Cmd.Pvp_SinglePvp, Cmd.Pvp_SinglePvpReply, new proto.pvp.SinglePvpResponse() { map_id = 1, battle_model = 1 }),
-                TestHost.Reply(Cmd.Pvp_SinglePvp, Cmd.Pvp_CupsReportReply, new proto.pvp.CupsReportResponse() { cups = cups, reward_cups = rewardCups, denounce = 50 }));
-            Player.Program.RunFrames(1);
-            ClickActivity("pvp");
+            EnterPvp(TestHost.Reply(Cmd.Pvp_SinglePvp, Cmd.Pvp_CupsReportReply, new proto.pvp.CupsReportResponse() { cups = cups, reward_cups = rewardCups, denounce = 50 }));
             Assert.True(TestHost.RunFramesUntil(() => PVPCupsReport.Instance != null));
         }
 
@@ -272,21 +278,21 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The world boss of the main city's boss button on scene 6, answered with the result at
-        /// its end; the server acknowledges each exit with a reply the game drops (logged).
+        /// The world boss of the main city's boss button on scene 6: the reply to the scene's loaded
+        /// report brings the player's health and mana, then the result at its end; the server
+        /// acknowledges each exit with a reply the game drops (logged).
         /// </summary>
         static void FightBoss(int coins, string rows = "", profile.ProfileInfoResponse player = null)
         {
             var result = new proto.boss.WorldBossResultResponse() { rank = 3, damage = 12345 };
             result.rewards.Add(new proto.boss.WorldBossResultResponse.Reward() { title = 620, type = lib.ItemType.ITEM, item_id = 302, num = 4 });
-            TestHost.Start(Row("s_scene_list", "id", 6, "scene", "obsidian_boss01") + Config(6, "battle_boss_revive_diamond", "20") +
+            TestHost.StartAs(player ?? new profile.ProfileInfoResponse() { role_id = 1 }, Row("s_scene_list", "id", 6, "scene", "obsidian_boss01") + Config(6, "battle_boss_revive_diamond", "20") +
                     Row("s_item_info", "id", 302, "name", 621, "quality", 5, "icon", "icon_302") + Text(620, "Rank reward") + Text(621, "Helmet") +
                     Row("s_multi_language", "id", 622, "name", "boss_battle_desc", "English", "Damage {0}") + rows,
                 TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Boss_WorldBossMapEnterReply, new proto.boss.WorldBossMapEnterResponse() { scene_id = 6 }),
-                TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Boss_WorldBossResultReply, result),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, new proto.scene.LoadingSceneSuccessResponse() { hp = 50, hp_max = 200, mp = 30, mp_max = 60 }),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Boss_WorldBossResultReply, result),
                 (int)Cmd.Boss_WorldBossExit + " 1251");
-            MsgProfile.lastProfileInfo = player;
-            Player.Program.RunFrames(1);
             App.game.localUserData.Coin = coins;
             ClickActivity("boss");
             Assert.True(TestHost.RunFramesUntil(() => BossBattle.instance != null));
@@ -301,9 +307,7 @@ namespace Game.Tests
         [Fact]
         public void WorldBossShowsThePlayersPanelsThenTheResultAndTheCountdownToLeave()
         {
-            FightBoss(0, "", new profile.ProfileInfoResponse() { level = 12, exp = 30, expmax = 120 });
-            App.game.localUserData.actorData = new ActorData() { HP = 50, HPMAX = 200, MP = 30, MPMAX = 60, MyDamage = 12345 };
-            Player.Program.RunFrames(1);
+            FightBoss(0, "", new profile.ProfileInfoResponse() { role_id = 1, level = 12, exp = 30, expmax = 120 });
 
             Assert.IsType<BossSceneState>(App.game.sceneMgr.State);
             Assert.Equal("25%", Label("BattlePlayerInfo/Precent"));

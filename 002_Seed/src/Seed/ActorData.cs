@@ -1,7 +1,8 @@
 namespace Seed
 {
     /// <summary>
-    /// The local player's fighting state in a battle.
+    /// The fight values of one actor in a battle (PlayerObject.actorData); the local player's are
+    /// also localUserData.actorData.
     /// </summary>
     public class ActorData
     {
@@ -11,5 +12,7 @@ namespace Seed
         public int MPMAX;
         /// <summary>Damage dealt in the current battle.</summary>
         public int MyDamage;
+        /// <summary>The battle group (side) the actor fights for.</summary>
+        public int Group;
     }
 }

@@ -48,6 +48,33 @@ namespace Seed
         }
 
         /// <summary>
+        /// The server is told the scene has loaded; its reply brings the player and the map's
+        /// monsters.
+        /// </summary>
+        public override void LoadingFinish()
+        {
+            base.LoadingFinish();
+            MsgScene.SendLoadingSceneSuccess();
+        }
+
+        /// <summary>
+        /// A monster the server puts on the map, in its group.
+        /// </summary>
+        public virtual void CreateMonster(long netId, int npcId, Vector3 position, int group, int hp)
+        {
+            PlayerObject pobj = ObjectFact.CreateMonsters(netId, npcId);
+            pobj.Position = position;
+            pobj.AddInfomation();
+            pobj.actorData.Group = group;
+            pobj.actorData.HP = pobj.actorData.HPMAX = hp;
+            if (!npcGroupDic.ContainsKey(group))
+            {
+                npcGroupDic.Add(group, new NPCGroup());
+            }
+            npcGroupDic[group].playerObjects.Add((int)netId);
+        }
+
+        /// <summary>
         /// The number of monsters in all groups of the map.
         /// </summary>
         public int GetNPCCount()

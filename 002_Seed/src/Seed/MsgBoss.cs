@@ -66,11 +66,15 @@ namespace Seed
 
         /// <summary>
         /// The boss is down or its time is over: the result shows the player's rank, damage and
-        /// rewards (four at most).
+        /// rewards (four at most); the battle panel shows the damage too.
         /// </summary>
         private static void OnWorldBossResultReply(byte[] body)
         {
             proto.boss.WorldBossResultResponse msg = NetClient.Parse<proto.boss.WorldBossResultResponse>(body);
+            if (App.game.localUserData.actorData != null)
+            {
+                App.game.localUserData.actorData.MyDamage = msg.damage;
+            }
             BossBattleFrame.Register(true);
             BossBattleFrame.Instance.SetRank(msg.rank.ToString());
             BossBattleFrame.Instance.SetBossBattleDesc(App.game.multiLangMgr.GetText("boss_battle_desc", CommonTools.NumberFormat(msg.damage)));

@@ -21,11 +21,24 @@ namespace Seed
         }
 
         /// <summary>
-        /// The player fell (sent by the server): in the guild battle the revive countdown is shown,
-        /// and at its end the revive is asked for.
+        /// A player or monster fell (sent by the server): its health is gone. On a pve map a
+        /// monster's fall counts for the kill goal; in the guild battle the revive countdown is
+        /// shown, and at its end the revive is asked for.
         /// </summary>
         static void OnPlayerDeadReply(byte[] body)
         {
+            proto.player.PlayerDeadResponse msg = NetClient.Parse<proto.player.PlayerDeadResponse>(body);
+            PlayerObject fallen = ObjectContainer.GetPlayerObject((int)msg.net_id);
+            if (fallen != null)
+            {
+                fallen.actorData.HP = 0;
+            }
+            bool mine = msg.net_id == App.game.localUserData.UserID;
+            if (App.game.sceneMgr.State is PveSceneState && !mine)
+            {
+                PveSceneState.monsterNumb++;
+                return;
+            }
             if (App.game.guiMgr.getFrame("GuildStatus") == null)
             {
                 return;

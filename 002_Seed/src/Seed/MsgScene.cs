@@ -56,19 +56,33 @@ namespace Seed
         }
 
         /// <summary>
-        /// The scene is ready: the monsters of the samsara floor come into it.
+        /// The scene is ready: the player comes into it with its health and mana, which the battle
+        /// panels show, then the monsters of the samsara floor or the battle map.
         /// </summary>
         private static void OnLoadingSceneSuccessReply(byte[] body)
         {
             proto.scene.LoadingSceneSuccessResponse msg = NetClient.Parse<proto.scene.LoadingSceneSuccessResponse>(body);
-            SamsaraSceneState state = App.game.sceneMgr.State as SamsaraSceneState;
-            if (state == null)
-            {
-                return;
-            }
+            LocalUserData user = App.game.localUserData;
+            PlayerObject player = new PlayerObject(user.UserID, 0, 1, null);
+            player.actorData.HP = msg.hp;
+            player.actorData.HPMAX = msg.hp_max;
+            player.actorData.MP = msg.mp;
+            player.actorData.MPMAX = msg.mp_max;
+            ObjectContainer.AddPlayerObject(user.UserID, player);
+            user.actorData = player.actorData;
+            SamsaraSceneState samsara = App.game.sceneMgr.State as SamsaraSceneState;
+            BattleSceneState battle = App.game.sceneMgr.State as BattleSceneState;
             foreach (proto.scene.LoadingSceneSuccessResponse.Monster monster in msg.monsters)
             {
-                state.CreateMonster(monster.net_id, monster.npc_id, new Vector3(monster.x, monster.y, monster.z), monster.group, monster.hp);
+                Vector3 position = new Vector3(monster.x, monster.y, monster.z);
+                if (samsara != null)
+                {
+                    samsara.CreateMonster(monster.net_id, monster.npc_id, position, monster.group, monster.hp);
+                }
+                else if (battle != null)
+                {
+                    battle.CreateMonster(monster.net_id, monster.npc_id, position, monster.group, monster.hp);
+                }
             }
         }
     }

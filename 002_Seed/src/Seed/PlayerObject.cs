@@ -12,7 +12,7 @@ namespace Seed
         private int templateId;
         private int type;
         public Model model;
-        public ActorInfo actorData = new ActorInfo();
+        public ActorData actorData = new ActorData();
 
         private Vector3 position = Vector3.zero;
         private Quaternion rotation;

@@ -181,6 +181,18 @@ internal class PveSceneState : BattleSceneState
     }
 	
 	/// <summary>
+	/// In a protect goal the protected NPC is the monster whose npc id is the goal's condition.
+	/// </summary>
+	public override void CreateMonster(long netId, int npcId, Vector3 position, int group, int hp)
+	{
+		base.CreateMonster(netId, npcId, position, group, hp);
+		if (goalType == 2 && npcId == goalCondition)
+		{
+			athenaId = (int)netId;
+		}
+	}
+	
+	/// <summary>
 	/// Takes the first entry of the comma lists as goal 0, for example goal "0,2" gives goalType 0.
 	/// An empty text01 leaves goalMultiLang at its previous value.
 	/// </summary>

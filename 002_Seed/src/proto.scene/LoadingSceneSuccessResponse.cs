@@ -4,14 +4,23 @@ using ProtoBuf;
 namespace proto.scene
 {
     /// <summary>
-    /// The reply to MsgScene.SendLoadingSceneSuccess: the monsters that come into the scene,
-    /// each with its net id, npc id (s_npc_info), position, battle group and health.
+    /// The reply to MsgScene.SendLoadingSceneSuccess: the player's own health and mana (and
+    /// their maximums) as it comes into the scene, and the monsters that come into it, each with
+    /// its net id, npc id (s_npc_info), position, battle group and health.
     /// </summary>
     [ProtoContract]
     public class LoadingSceneSuccessResponse
     {
         [ProtoMember(1)]
         public List<Monster> monsters = new List<Monster>();
+        [ProtoMember(2)]
+        public int hp;
+        [ProtoMember(3)]
+        public int hp_max;
+        [ProtoMember(4)]
+        public int mp;
+        [ProtoMember(5)]
+        public int mp_max;
 
         [ProtoContract]
         public class Monster
