@@ -226,7 +226,7 @@ namespace Game.Tests
         {
             TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 1 }, Leagues() + Row("s_pvp_info", "id", 1, "scene", 5) +
                     Row("s_scene_list", "id", 5, "scene", "obsidian_pvp01") + Config(4, "camera_rotation_pvp", "30,45,0") +
-                    Config(5, "camera_fieldOfView_pvp", "40"),
+                    Config(5, "camera_fieldOfView_pvp", "40") + Config(10, "PvpReviveWaitTime", "5"),
                 new[] { TestHost.Reply(Cmd.Pvp_SinglePvp, Cmd.Pvp_SinglePvpReply, new proto.pvp.SinglePvpResponse() { map_id = 1, battle_model = 1 }) }.Concat(replies).ToArray());
             ClickActivity("pvp");
         }
@@ -274,6 +274,22 @@ namespace Game.Tests
             Assert.Equal("League 4", cup.FindChild("label").GetComponent<UILabel>().text);
             Assert.Equal("300Score", cup.FindChild("num/label").GetComponent<UILabel>().text);
             Assert.Equal("cup4", cup.FindChild("action/bg").GetComponent<UISprite>().spriteName);
+            AssertNoException();
+        }
+
+        [Fact]
+        public void FallInPvpShowsTheReviveCountdownAndItsReviveIsSent()
+        {
+            EnterPvp(TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, new proto.scene.LoadingSceneSuccessResponse() { hp = 80, hp_max = 80 }),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Player_PlayerDeadReply, new proto.player.PlayerDeadResponse() { net_id = 1 }),
+                TestHost.Reply(Cmd.Player_PlayerRevive, Cmd.Player_PlayerReviveReply, new core.Empty()));
+            Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("PvPRevive") != null));
+
+            Assert.Equal("0%", Label("BattlePlayerInfo/Precent"));
+            Assert.StartsWith("00:00:0", Label("PvPRevive/Normal/ReviveRemainTime"));
+            Click("PvPRevive/ButtonRevive");
+            Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Player_PlayerRevive));
+            Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("PvPRevive") == null));
             AssertNoException();
         }
 

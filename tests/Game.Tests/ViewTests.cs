@@ -136,7 +136,7 @@ namespace Game.Tests
             Player.Program.RunFrames(10);
             Assert.True(damage == null);
 
-            GameObject revive = Show("Revive");
+            GameObject revive = Show("PvPRevive");
             Revive.Instance.CanRevive = false;
             Assert.False(Revive.Instance.CanRevive);
             Assert.Equal(Vector3.zero, revive.transform.Find("ButtonRevive").localScale);

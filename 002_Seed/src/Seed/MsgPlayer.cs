@@ -22,8 +22,9 @@ namespace Seed
 
         /// <summary>
         /// A player or monster fell (sent by the server): its health is gone. On a pve map a
-        /// monster's fall counts for the kill goal; in the guild battle the revive countdown is
-        /// shown, and at its end the revive is asked for.
+        /// monster's fall counts for the kill goal; the player's own fall in pvp shows the revive
+        /// panel; in the guild battle the revive countdown is shown, and at its end the revive is
+        /// asked for.
         /// </summary>
         static void OnPlayerDeadReply(byte[] body)
         {
@@ -39,6 +40,12 @@ namespace Seed
                 PveSceneState.monsterNumb++;
                 return;
             }
+            if (App.game.sceneMgr.State is PvpSceneState && mine)
+            {
+                App.game.guiMgr.RegisterFrame<PvPReviveFrame>("PvPRevive");
+                App.game.guiMgr.ShowFrame("PvPRevive", false);
+                return;
+            }
             if (App.game.guiMgr.getFrame("GuildStatus") == null)
             {
                 return;
@@ -48,11 +55,12 @@ namespace Seed
         }
 
         /// <summary>
-        /// The player is back: the revive countdown is closed.
+        /// The player is back: the revive countdown or panel is closed.
         /// </summary>
         static void OnPlayerReviveReply(byte[] body)
         {
             App.game.guiMgr.UnRegisterFrame("GuildOnlineRecover", false);
+            App.game.guiMgr.UnRegisterFrame("PvPRevive", false);
         }
 
         /// <summary>
