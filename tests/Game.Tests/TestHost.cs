@@ -119,6 +119,20 @@ namespace Game.Tests
             return body == null ? null : Serializer.Deserialize<T>(new MemoryStream(Convert.FromBase64String(body)));
         }
 
+        public static void StopServer()
+        {
+            server.Stop();
+        }
+
+        /// <summary>
+        /// How many requests of that command the server has received.
+        /// </summary>
+        public static int RequestCount(Cmd cmd)
+        {
+            lock (serverLog)
+                return serverLog.ToString().Split('\n').Count(line => line.StartsWith("request " + (int)cmd + " "));
+        }
+
         /// <summary>
         /// Runs game frames until the condition holds, for 3 s at most.
         /// </summary>
