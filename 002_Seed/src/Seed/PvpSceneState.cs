@@ -31,6 +31,7 @@ internal class PvpSceneState : BattleSceneState
 		MainPlayerInfoFrame.UnRegister();
 		App.game.guiMgr.UnRegisterFrame("TeamMembers");
 		BattlePVPScoreFrame.UnRegister();
+		App.game.guiMgr.UnRegisterFrame("PvPRevive");
     }
 
     public override void Start()
