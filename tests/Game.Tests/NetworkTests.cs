@@ -19,8 +19,7 @@ namespace Game.Tests
         public void SendReachesServerAndReplyReachesHandler()
         {
             profile.ProfileInfoResponse reply = new profile.ProfileInfoResponse() { role_id = 42, nickname = "Tester", level = 7 };
-            TestHost.Start("", TestHost.Reply(Cmd.Profile_ProfileInfo, Cmd.Profile_ProfileInfoReply, reply));
-            Player.Program.RunFrames(1);
+            TestHost.StartAs(reply, "");
             Assert.True(ClientNet.NetClient.Instance.IsConnected);
             MsgProfile.lastProfileInfo = null;
 
