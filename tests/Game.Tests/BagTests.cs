@@ -102,11 +102,14 @@ namespace Game.Tests
             }
         }
 
+        // The item rows the bag shows (a frame runs so the rows of the tab before are gone).
         static int[] CurrentTab()
         {
+            Player.Program.RunFrames(1);
             var ids = new List<int>();
-            for (int i = 0; i < ModulBagMgr.Instance.GetCurBagItemsCount(); i++)
-                ids.Add(ModulBagMgr.Instance.GetCurBagItemByIndex(i).itemId);
+            foreach (Transform row in GameObject.Find("Bag/items").transform)
+                if (row.name == "item(Clone)")
+                    ids.Add(int.Parse(row.GetComponent<NGUIButtonEvent>().Tag));
             return ids.ToArray();
         }
 

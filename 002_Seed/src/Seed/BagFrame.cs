@@ -47,7 +47,7 @@ namespace Seed
         {
             base.Start();
             BagMgr.Instance.SortItem();
-            ModulBagMgr.Instance.ResetCurBagItems(1);
+            ShowTab(1);
         }
 
         public void Bag_Close(string msg)
@@ -59,7 +59,21 @@ namespace Seed
 
         private void Bag_Tap(string msg)
         {
-            ModulBagMgr.Instance.ResetCurBagItems(int.Parse(msg));
+            ShowTab(int.Parse(msg));
+        }
+
+        /// <summary>
+        /// Shows the items of a tab (an s_bag_table_info id).
+        /// </summary>
+        private void ShowTab(int tapId)
+        {
+            ModulBagMgr.Instance.ResetCurBagItems(tapId);
+            List<BagInfo> items = new List<BagInfo>();
+            for (int i = 0; i < ModulBagMgr.Instance.GetCurBagItemsCount(); i++)
+            {
+                items.Add(ModulBagMgr.Instance.GetCurBagItemByIndex(i));
+            }
+            Bag.Instance.ShowItems(items);
         }
 
         /// <summary>
