@@ -5,4 +5,5 @@ public enum LOGOTYPE
 {
     DISCOUNT,
     DOUBLE,
+    NONE,
 }

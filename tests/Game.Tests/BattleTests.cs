@@ -18,7 +18,7 @@ namespace Game.Tests
         /// An INSERT of one row: the columns named (name, value, name, value, ...), the others 0 or
         /// '' as the schema types them.
         /// </summary>
-        static string Row(string table, params object[] pairs)
+        internal static string Row(string table, params object[] pairs)
         {
             var values = new Dictionary<string, object>();
             for (int i = 0; i < pairs.Length; i += 2)

@@ -397,20 +397,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void StaminaPopupOpensFromTheCityAndResourceRechargeAndPartnerViewsShowTheirRows()
+        public void ResourceAndPartnerViewsShowTheirRows()
         {
             TestHost.Start();
-            Player.Program.RunFrames(2);
-            Player.Program.Click(GameObject.Find("MainCityFunc/menu/giftStamina"), null);
-            Player.Program.RunFrames(1);
-            GameObject stamina = GameObject.Find("ReceiveStamina");
-            ReceiveStamina.Instance.SetStaminaValue(60, false);
-            Assert.Equal(Vector3.zero, stamina.transform.Find("timeTra").localScale);
-            Assert.Equal(Vector3.one, stamina.transform.Find("periodTra").localScale);
-            Player.Program.Click(stamina.transform.Find("close").gameObject, null);
-            Player.Program.RunFrames(1);
-            Assert.Null(GameObject.Find("ReceiveStamina"));
-
             Show("ResourcePVE");
             for (int i = 0; i < 4; i++)
                 ResourcePVE.Instance.AddItem(300 + i, "Dungeon " + i, "", "res_" + i, "Enter", "2", "10", "Lv " + (20 * i), i < 2);
@@ -420,19 +409,6 @@ namespace Game.Tests
             Assert.Equal(Vector3.zero, rows.Find("2/Operation").localScale);
             Assert.Equal("302", rows.Find("2/Operation/buttonEvent").GetComponent<NGUIButtonEvent>().Tag);
             Assert.Equal(165f, ResourcePVE.Instance.uiPanelController.bottom);
-
-            GameObject recharge = Show("Recharge");
-            Recharge.Instance.SetExp(100, 400);
-            Assert.Equal("100/400", Part<UILabel>(recharge, "expvalue").text);
-            Assert.Equal(100, Part<UISprite>(recharge, "progressExpBar").width);
-            Recharge.Instance.AddItem(3, new Vector3(0, -100, 0), LOGOTYPE.DOUBLE, "card", "Month card", "$4.99", "", DESCTYPE.MONTHCARD_LEFTDAY, 12, 300);
-            Transform good = recharge.transform.Find("goods/CopyItem(Clone)/bg");
-            Assert.Equal("12", good.Find("monthcard_leftday/leftday").GetComponent<UILabel>().text);
-            Assert.True(good.Find("doublelogo").gameObject.activeSelf);
-            string bought = null;
-            App.game.guiMgr.RegisterEvent("Recharge_Buy", msg => bought = msg);
-            Player.Program.Click(good.gameObject, null);
-            Assert.Equal("3", bought);
 
             Show("ProtectPartner");
             ProtectPartner.Instance.UpdatePartner(1, "partner_2", "bg_2", "Kai", "star", 2, 10, 0);

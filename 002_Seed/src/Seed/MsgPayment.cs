@@ -35,7 +35,8 @@ namespace Seed
         }
 
         /// <summary>
-        /// Asks for the first-recharge list; its reply runs the sync-lab callbacks.
+        /// Asks for the first-recharge list; its reply shows the top-up screen and runs the
+        /// sync-lab callbacks.
         /// </summary>
         public static void RequestFirstRechargeList()
         {
@@ -44,6 +45,9 @@ namespace Seed
 
         private static void OnFirstRechargeListReply(byte[] body)
         {
+            RechargeFrame.Register();
+            App.game.guiMgr.ShowFrame("Recharge", false);
+            RechargeFrame.Instance.Show(NetClient.Parse<proto.payment.FirstRechargeListResponse>(body));
             if (syncLab != null)
             {
                 syncLab();

@@ -42,13 +42,21 @@ namespace Seed
         }
 
         /// <summary>
-        /// Shows the popup: with the time to the next stamina when isObjectTime, otherwise with the
-        /// periods it is given in.
+        /// Shows the popup with the player's stamina: with the gift's time when isObjectTime,
+        /// otherwise with the periods it is given in (config gift_stamina_time / gift_stamina_period).
         /// </summary>
         public void Show(bool isObjectTime)
         {
             App.game.guiMgr.ShowFrame("ReceiveStamina", false);
-            Debuger.Log("ReceiveStamina show " + (isObjectTime ? "time" : "period"));
+            ReceiveStamina.Instance.SetStaminaValue(App.game.localUserData.Stamina, isObjectTime);
+            if (isObjectTime)
+            {
+                ReceiveStamina.Instance.SetTime(SysDef.GetConfig("gift_stamina_time"));
+            }
+            else
+            {
+                ReceiveStamina.Instance.SetPeriod(SysDef.GetConfig("gift_stamina_period"));
+            }
         }
     }
 }
