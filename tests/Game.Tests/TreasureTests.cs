@@ -183,6 +183,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ResourceSyncRefreshesTheChestsSpirit()
+        {
+            Start(Chest(0), TestHost.Reply(Cmd.Gift_FindLucky, Cmd.Profile_Sync,
+                new profile.Sync() { type = profile.Sync.SyncType.Sync_Resource, resource_id = (int)lib.ResourceType.Verve, value = 55 }));
+
+            OpenChestFromMainCity();
+
+            Assert.Equal("55", Label("OpenTreasure/lblSpirit"));
+            NoException();
+        }
+
+        [Fact]
         public void FestivalBannerLeadsToTheExchangeLeaderboard()
         {
             int now = CommonTools.getCurrentTime();

@@ -175,8 +175,8 @@ namespace Seed
 
         /// <summary>
         /// The server's push of a changed player value: the value and its change go to
-        /// localUserData (the change* fields are what the gain notices show), then to the sync
-        /// listeners; a gain first signs the gain notices up.
+        /// localUserData (the change* fields are what the gain notices show), a resource's to the
+        /// resource listeners, then to the sync listeners; a gain first signs the gain notices up.
         /// </summary>
         private static void OnSync(byte[] body)
         {
@@ -225,6 +225,9 @@ namespace Seed
                     break;
                 case profile.Sync.SyncType.COMBAT_POWER:
                     user.CombatPower = value;
+                    break;
+                case profile.Sync.SyncType.Sync_Resource:
+                    SyncResourceLogic.Instance.Sync(msg.resource_id, msg.value, (int)msg.change, msg.resource_from);
                     break;
             }
             if (msg.change > 0)

@@ -33,5 +33,16 @@ namespace Seed
         {
             listeners -= listener;
         }
+
+        /// <summary>
+        /// Tells the listeners of a resource's change (MsgProfile.OnSync on a Sync_Resource push).
+        /// </summary>
+        public void Sync(int resource_id, long resource_value, int resource_change, int resource_from)
+        {
+            if (listeners != null)
+            {
+                listeners(resource_id, resource_value, resource_change, resource_from);
+            }
+        }
     }
 }

@@ -15,6 +15,11 @@ namespace profile
         public long value;
         [ProtoMember(3)]
         public long change;
+        /// <summary>With Sync_Resource: the resource's id and where the change came from (SyncSource).</summary>
+        [ProtoMember(4)]
+        public int resource_id;
+        [ProtoMember(5)]
+        public int resource_from;
 
         /// <summary>
         /// Which player value changed.
