@@ -362,18 +362,29 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SamsaraFloorIsEnteredWithItsCountdownAndItsMonstersComeWhenTheSceneHasLoaded()
+        public void SamsaraTowerShowsTheFloorsAndATappedFloorIsEnteredWithItsCountdownAndMonsters()
         {
             var monsters = new proto.scene.LoadingSceneSuccessResponse();
             monsters.monsters.Add(new proto.scene.LoadingSceneSuccessResponse.Monster() { net_id = 501, npc_id = 900, x = 1, z = 2, group = 2, hp = 800 });
-            TestHost.Start(Row("s_samsara_tower_floor", "id", 3, "timeLimit", 90) + Row("s_npc_info", "id", 900, "bornEffectTime", 1500) +
+            TestHost.Start(Row("s_samsara_tower_floor", "id", 1) + Row("s_samsara_tower_floor", "id", 2) + Row("s_samsara_tower_floor", "id", 3, "timeLimit", 90) +
+                    Row("s_samsara_tower_floor", "id", 4) + Row("s_npc_info", "id", 900, "bornEffectTime", 1500) +
                     Config(7, "pve_samsara_scene_sound", "sound_lunhuita01") + Config(8, "camera_rotation_samsara", "30,45,0") + Config(9, "camera_fieldOfView_samsara", "40"),
                 TestHost.Reply(Cmd.Samsara_GetSamsara, Cmd.Samsara_GetSamsaraReply, new proto.samsara.GetSamsaraResponse() { floor = 3 }),
                 TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, monsters));
             Player.Program.RunFrames(1);
 
             Click("MainCityFunc/menu/samsara");
+            Assert.True(TestHost.RunFramesUntil(() => SamsaraTowerFrame.Instance != null));
+            // Floors 1 and 2 climbed, 3 open, 4 locked; the character stands on floor 2.
+            List<SamsaraFloorItem> floors = SamsaraTower.Instance.FloorItems;
+            Assert.Equal(new[] { "1", "2", "3", "4" }, floors.ConvertAll(f => f.Name[0].text).ToArray());
+            Assert.Equal(new[] { Vector3.zero, Vector3.zero, Vector3.one, Vector3.one }, floors.ConvertAll(f => f.Head.localScale).ToArray());
+            Assert.Equal(new[] { Vector3.zero, Vector3.zero, Vector3.zero, Vector3.one }, floors.ConvertAll(f => f.Lock.localScale).ToArray());
+            Assert.Same(floors[1].transform, SamsaraTower.Instance.Character.parent);
+
+            Player.Program.Click(floors[2].gameObject, null);
             Assert.True(TestHost.RunFramesUntil(() => ObjectContainer.GetPlayerObject(501) != null));
+            Assert.Null(SamsaraTowerFrame.Instance);
 
             SamsaraSceneState state = Assert.IsType<SamsaraSceneState>(App.game.sceneMgr.State);
             Assert.Equal(3, state.floorCurrent);

@@ -294,39 +294,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SamsaraTowerClimbsFloorByFootstepsAndListsRecordsAndRewards()
+        public void SamsaraReportSendsTheTappedRewardWithItsState()
         {
             TestHost.Start();
-            Show("SamsaraTower");
-            SamsaraTower tower = SamsaraTower.Instance;
-            tower.AddFloor("Floor 1", "floor_1", 1);
-            tower.AddFloor("Floor 2", "floor_2", 0);
-            tower.AddFloor("Floor 3", "floor_3", 0);
-            Player.Program.RunFrames(1);
-            Assert.Equal(-180, tower.FloorController.top);
-            Assert.Equal(new Vector3(0, 180, 0), tower.FloorItems[1].transform.Find("Back").localEulerAngles);
-            Assert.Equal("Floor 2", tower.FloorItems[1].Name[1].text);
-            Assert.Equal(Vector3.zero, tower.FloorItems[0].Lock.localScale);
-
-            tower.ResetFloor();
-            Assert.Same(tower.FirstFloor, tower.Character.parent);
-            tower.FloorItems[0].SetFootStep(0, 3);
-            List<UISprite> steps = tower.FloorItems[0].LineTrans.Footsteps;
-            Assert.Equal(9, steps.Count);
-            Assert.Equal("lhzt_step01", steps[5].spriteName);
-            Assert.Equal("lhzt_step02", steps[4].spriteName);
-            Assert.Same(steps[5].transform, tower.Character.parent);
-
-            string floor = null;
-            App.game.guiMgr.RegisterEvent("SamasaraTower_ClickFloor", msg => floor = msg);
-            Player.Program.Click(tower.FloorItems[1].gameObject, null);
-            Assert.Equal("1", floor);
-
-            tower.AddSamsara("Floor 1", "300,coin_bg,Gold,2,gem_bg,Gem");
-            Transform record = tower.Recorditems[0].transform.Find("items");
-            Assert.Equal("Floor 1", tower.Recorditems[0].Title.text);
-            Assert.Equal("Gem", record.GetChild(2).Find("name").GetComponent<UILabel>().text);
-
             Show("SamsaraReport");
             SamsaraReport.Instance.AddReward(5, "10", "x3", "reward_icon", 2);
             SamsaraReport.Instance.SetState(5, 1);

@@ -19,7 +19,7 @@ namespace Seed
         }
 
         /// <summary>
-        /// Asks for the samsara tower; the reply puts the player on the floor reached.
+        /// Asks for the samsara tower; the reply shows the tower with the player on the floor reached.
         /// </summary>
         public static void SendGetSamsara()
         {
@@ -34,24 +34,30 @@ namespace Seed
             NetClient.Instance.Send(Cmd.Samsara_LeaveRoom, new proto.samsara.LeaveRoomRequest() { flag = flag });
         }
 
-        /// <summary>
-        /// Enters the tower on the player's floor, with the floor and its time limit counting
-        /// down on the battle name panel.
-        /// </summary>
         private static void OnGetSamsaraReply(byte[] body)
         {
-            proto.samsara.GetSamsaraResponse msg = NetClient.Parse<proto.samsara.GetSamsaraResponse>(body);
-            s_samsara_tower_floor.s_samsara_tower_floor_data floor = s_samsara_tower_floor.GetDataById(msg.floor);
+            SamsaraTowerFrame.Register();
+            App.game.guiMgr.ShowFrame("SamsaraTower", false);
+            SamsaraTowerFrame.Instance.Show(NetClient.Parse<proto.samsara.GetSamsaraResponse>(body));
+        }
+
+        /// <summary>
+        /// Enters the tower's battle on a floor (the one tapped in the tower), with the floor and
+        /// its time limit counting down on the battle name panel.
+        /// </summary>
+        public static void EnterFloor(int floorId, int floorReward, int lastHp)
+        {
+            s_samsara_tower_floor.s_samsara_tower_floor_data floor = s_samsara_tower_floor.GetDataById(floorId);
             if (floor == null)
             {
                 return;
             }
             SamsaraSceneState state = new SamsaraSceneState(SamsaraSceneState.MapName, App.game.sceneMgr);
-            state.floorCurrent = msg.floor;
-            state.floorReward = msg.floor_reward;
-            state.floorLastHp = msg.last_hp;
+            state.floorCurrent = floorId;
+            state.floorReward = floorReward;
+            state.floorLastHp = lastHp;
             App.game.sceneMgr.enterScene(state);
-            BattleNameFrame.NowFloor = msg.floor;
+            BattleNameFrame.NowFloor = floorId;
             BattleNameFrame.Register();
             BattleNameFrame.Instance.BattleTime = floor.timeLimit;
         }
