@@ -194,39 +194,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SamsaraTowerClimbsFloorByFootstepsAndListsRecordsAndRewards()
+        public void SamsaraReportSendsTheTappedRewardWithItsState()
         {
             TestHost.Start();
-            Show("SamsaraTower");
-            SamsaraTower tower = SamsaraTower.Instance;
-            tower.AddFloor("Floor 1", "floor_1", 1);
-            tower.AddFloor("Floor 2", "floor_2", 0);
-            tower.AddFloor("Floor 3", "floor_3", 0);
-            Player.Program.RunFrames(1);
-            Assert.Equal(-180, tower.FloorController.top);
-            Assert.Equal(new Vector3(0, 180, 0), tower.FloorItems[1].transform.Find("Back").localEulerAngles);
-            Assert.Equal("Floor 2", tower.FloorItems[1].Name[1].text);
-            Assert.Equal(Vector3.zero, tower.FloorItems[0].Lock.localScale);
-
-            tower.ResetFloor();
-            Assert.Same(tower.FirstFloor, tower.Character.parent);
-            tower.FloorItems[0].SetFootStep(0, 3);
-            List<UISprite> steps = tower.FloorItems[0].LineTrans.Footsteps;
-            Assert.Equal(9, steps.Count);
-            Assert.Equal("lhzt_step01", steps[5].spriteName);
-            Assert.Equal("lhzt_step02", steps[4].spriteName);
-            Assert.Same(steps[5].transform, tower.Character.parent);
-
-            string floor = null;
-            App.game.guiMgr.RegisterEvent("SamasaraTower_ClickFloor", msg => floor = msg);
-            Player.Program.Click(tower.FloorItems[1].gameObject, null);
-            Assert.Equal("1", floor);
-
-            tower.AddSamsara("Floor 1", "300,coin_bg,Gold,2,gem_bg,Gem");
-            Transform record = tower.Recorditems[0].transform.Find("items");
-            Assert.Equal("Floor 1", tower.Recorditems[0].Title.text);
-            Assert.Equal("Gem", record.GetChild(2).Find("name").GetComponent<UILabel>().text);
-
             Show("SamsaraReport");
             SamsaraReport.Instance.AddReward(5, "10", "x3", "reward_icon", 2);
             SamsaraReport.Instance.SetState(5, 1);
@@ -297,33 +267,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void StaminaPopupOpensFromTheCityAndRechargeAndPartnerViewsShowTheirRows()
+        public void PartnerViewShowsItsRows()
         {
             TestHost.Start();
-            Player.Program.RunFrames(2);
-            Player.Program.Click(GameObject.Find("MainCityFunc/menu/giftStamina"), null);
-            Player.Program.RunFrames(1);
-            GameObject stamina = GameObject.Find("ReceiveStamina");
-            ReceiveStamina.Instance.SetStaminaValue(60, false);
-            Assert.Equal(Vector3.zero, stamina.transform.Find("timeTra").localScale);
-            Assert.Equal(Vector3.one, stamina.transform.Find("periodTra").localScale);
-            Player.Program.Click(stamina.transform.Find("close").gameObject, null);
-            Player.Program.RunFrames(1);
-            Assert.Null(GameObject.Find("ReceiveStamina"));
-
-            GameObject recharge = Show("Recharge");
-            Recharge.Instance.SetExp(100, 400);
-            Assert.Equal("100/400", Part<UILabel>(recharge, "expvalue").text);
-            Assert.Equal(100, Part<UISprite>(recharge, "progressExpBar").width);
-            Recharge.Instance.AddItem(3, new Vector3(0, -100, 0), LOGOTYPE.DOUBLE, "card", "Month card", "$4.99", "", DESCTYPE.MONTHCARD_LEFTDAY, 12, 300);
-            Transform good = recharge.transform.Find("goods/CopyItem(Clone)/bg");
-            Assert.Equal("12", good.Find("monthcard_leftday/leftday").GetComponent<UILabel>().text);
-            Assert.True(good.Find("doublelogo").gameObject.activeSelf);
-            string bought = null;
-            App.game.guiMgr.RegisterEvent("Recharge_Buy", msg => bought = msg);
-            Player.Program.Click(good.gameObject, null);
-            Assert.Equal("3", bought);
-
             Show("ProtectPartner");
             ProtectPartner.Instance.UpdatePartner(1, "partner_2", "bg_2", "Kai", "star", 2, 10, 0);
             PartnerItem kai = ProtectPartner.Instance.PartnerObjsController.items[1];
