@@ -70,20 +70,31 @@ namespace Game.Tests
             Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception") || l.StartsWith("Error:"));
         }
 
+        /// <summary>
+        /// Starts the game; once the city's first entry has asked for the battle list (init set,
+        /// left unanswered), the server answers with the reply lines given.
+        /// </summary>
+        static void StartInCity(string rows, params string[] replies)
+        {
+            TestHost.Start(rows);
+            Assert.True(TestHost.Request<proto.activities.BattleActivitiesRequest>(Cmd.Activities_BattleActivities).init);
+            TestHost.Answer(replies);
+        }
+
         [Fact]
         public void BattleListOpensFromTheMainCityAndAttendsTheChosenActivity()
         {
             var reply = new proto.activities.BattleActivitiesResponse();
             reply.ids.Add(1);
-            TestHost.Start(
+            StartInCity(
                 Row("s_battle_activities_info", "id", 1, "function", "samsara", "name", 100, "details", 102, "button", 101, "rewards", 200) +
                 Text(100, "Samsara tower") + Text(101, "Enter") + Text(102, "Climb the tower") +
                 Row("s_drop_packet_info", "id", 200, "packet", "5,300,1") +
                 Row("s_item_info", "id", 300, "quality", 4, "icon", "icon_300"),
                 TestHost.Reply(Cmd.Activities_BattleActivities, Cmd.Activities_BattleActivitiesReply, reply));
-            Player.Program.RunFrames(1);
 
             ClickActivity("battle");
+            Assert.True(TestHost.RunFramesUntil(() => TestHost.RequestCount(Cmd.Activities_BattleActivities) == 2));
             Assert.False(TestHost.Request<proto.activities.BattleActivitiesRequest>(Cmd.Activities_BattleActivities).init);
             Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("BattleActivity/uiPanelController/trans/activity1") != null));
             Assert.Equal("Samsara tower", Label("BattleActivity/uiPanelController/trans/activity1/name"));
@@ -144,14 +155,13 @@ namespace Game.Tests
             list.ids.Add(2);
             var reward = new pve.RequestRewardResponse() { map_id = 10, star = 2 };
             reward.list.Add(new pve.RequestRewardResponse.RewardItem() { type = lib.ItemType.ITEM, item_id = 301, num = 2 });
-            TestHost.Start(
+            StartInCity(
                 Row("s_battle_activities_info", "id", 2, "function", "pve") + PveMap(10, "0", 60, 30) +
                 Row("s_item_info", "id", 301, "name", 104, "quality", 3) + Text(104, "Sword"),
                 TestHost.Reply(Cmd.Activities_BattleActivities, Cmd.Activities_BattleActivitiesReply, list),
                 TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = 10, single = true }),
                 TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_RequestRewardReply, reward),
                 (int)Cmd.Pve_LeaveRoom + " " + (int)Cmd.Pve_LeaveRoomReply);
-            Player.Program.RunFrames(1);
             ClickActivity("battle");
             Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("BattleActivity/uiPanelController/trans/activity2") != null));
 
