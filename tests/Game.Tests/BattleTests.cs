@@ -40,7 +40,7 @@ namespace Game.Tests
             return "INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", cells) + ");";
         }
 
-        static string Text(int id, string english)
+        internal static string Text(int id, string english)
         {
             return Row("s_multi_language", "id", id, "English", english);
         }
@@ -121,7 +121,7 @@ namespace Game.Tests
         /// npc 901), its star conditions and texts ("Kill {0}/{1}", "Protect {0}%", "Stars2 {0}",
         /// "Stars3 {0}"), and the camera settings.
         /// </summary>
-        static string PveMap(int id, string goal, int time01, int time02)
+        internal static string PveMap(int id, string goal, int time01, int time02)
         {
             return Row("s_pve_info", "id", id, "scene", "obsidian_pve01", "type", 1, "goal", goal, "goalcondition", goal == "2" ? "901" : "0",
                     "limitedTime", 120, "time01", time01, "time02", time02, "text01", goal == "2" ? "501" : "500", "text02", 502, "text03", 503) +
