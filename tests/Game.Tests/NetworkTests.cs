@@ -24,6 +24,7 @@ namespace Game.Tests
             MsgProfile.lastProfileInfo = null;
 
             MsgProfile.SendProfileInfo(42);
+            Assert.True(TestHost.RunFramesUntil(() => TestHost.RequestCount(Cmd.Profile_ProfileInfo) == 2));
 
             profile.ProfileInfoRequest request = TestHost.Request<profile.ProfileInfoRequest>(Cmd.Profile_ProfileInfo);
             Assert.Equal(42, request.role_id);
