@@ -74,7 +74,7 @@ namespace Game.Tests
         /// Starts the game; once the city's first entry has asked for the battle list (init set,
         /// left unanswered), the server answers with the reply lines given.
         /// </summary>
-        static void StartInCity(string rows, params string[] replies)
+        internal static void StartInCity(string rows, params string[] replies)
         {
             TestHost.Start(rows);
             Assert.True(TestHost.Request<proto.activities.BattleActivitiesRequest>(Cmd.Activities_BattleActivities).init);

@@ -96,7 +96,7 @@ namespace Game.Tests
         {
             var list = new proto.activities.BattleActivitiesResponse();
             list.ids.Add(3);
-            TestHost.Start(Row("s_battle_activities_info", "id", 3, "function", "pass") + Row("s_pass_info", "id", 4, "resName", "obsidian_pass01") +
+            StartInCity(Row("s_battle_activities_info", "id", 3, "function", "pass") + Row("s_pass_info", "id", 4, "resName", "obsidian_pass01") +
                 Row("s_pass_mapinfo_info", "id", 1, "coordinate", "0,0", "icon", "head_1") + Row("s_pass_mapinfo_info", "id", 2, "coordinate", "150,-40", "icon", "head_2") +
                 Row("s_pass_mapinfo_info", "id", 3, "coordinate", "300,0", "box", 1),
                 TestHost.Reply(Cmd.Activities_BattleActivities, Cmd.Activities_BattleActivitiesReply, list),
