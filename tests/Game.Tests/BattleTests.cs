@@ -200,6 +200,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LeavingThePveResultDestroysTheMapsMonsters()
+        {
+            var map = new proto.scene.LoadingSceneSuccessResponse();
+            map.monsters.Add(new proto.scene.LoadingSceneSuccessResponse.Monster() { npc_id = 981, net_id = 2, group = 1, hp = 100 });
+            TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 1 }, PveMap(12, "0", 60, 30),
+                TestHost.Reply(Cmd.Pve_GetChallengeInfo, Cmd.Pve_GetChallengeInfoReply, new pve.ChallengeInfoResponse() { map_id = 12, single = true }),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, map),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Pve_RequestRewardReply, new pve.RequestRewardResponse() { map_id = 12, star = 3 }),
+                (int)Cmd.Pve_LeaveRoom + " " + (int)Cmd.Pve_LeaveRoomReply);
+            MsgPVE.SendGetChallengeInfo();
+            Assert.True(TestHost.RunFramesUntil(() => BattleAccounts.Instance != null && GameObject.Find("981") != null));
+
+            Click("BattleAccounts/ensure");
+            Assert.True(TestHost.RunFramesUntil(() => App.game.sceneMgr.State is NpcSceneState));
+            Assert.Null(GameObject.Find("981"));
+            Assert.Null(ObjectContainer.GetPlayerObject(2));
+            AssertNoException();
+        }
+
+        [Fact]
         public void KillGoalCountsTheMapsMonstersAsTheyFallAndLosesTheThirdStarAfterItsTime()
         {
             EnterPveMap(11, "0", 60, 30, true, 900, 2, 1, 900, 3, 1, 900, 4, 2);
@@ -310,6 +330,21 @@ namespace Game.Tests
             Click("PvPRevive/ButtonRevive");
             Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Player_PlayerRevive));
             Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("PvPRevive") == null));
+            AssertNoException();
+        }
+
+        [Fact]
+        public void RevivePanelShowsItsCountdownUntilTheTimeIsOutThenOnlyTheFailure()
+        {
+            EnterPvp(TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, new proto.scene.LoadingSceneSuccessResponse() { hp = 80, hp_max = 80 }),
+                TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Player_PlayerDeadReply, new proto.player.PlayerDeadResponse() { net_id = 1 }));
+            Assert.True(TestHost.RunFramesUntil(() => Revive.Instance != null));
+            Assert.Equal(new[] { Vector3.one, Vector3.zero }, new[] { Revive.Instance.Normal.localScale, Revive.Instance.Failed.localScale });
+
+            // The wait is 5 s, 250 frames.
+            Player.Program.RunFrames(260);
+            Assert.Equal(new[] { Vector3.zero, Vector3.one }, new[] { Revive.Instance.Normal.localScale, Revive.Instance.Failed.localScale });
+            Assert.Equal(Vector3.zero, Revive.Instance.ButtonRevive.localScale);
             AssertNoException();
         }
 
@@ -440,6 +475,22 @@ namespace Game.Tests
             Assert.Equal(800, monster.actorData.HPMAX);
             Assert.Equal(2, monster.actorData.Group);
             ObjectContainer.DestroyAllPlayers();
+            AssertNoException();
+        }
+
+        [Fact]
+        public void ALockedSamsaraFloorTapEntersNothing()
+        {
+            TestHost.Start(Row("s_samsara_tower_floor", "id", 1) + Row("s_samsara_tower_floor", "id", 2),
+                TestHost.Reply(Cmd.Samsara_GetSamsara, Cmd.Samsara_GetSamsaraReply, new proto.samsara.GetSamsaraResponse() { floor = 1 }));
+            Player.Program.RunFrames(1);
+            Click("MainCityFunc/menu/samsara");
+            Assert.True(TestHost.RunFramesUntil(() => SamsaraTowerFrame.Instance != null));
+
+            Player.Program.Click(SamsaraTower.Instance.FloorItems[1].gameObject, null);
+            Player.Program.RunFrames(20);
+            Assert.IsType<NpcSceneState>(App.game.sceneMgr.State);
+            Assert.NotNull(SamsaraTowerFrame.Instance);
             AssertNoException();
         }
 

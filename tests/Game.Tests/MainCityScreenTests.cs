@@ -35,7 +35,10 @@ namespace Game.Tests
             reply.equips.Add(new proto.equipment.FindRoleEquipResponse.EquipInfo() { item_id = 402, strengthen_level = 5 });
             TestHost.Start(Row("s_item_info", "id", 401, "name", 900, "quality", 4, "icon", "helm") + Row("s_item_info", "id", 402, "name", 901, "quality", 2) + Text(900, "Helm"),
                 TestHost.Reply(Cmd.Equipment_FindRoleEquip, Cmd.Equipment_FindRoleEquipReply, reply));
-            Open("Equipment", "MainCityFunc/menu/equip");
+            GameObject view = Open("Equipment", "MainCityFunc/menu/equip");
+            // Only the strength page, which the main city opens on, is shown.
+            Assert.True(view.transform.Find("strength").gameObject.activeSelf);
+            Assert.False(view.transform.Find("inlay").gameObject.activeSelf);
             EquipmentItem helm = EquipmentItems.Instance.EquipmentItemsList[0];
             Assert.Equal(new[] { "Helm", "box4_bg", "helm" }, new[] { helm.NameLab.text, helm.bg.spriteName, helm.Icon.TextureName });
             Assert.Equal(new[] { "qianghua_star", "qianghua_star", "qianghua_star_box" }, System.Array.ConvertAll(helm.starBg, s => s.spriteName));
@@ -43,6 +46,22 @@ namespace Game.Tests
             EquipmentItem ring = EquipmentItems.Instance.EquipmentItemsList[1];
             ring.gameObject.SendMessage("OnPress", false);
             Assert.Equal(ring.transform.position, EquipmentItems.Instance.mClickItemEffect.transform.position);
+        }
+
+        [Fact]
+        public void EquipmentClosedByItsButtonOpensAgainWithOneRowAPiece()
+        {
+            var reply = new proto.equipment.FindRoleEquipResponse() { open = true };
+            reply.equips.Add(new proto.equipment.FindRoleEquipResponse.EquipInfo() { item_id = 401 });
+            reply.equips.Add(new proto.equipment.FindRoleEquipResponse.EquipInfo() { item_id = 402 });
+            TestHost.Start(Row("s_item_info", "id", 401) + Row("s_item_info", "id", 402),
+                TestHost.Reply(Cmd.Equipment_FindRoleEquip, Cmd.Equipment_FindRoleEquipReply, reply));
+            Open("Equipment", "MainCityFunc/menu/equip");
+            Tap(GameObject.Find("Equipment/close").transform);
+            Assert.Null(GameObject.Find("Equipment"));
+
+            Open("Equipment", "MainCityFunc/menu/equip");
+            Assert.Equal(2, EquipmentItems.Instance.EquipmentItemsList.Count);
         }
 
         [Fact]

@@ -36,6 +36,7 @@ namespace Seed
         {
             base.UnRegisterRes();
             npcGroupDic.Clear();
+            ObjectContainer.DestroyAllPlayers();
             ActorBloodFrame.UnRegister();
             BattlePlayerInfoFrame.UnRegister();
             ComboFrame.UnRegister();

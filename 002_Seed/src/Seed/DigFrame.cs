@@ -24,12 +24,14 @@ namespace Seed
         public override void RegisterEvents()
         {
             Instance = this;
+            App.game.guiMgr.RegisterEvent("Dig_Close", Dig_Close);
             App.game.guiMgr.RegisterCloseEvent("Dig", Dig_Close);
         }
 
         public override void UnRegisteEvents()
         {
             Instance = null;
+            App.game.guiMgr.UnRegisterEvent("Dig_Close");
             App.game.guiMgr.UnRegisterCloseEvent("Dig");
         }
 

@@ -28,6 +28,7 @@ namespace Seed
             App.game.guiMgr.RegisterEvent("Equipment_ClickDiamondItem", Equipment_ClickDiamondItem);
             App.game.guiMgr.RegisterEvent("Equipment_ClickJewelItem", Equipment_ClickJewelItem);
             App.game.guiMgr.RegisterEvent("Equip_Jewel_ClickItem", Equip_Jewel_ClickItem);
+            App.game.guiMgr.RegisterEvent("Equipment_Close", Equipment_Close);
             App.game.guiMgr.RegisterCloseEvent("Equipment", Equipment_Close);
         }
 
@@ -39,6 +40,7 @@ namespace Seed
             App.game.guiMgr.UnRegisterEvent("Equipment_ClickDiamondItem");
             App.game.guiMgr.UnRegisterEvent("Equipment_ClickJewelItem");
             App.game.guiMgr.UnRegisterEvent("Equip_Jewel_ClickItem");
+            App.game.guiMgr.UnRegisterEvent("Equipment_Close");
             App.game.guiMgr.UnRegisterCloseEvent("Equipment");
         }
 

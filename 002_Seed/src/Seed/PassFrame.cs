@@ -24,6 +24,7 @@ namespace Seed
         {
             Instance = this;
             App.game.guiMgr.RegisterEvent("Pass_ClickItem", Pass_ClickItem);
+            App.game.guiMgr.RegisterEvent("Pass_Close", Pass_Close);
             App.game.guiMgr.RegisterCloseEvent("Pass", Pass_Close);
         }
 
@@ -31,6 +32,7 @@ namespace Seed
         {
             Instance = null;
             App.game.guiMgr.UnRegisterEvent("Pass_ClickItem");
+            App.game.guiMgr.UnRegisterEvent("Pass_Close");
             App.game.guiMgr.UnRegisterCloseEvent("Pass");
         }
 

@@ -27,6 +27,7 @@ namespace Seed
         {
             base.Start();
             countdown = int.Parse(SysDef.GetConfig("PvpReviveWaitTime"));
+            Revive.Instance.CanRevive = true;
             Revive.Instance.ReviveRemainTime.text = CommonTools.FormatTime((int)countdown);
         }
 
@@ -41,6 +42,7 @@ namespace Seed
                 if (countdown <= 0)
                 {
                     Revive.Instance.CanRevive = false;
+                    Revive.Instance.Failed.localScale = Vector3.one;
                 }
             }
         }

@@ -22,6 +22,7 @@ namespace Seed
         {
             Instance = this;
             App.game.guiMgr.RegisterEvent("ResourcePVE_Enter", ResourcePVE_Enter);
+            App.game.guiMgr.RegisterEvent("ResourcePVE_Close", ResourcePVE_Close);
             App.game.guiMgr.RegisterCloseEvent("ResourcePVE", ResourcePVE_Close);
         }
 
@@ -29,6 +30,7 @@ namespace Seed
         {
             Instance = null;
             App.game.guiMgr.UnRegisterEvent("ResourcePVE_Enter");
+            App.game.guiMgr.UnRegisterEvent("ResourcePVE_Close");
             App.game.guiMgr.UnRegisterCloseEvent("ResourcePVE");
         }
 

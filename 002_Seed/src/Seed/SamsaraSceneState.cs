@@ -70,6 +70,7 @@ internal class SamsaraSceneState : SceneState
     public override void UnRegisterRes()
     {
         base.UnRegisterRes();
+        ObjectContainer.DestroyAllPlayers();
         ActorBloodFrame.UnRegister();
         BattlePlayerInfoFrame.UnRegister();
         ActivityMainUIFrame.UnRegister();

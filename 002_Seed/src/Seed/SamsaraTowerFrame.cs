@@ -55,10 +55,15 @@ namespace Seed
         }
 
         /// <summary>
-        /// msg is the tapped floor's place in the tower (0 for its first floor).
+        /// msg is the tapped floor's place in the tower (0 for its first floor); a locked floor,
+        /// above the player's, enters nothing.
         /// </summary>
         private void SamasaraTower_ClickFloor(string msg)
         {
+            if (int.Parse(msg) + 1 > tower.floor)
+            {
+                return;
+            }
             SamsaraTower_Close(msg);
             MsgSamsara.EnterFloor(int.Parse(msg) + 1, tower.floor_reward, tower.last_hp);
         }
