@@ -260,6 +260,11 @@ public class Dig : MonoBehaviour
         {
             pos -= new Vector3((numb / 2 - 1) * itemSpacing, 0, 0);
         }
+        for (int i = 0; i < rewardObjList.Count; i++)
+        {
+            Destroy(rewardObjList[i]);
+        }
+        rewardObjList.Clear();
         for (int i = 0; i < numb; i++)
         {
             GameObject item = Instantiate(copyReward) as GameObject;
