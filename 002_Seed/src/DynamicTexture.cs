@@ -19,6 +19,7 @@ public class DynamicTexture : MonoBehaviour {
 	
     private UITexture uitexture;
 	private Texture tex;
+	private bool texFromRes;
     private Texture mOutTexture;
 	private Vector3 originPosition;
 	private UIPanel uiPanel;
@@ -66,10 +67,12 @@ public class DynamicTexture : MonoBehaviour {
 		{
             if (!string.IsNullOrEmpty(TextureName)) {
                 tex = Seed.App.game.resMgr.Instantiate(TextureName + ".png", false) as Texture;
+                texFromRes = true;
             }
             else
             {
                 tex = mOutTexture;
+                texFromRes = false;
             }
 
 			if (tex != null)
@@ -111,8 +114,10 @@ public class DynamicTexture : MonoBehaviour {
 	{
 		if (tex != null)
 		{
-			Seed.App.game.resMgr.Destory(tex, false, false);
+			if (texFromRes)
+				Seed.App.game.resMgr.Destory(tex, false, false);
 			tex = null;
+			texFromRes = false;
 		}
 		
 		if (null != uitexture)
