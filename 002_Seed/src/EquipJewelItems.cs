@@ -38,8 +38,8 @@ public class EquipJewelItems : MonoBehaviour {
 		SetClickItemEffect(EquipJewelItemsList[0].transform.position);
 		CopyItem.transform.localScale = Vector3.zero;
 		// Allows scrolling until the last five items are in view; with 8 items the limit is 3 *
-		// 105 = 315. With five or fewer items it is zero or below.
-		topLimitHeight = (EquipJewelItemsList.Count - 5) * FrameHeight;
+		// 105 = 315. With five or fewer items it is zero.
+		topLimitHeight = Mathf.Max(0, (EquipJewelItemsList.Count - 5) * FrameHeight);
         bottomEffect.SetActive(true);
 	}
 
