@@ -105,14 +105,14 @@ public class EquipmentDevourTag : MonoBehaviour {
         else if (lv < 91)
         {
             strengthLvSpr[0].spriteName = "qianghua_sunfire";
-            strengthLvSpr[1].spriteName = "qianghua_sunfire_box";
+            strengthLvSpr[1].spriteName = "qianghua_sunfire";
             strengthLvSpr[2].spriteName = "qianghua_sunfire_box";
         }
         else if (lv < 101)
         {
             strengthLvSpr[0].spriteName = "qianghua_sunfire";
-            strengthLvSpr[1].spriteName = "qianghua_sunfire_box";
-            strengthLvSpr[2].spriteName = "qianghua_sunfire_box";
+            strengthLvSpr[1].spriteName = "qianghua_sunfire";
+            strengthLvSpr[2].spriteName = "qianghua_sunfire";
         }
         else if (lv < 111)
         {
