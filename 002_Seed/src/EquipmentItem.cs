@@ -97,14 +97,14 @@ public class EquipmentItem : MonoBehaviour
         else if (lv < 91)
         {
             starBg[0].spriteName = "qianghua_sunfire";
-            starBg[1].spriteName = "qianghua_sunfire_box";
+            starBg[1].spriteName = "qianghua_sunfire";
             starBg[2].spriteName = "qianghua_sunfire_box";
         }
         else if (lv < 101)
         {
             starBg[0].spriteName = "qianghua_sunfire";
-            starBg[1].spriteName = "qianghua_sunfire_box";
-            starBg[2].spriteName = "qianghua_sunfire_box";
+            starBg[1].spriteName = "qianghua_sunfire";
+            starBg[2].spriteName = "qianghua_sunfire";
         }
         else if (lv < 111)
         {
