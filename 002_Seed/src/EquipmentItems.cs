@@ -61,13 +61,15 @@ public class EquipmentItems : MonoBehaviour
             EquipmentItemsList.Add(tempEquipmentItem);
         }
 
-        // Assumes at least one item; an empty count throws here.
-        SetClickItemEffect(EquipmentItemsList[0].transform.position);
+        // The click effect starts on the first item when there is one.
+        if (EquipmentItemsList.Count > 0)
+        {
+            SetClickItemEffect(EquipmentItemsList[0].transform.position);
+        }
         CopyItem.transform.localScale = Vector3.zero;
 
-        // Five rows are visible; the limit goes negative below five items, and MoveTop then pushes
-        // y to that negative limit.
-        topLimitHeight = (EquipmentItemsList.Count - 5) * FrameHeight;
+        // Five rows are visible; below five items the limit stays at the start position.
+        topLimitHeight = Mathf.Max(0, (EquipmentItemsList.Count - 5) * FrameHeight);
         bottomEffect.SetActive(true);
     }
 
