@@ -64,6 +64,7 @@ public class EquipmentJewelItems : MonoBehaviour
 
         if (count > 0)
         {
+            mClickItemEffect.transform.localScale = Vector3.one;
             SetClickItemEffect(EquipmentJewelItemsList[0].transform.position);
 
             // With 7 jewels the row can shift (7 - 5) * 102 = 204 to the left.
