@@ -159,7 +159,7 @@ public class PVPCupsReport : MonoBehaviour {
         Process[1].fillAmount = 0;
 
         if (goalValue >= currentValue){
-            if (currentValue <= 1){
+            if (currentValue < 1){
                 SetProcess(0, currentValue, goalValue > 1 ? 1 : goalValue);
             }else{
                 Process[0].fillAmount = 1;
