@@ -43,9 +43,12 @@ public class PetItemsDefendControl : MonoBehaviour {
         if (PanelCol.bottom < 0f)
         {
         	PanelCol.bottom = 0f;
-            // The arrow is never rescaled back here, so it stays hidden after a later, longer
-            // list.
+            // The arrow is rescaled back below when a later list is long enough to scroll.
             PanelCol.Arrow_bottom.localScale = Vector3.zero;
+        }
+        else
+        {
+            PanelCol.Arrow_bottom.localScale = Vector3.one;
         }
     }
 
