@@ -31,7 +31,7 @@ public class Recharge : MonoBehaviour
         {
             // DestroyImmediate removes the items at once, so a rebuild in the same frame does not
             // overlap them.
-            DestroyImmediate(itemlist[i].gameObject);
+            DestroyImmediate(itemlist[i].transform.parent.gameObject);
         }
         itemlist.Clear();
 	}
