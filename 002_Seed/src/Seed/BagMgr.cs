@@ -342,7 +342,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.weapon);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -367,7 +367,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.ring);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
                                 roleEquip[bi.smalltype] = bi;
 							}
@@ -392,7 +392,7 @@ namespace Seed
 						{
 							s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.head);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -417,7 +417,7 @@ namespace Seed
 						{
 							s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.chest);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -442,7 +442,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.shoes);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -467,7 +467,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.necklace);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -531,7 +531,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.weapon);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -552,7 +552,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.ring);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
                                 roleEquip[bi.smalltype] = bi;
 							}
@@ -573,7 +573,7 @@ namespace Seed
 						{
 							s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.head);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -594,7 +594,7 @@ namespace Seed
 						{
 							s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.chest);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-							if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+							if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -615,7 +615,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.shoes);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
@@ -636,7 +636,7 @@ namespace Seed
                         {
                             s_item_info.s_item_info_data itemInfo1 = s_item_info.GetDataById(App.game.localUserData.necklace);
 							itemInfo = s_item_info.GetDataById(bi.itemId);
-                            if (bi.fight > itemInfo1.fighting && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
+                            if ((itemInfo1 == null || bi.fight > itemInfo1.fighting) && itemInfo.requireLevel <= App.game.localUserData.Level && itemInfo.requireCareer == App.game.localUserData.Career)
 							{
 								roleEquip[bi.smalltype] = bi;
 							}
