@@ -438,14 +438,13 @@ namespace Seed
             }
 
             Debuger.LogError("homelevel is " + homelevel.ToString());
-            // This lookup runs before the null check below, so a level with no data fails here.
-            Homeland.Instance.SetUserExp(exp, s_home_level_info.GetDataById(homelevel).level_up_exp);
             s_home_level_info.s_home_level_info_data pdata = s_home_level_info.GetDataById(homelevel);
 
             if (pdata == null)
             {
                 return;
             }
+            Homeland.Instance.SetUserExp(exp, pdata.level_up_exp);
             int i = 0;
             for (; i < pdata.unlock_land; ++i)
             {
