@@ -205,8 +205,7 @@ namespace Seed
                 else
                 {
                     // Outside the window, the head is not shown yet and a trigger is set for its
-                    // own start. When the trigger fires, TimeTriggerEvent removes the head before
-                    // re-evaluating.
+                    // own start. When the trigger fires, TimeTriggerEvent re-evaluates it.
                     App.game.timeMgr.RegisterAutoTimeTrigger(ActivityHintInfoList[0].hour1, ActivityHintInfoList[0].min1, TimeTriggerEvent, string.Empty);
                 }
             }
@@ -314,7 +313,10 @@ namespace Seed
 
         private void TimeTriggerEvent(string message)
         {
-            ActivityHintInfoList.RemoveAt(0);
+            if (activityHintTime > 0)
+            {
+                ActivityHintInfoList.RemoveAt(0);
+            }
             ActivityHintInit();
         }
 
