@@ -262,6 +262,7 @@ namespace Seed
             for (int i = count - 1; i >= 0; i--)
             {
                 bagInfo = addBagItemsInfo[i] as BagInfo;
+                curBagInfoList.Add(bagInfo);
                 addBagItemsInfo.RemoveAt(i);
             }
         }
