@@ -629,12 +629,22 @@ namespace Seed
             {
                 // Reloads from storage once fewer than half the shown pieces remain and more were
                 // stored than fit. Example: 80 stored and 60 shown; after 31 are slotted, 29 < 30
-                // and the list reloads. Pieces already slotted are still counted in the stored
-                // items.
+                // and the list reloads. Pieces already slotted are left out of the reloaded list.
                 if (bagIds.Count < maxBagCount / 2 && originBagCount > maxBagCount)
                 {
                     bagIds.Clear();
                     AddAllEquipFromBag();
+                    foreach (PetMgr.PetEquipS slotted in compoundIds.Values)
+                    {
+                        if (!slotted.isWear)
+                        {
+                            int idx = allBagIds.FindIndex(e => e.Id == slotted.Id);
+                            if (idx >= 0)
+                            {
+                                allBagIds.RemoveAt(idx);
+                            }
+                        }
+                    }
                     originBagCount = allBagIds.Count;
                     for (int i = 0; i < originBagCount; i++)
                     {
