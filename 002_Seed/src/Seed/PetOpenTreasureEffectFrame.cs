@@ -263,6 +263,7 @@ namespace Seed
 			bool isPet = false;
 			bool isHas = false;
 			bool hasItem = false;
+			hasPet = false;
 			string modelName = string.Empty;
 			PetMgr.PetInfo petInfo = null;
 			s_item_info.s_item_info_data itemData = null;
