@@ -46,6 +46,7 @@ namespace Seed
             Mono.Data.Sqlite.SqliteDataReader dataReader = App.game.dataBaseMgr.staticDBA.SelectWhere(tableName, new string[] { "*" }, new string[] { "id" }, new string[] { "=" }, new string[] { id });
 			if (dataReader.Read() == false)
 			{
+				App.game.dataBaseMgr.staticDBA.Close();
 				return false;
 			}
 			s_battle_activities_info.s_battle_activities_info_data data = gen_item(dataReader);
