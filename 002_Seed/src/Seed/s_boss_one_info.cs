@@ -46,6 +46,7 @@ namespace Seed {
 			string value = Convert.ToString(idParm);
 			SqliteDataReader reader = App.game.dataBaseMgr.staticDBA.SelectWhere(tableName, new string[] { "*" }, new string[] { "id" }, new string[] { "=" }, new string[] { value });
 			if (!reader.Read()) {
+				App.game.dataBaseMgr.staticDBA.Close();
 				return false;
 			}
 			s_boss_one_info.s_boss_one_info_data item = gen_item(reader);
