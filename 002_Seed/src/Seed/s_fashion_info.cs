@@ -80,7 +80,10 @@ namespace Seed
             SqliteDataReader reader = App.game.dataBaseMgr.staticDBA.SelectWhere(tableName, new string[] { "*" }, new string[] { "id" }, new string[] { "=" }, new string[] { id });
             // No matching row means the id is not in the table, and the caller reports it.
             if (!reader.Read())
+            {
+                App.game.dataBaseMgr.staticDBA.Close();
                 return false;
+            }
             s_fashion_info_data _s_fashion_info_data = gen_item(reader);
             // Add throws on an existing key, so this relies on GetDataById checking ContainsKey
             // first.
