@@ -67,7 +67,10 @@ namespace Seed
             string id = Convert.ToString(idParm);
             SqliteDataReader reader = App.game.dataBaseMgr.staticDBA.SelectWhere(tableName, new string[] { "*" }, new string[] { "id" }, new string[] { "=" }, new string[] { id });
             if (!reader.Read())
+            {
+                App.game.dataBaseMgr.staticDBA.Close();
                 return false;
+            }
             s_filter_info_data _s_filter_info_data = gen_item(reader);
             // Add would throw on a cached id. GetDataById only calls this after a ContainsKey
             // miss.
