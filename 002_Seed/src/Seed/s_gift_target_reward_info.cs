@@ -79,7 +79,10 @@ namespace Seed
             string id = Convert.ToString(idParm);
             SqliteDataReader reader = App.game.dataBaseMgr.staticDBA.SelectWhere(tableName, new string[] { "*" }, new string[] { "id" }, new string[] { "=" }, new string[] { id });
             if (!reader.Read())
+            {
+                App.game.dataBaseMgr.staticDBA.Close();
                 return false;
+            }
             s_gift_target_reward_info_data _s_gift_target_reward_info_data = gen_item(reader);
             // Add throws on a duplicate key. It is only reached after a ContainsKey miss.
             dataMap.Add(_s_gift_target_reward_info_data.id, _s_gift_target_reward_info_data);
