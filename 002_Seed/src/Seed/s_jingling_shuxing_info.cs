@@ -59,9 +59,12 @@ internal class s_jingling_shuxing_info
         String id        = Convert.ToString(idParm);
 
         SqliteDataReader dataReader  = App.game.dataBaseMgr.staticDBA.SelectWhere(tableName, new string[]{"*"}, new string[]{"id"}, new string[]{"="}, new string[]{id});
-        // Returns false when there is no such id, without reaching Close.
+        // Returns false when there is no such id, after releasing the reader.
         if(!dataReader.Read())
+        {
+                App.game.dataBaseMgr.staticDBA.Close();
                 return false;
+        }
 
         s_jingling_shuxing_info_data data  =  gen_item(dataReader);
         dataMap.Add(data.id, data);
