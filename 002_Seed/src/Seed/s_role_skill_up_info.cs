@@ -68,6 +68,7 @@ namespace Seed{
 
             if(!reader.Read())
             {
+                App.game.dataBaseMgr.staticDBA.Close();
                 return false;
             }
 
