@@ -35,8 +35,9 @@ public class EquipJewelItem : MonoBehaviour {
 
 	/// <summary>
 	/// Each band of ten levels lights one more icon: levels 1 to 10 show three empty stars, 11 to
-	/// 20 one star, up to 31 to 40 three; moons follow the same way for 41 to 70; from 71 to 110
-	/// only one sunfire is lit. Levels of 111 or above leave the icons unchanged.
+	/// 20 one star, up to 31 to 40 three; moons and then sunfires follow the same way for 41 to 70
+	/// and 71 to 100, and 101 to 110 light one sunfire. Levels of 111 or above leave the icons
+	/// unchanged.
 	/// </summary>
 	public void SetStarLevel(int lv)
 	{
@@ -91,14 +92,14 @@ public class EquipJewelItem : MonoBehaviour {
         else if (lv < 91)
         {
             starBg[0].spriteName = "qianghua_sunfire";
-            starBg[1].spriteName = "qianghua_sunfire_box";
+            starBg[1].spriteName = "qianghua_sunfire";
             starBg[2].spriteName = "qianghua_sunfire_box";
         }
         else if (lv < 101)
         {
             starBg[0].spriteName = "qianghua_sunfire";
-            starBg[1].spriteName = "qianghua_sunfire_box";
-            starBg[2].spriteName = "qianghua_sunfire_box";
+            starBg[1].spriteName = "qianghua_sunfire";
+            starBg[2].spriteName = "qianghua_sunfire";
         }
         else if (lv < 111)
         {
