@@ -18,8 +18,8 @@ public class EquipJewelItems : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Expects count of at least 1; with zero items the list index below throws. Items stack down
-	/// by FrameHeight, for example item 2 at y = -210 with the default 105.
+	/// With zero items the click effect stays where it is. Items stack down by FrameHeight, for
+	/// example item 2 at y = -210 with the default 105.
 	/// </summary>
 	public void CreateItems(int count)
 	{
@@ -35,7 +35,8 @@ public class EquipJewelItems : MonoBehaviour {
 			it.name = "item_" + i;
 			EquipJewelItemsList.Add(it);
 		}
-		SetClickItemEffect(EquipJewelItemsList[0].transform.position);
+		if (EquipJewelItemsList.Count > 0)
+			SetClickItemEffect(EquipJewelItemsList[0].transform.position);
 		CopyItem.transform.localScale = Vector3.zero;
 		// Allows scrolling until the last five items are in view; with 8 items the limit is 3 *
 		// 105 = 315. With five or fewer items it is zero.

@@ -65,8 +65,8 @@ public class EquipmentDiamondItems : MonoBehaviour {
             EquipmentDiamondItemsList.Add(tempEquipmentDiamondItem);
         }
 
-        // Indexes item 0 before any count check, so a count of 0 throws here.
-        SetClickItemEffect(EquipmentDiamondItemsList[0].transform.position);
+        if (EquipmentDiamondItemsList.Count > 0)
+            SetClickItemEffect(EquipmentDiamondItemsList[0].transform.position);
         // The template stays in the hierarchy as the source for later clones and is only hidden.
         CopyItem.transform.localScale = Vector3.zero;
 
