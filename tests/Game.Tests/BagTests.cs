@@ -102,6 +102,23 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AnEmptySlotIsOfferedAPieceFromTheMainCityAndFromTheBag()
+        {
+            TestHost.StartAs(Wearing(0, 0), Rows + Item(13001, 713001, 1, 1, 1, 1, 10),
+                TestHost.Reply(Cmd.Profile_MenuInfo, Cmd.UserInfo_ItemSync, Changes(SyncSource.SHOP_BUY_ITEM, 13001, 1)));
+
+            Assert.True(TestHost.RunFramesUntil(() => BagMgr.Instance.GetItemNumById(13001) == 1));
+            Assert.Equal(13001, BagMgr.Instance.GetRoleEquipTipByType(1).itemId);
+            Assert.Equal("Sword", TipName());
+            Player.Program.Click(GameObject.Find("MainCityFunc/menu/bagHolder/bag"), null);
+            Player.Program.RunFrames(1);
+            Player.Program.Click(GameObject.Find("Bag/close"), null);
+            Player.Program.RunFrames(1);
+            Assert.Equal(13001, BagMgr.Instance.GetRoleEquipTipByType(1).itemId);
+            Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception"));
+        }
+
         // The item rows the bag shows (a frame runs so the rows of the tab before are gone).
         static int[] CurrentTab()
         {

@@ -65,7 +65,7 @@ namespace Game.Tests
             Click("MainCityFunc/area4/" + name);
         }
 
-        static void AssertNoException()
+        internal static void AssertNoException()
         {
             Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception") || l.StartsWith("Error:"));
         }
@@ -299,6 +299,17 @@ namespace Game.Tests
             Click("PVPCupsReport/ensure");
             Assert.NotNull(TestHost.Request<core.Empty>(Cmd.Pvp_LeaveRoom));
             Assert.Null(PVPCupsReportFrame.Instance);
+            AssertNoException();
+        }
+
+        [Fact]
+        public void CupsReportFromTheFirstCupOfALeagueFillsTheSecondBar()
+        {
+            FightPvp(100, 30);
+
+            // From 100 to 130 cups in league 2: the first bar is full, the second goes from 0 to 0.3.
+            Assert.True(TestHost.RunFramesUntil(() => System.Math.Abs(PVPCupsReport.Instance.Process[1].fillAmount - 0.3f) < 0.001f));
+            Assert.Equal(1f, PVPCupsReport.Instance.Process[0].fillAmount);
             AssertNoException();
         }
 

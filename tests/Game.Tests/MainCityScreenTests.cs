@@ -33,6 +33,7 @@ namespace Game.Tests
             var reply = new proto.equipment.FindRoleEquipResponse() { open = true };
             reply.equips.Add(new proto.equipment.FindRoleEquipResponse.EquipInfo() { item_id = 401, strengthen_level = 25 });
             reply.equips.Add(new proto.equipment.FindRoleEquipResponse.EquipInfo() { item_id = 402, strengthen_level = 5 });
+            reply.equips.Add(new proto.equipment.FindRoleEquipResponse.EquipInfo() { item_id = 402, strengthen_level = 95 });
             TestHost.Start(Row("s_item_info", "id", 401, "name", 900, "quality", 4, "icon", "helm") + Row("s_item_info", "id", 402, "name", 901, "quality", 2) + Text(900, "Helm"),
                 TestHost.Reply(Cmd.Equipment_FindRoleEquip, Cmd.Equipment_FindRoleEquipReply, reply));
             GameObject view = Open("Equipment", "MainCityFunc/menu/equip");
@@ -42,10 +43,25 @@ namespace Game.Tests
             EquipmentItem helm = EquipmentItems.Instance.EquipmentItemsList[0];
             Assert.Equal(new[] { "Helm", "box4_bg", "helm" }, new[] { helm.NameLab.text, helm.bg.spriteName, helm.Icon.TextureName });
             Assert.Equal(new[] { "qianghua_star", "qianghua_star", "qianghua_star_box" }, System.Array.ConvertAll(helm.starBg, s => s.spriteName));
+            // Levels 91 to 100 fill all three sunfires.
+            Assert.Equal(new[] { "qianghua_sunfire", "qianghua_sunfire", "qianghua_sunfire" }, System.Array.ConvertAll(EquipmentItems.Instance.EquipmentItemsList[2].starBg, s => s.spriteName));
 
             EquipmentItem ring = EquipmentItems.Instance.EquipmentItemsList[1];
             ring.gameObject.SendMessage("OnPress", false);
             Assert.Equal(ring.transform.position, EquipmentItems.Instance.mClickItemEffect.transform.position);
+            // All three rows fit in view, so a drag upward leaves the list where it starts.
+            EquipmentItems.Instance.gameObject.SendMessage("OnDrag", new Vector2(0, 50));
+            Assert.Equal(0f, EquipmentItems.Instance.transform.localPosition.y);
+        }
+
+        [Fact]
+        public void EquipmentOfARoleWithoutPiecesOpensWithNoRows()
+        {
+            TestHost.Start("", TestHost.Reply(Cmd.Equipment_FindRoleEquip, Cmd.Equipment_FindRoleEquipReply, new proto.equipment.FindRoleEquipResponse() { open = true }));
+            Open("Equipment", "MainCityFunc/menu/equip");
+            Player.Program.RunFrames(1);
+            Assert.Empty(EquipmentItems.Instance.EquipmentItemsList);
+            AssertNoException();
         }
 
         [Fact]

@@ -60,5 +60,29 @@ namespace Game.Tests
             Player.Program.Click(GameObject.Find("Recharge/close"), null);
             Assert.Null(RechargeFrame.Instance);
         }
+
+        [Fact]
+        public void RechargeListSentTwiceShowsItsRowsOnce()
+        {
+            string list = TestHost.Reply(Cmd.Payment_FirstRechargeList, Cmd.Payment_FirstRechargeListReply, new proto.payment.FirstRechargeListResponse());
+            TestHost.StartAs(new profile.ProfileInfoResponse() { role_id = 1 },
+                BattleTests.Row("s_recharge_info", "id", 1, "name", "60 gems") + BattleTests.Row("s_recharge_info", "id", 2, "name", "300 gems"), list, list);
+            int shown = 0;
+            System.Action counter = () => shown++;
+            MsgPayment.RegisterSyncLab(counter);
+            try
+            {
+                Player.Program.Click(GameObject.Find("MainCityFunc/menu/activities"), null);
+                Player.Program.Click(GameObject.Find("MainCityFunc/area4/recharge"), null);
+
+                Assert.True(TestHost.RunFramesUntil(() => shown == 2));
+                // The template and one row for each item.
+                Assert.Equal(3, Recharge.Instance.CopyItem.transform.parent.childCount);
+            }
+            finally
+            {
+                MsgPayment.UnRegisterSyncLab(counter);
+            }
+        }
     }
 }
