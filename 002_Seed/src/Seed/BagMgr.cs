@@ -91,7 +91,7 @@ namespace Seed
 					if(taskItemAction != null)
 					{
 					taskItemDic.Clear();
-					taskItemDic.Add((int)itemId, ((BagInfo)bagInfoList[i]).itemNum);
+					taskItemDic.Add(itemId, ((BagInfo)bagInfoList[i]).itemNum);
 					taskItemAction(taskItemDic);
 					}
                     if (((BagInfo)bagInfoList[i]).bigtype == (int)ItemBigTypeE.PetSoul)
@@ -135,7 +135,7 @@ namespace Seed
 				if(taskItemAction != null)
 				{
 				taskItemDic.Clear();
-				taskItemDic.Add((int)itemId, itemNum);
+				taskItemDic.Add(itemId, itemNum);
 				taskItemAction(taskItemDic);
 				}
             }

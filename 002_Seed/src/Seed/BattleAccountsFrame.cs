@@ -218,7 +218,7 @@ namespace Seed
 			{
 				clip = Resources.Load("ui_shibai") as AudioClip;
 			}
-			AudioSource uiSource = GameObject.Find("main").GetComponent<AudioSource>() as AudioSource;
+			AudioSource uiSource = GameObject.Find("main").GetComponent<AudioSource>();
 			uiSource.loop = false;
 			uiSource.clip = clip;
 			if(uiSource.enabled)

@@ -2151,7 +2151,7 @@ namespace Seed
                     // rows gets an empty heading.
                     if (s_title_info.GetDataById(i).table_type == tagId)
                     {
-                        tag.titleName = App.game.multiLangMgr.GetText((int)s_title_info.GetDataById(i).describe1);
+                        tag.titleName = App.game.multiLangMgr.GetText(s_title_info.GetDataById(i).describe1);
                         break;
                     }
                 }
