@@ -262,5 +262,37 @@ namespace Game.Tests
             Assert.Contains(7, App.game.localUserData.owePetId);
             Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception"));
         }
+
+        [Fact]
+        public void NewPetSummonedAfterADrawOfAnOwnedPetShowsNoDecomposeReward()
+        {
+            var owned = new proto.pet.FindPetInfoResponse();
+            owned.pets.Add(new proto.pet.PetMsg() { pet_id = 7, quality = 3 });
+            var pool = new FindLuckyResponse() { type = MsgGift.OpenTreasureTypeE.PetCostDiamond, remain_time = 0, luck_time = 9 };
+            var ten = new ReceiveLuckyResponse() { type = MsgGift.OpenTreasureTypeE.PetCostDiamond };
+            ten.items.Add(new ReceiveLuckyResponse.LuckyItem() { item_type = (int)lib.ItemType.Pet, item_id = 7, item_num = 1 });
+            ten.items.Add(new ReceiveLuckyResponse.LuckyItem() { item_type = (int)lib.ItemType.Item, item_id = 1002, item_num = 1 });
+            var one = new ReceiveLuckyResponse() { type = MsgGift.OpenTreasureTypeE.PetCostDiamond };
+            one.items.Add(new ReceiveLuckyResponse.LuckyItem() { item_type = (int)lib.ItemType.Pet, item_id = 8, item_num = 1 });
+            TestHost.Start(Rows() + "INSERT INTO s_pet_info_info VALUES (2, 8, 0, 0, 0, 'ch_pc_hou_base', 1, 1, 'dog_icon', 0, 1001, 10, '', '', 1, 1001, 5, '');"
+                + "INSERT INTO s_pet_evolution_info VALUES (2, 8, 3, 8008, 'dog', 'kuang3', '', '', '', '', 1, '', '', 0);" + Text(8008, "pet8", "Doggy"),
+                TestHost.Reply(Cmd.Pet_FindPetInfo, Cmd.Pet_FindPetInfoReply, owned),
+                TestHost.Reply(Cmd.Gift_FindLucky, Cmd.Gift_FindLuckyReply, pool),
+                Sync(Cmd.Gift_FindLucky, profile.Sync.SyncType.Premium, 1000, 0),
+                TestHost.Reply(Cmd.Gift_ReceiveLucky, Cmd.Gift_ReceiveLuckyReply, ten));
+            Player.Program.RunFrames(2);
+            Click("MainCityFunc/menu/pet");
+            Assert.True(TestHost.RunFramesUntil(() => PetOpenTreasureFrame.Instance != null && Shown("PetOpenTreasure/diamond/costFreeDiamondTran")));
+            Click("PetOpenTreasure/diamond/DiamondTen");
+            Assert.True(TestHost.RunFramesUntil(() => PetOpenTreasureEffectFrame.Instance != null && Shown("PetOpenTreasureEffect/tenTran/tenConfirmBtn")));
+
+            TestHost.Answer(TestHost.Reply(Cmd.Gift_ReceiveLucky, Cmd.Gift_ReceiveLuckyReply, one));
+            Click("PetOpenTreasure/diamond/DiamondOne");
+
+            Assert.True(TestHost.RunFramesUntil(() => Shown("PetOpenTreasureEffect/oneTran/oneConfirmBtn")));
+            Assert.Equal("Doggy", PetOpenTreasureEffect.Instance.onePetName.text);
+            Assert.Equal(Vector3.zero, PetOpenTreasureEffect.Instance.oneHasModeTran.localScale);
+            Assert.DoesNotContain(TestHost.Logged, l => l.Contains("App update exception"));
+        }
     }
 }
