@@ -362,9 +362,9 @@ namespace Game.Tests
         /// <summary>
         /// The world boss of the main city's boss button on scene 6: the reply to the scene's loaded
         /// report brings the player's health and mana, then the result at its end; the server
-        /// answers the exit.
+        /// answers the exit. With the entry it sends the player's 100 coins and the diamonds given.
         /// </summary>
-        static void FightBoss(int coins, string rows = "", profile.ProfileInfoResponse player = null)
+        static void FightBoss(int diamonds, string rows = "", profile.ProfileInfoResponse player = null)
         {
             var result = new proto.boss.WorldBossResultResponse() { rank = 3, damage = 12345 };
             result.rewards.Add(new proto.boss.WorldBossResultResponse.Reward() { title = 620, type = lib.ItemType.ITEM, item_id = 302, num = 4 });
@@ -372,10 +372,11 @@ namespace Game.Tests
                     Row("s_item_info", "id", 302, "name", 621, "quality", 5, "icon", "icon_302") + Text(620, "Rank reward") + Text(621, "Helmet") +
                     Row("s_multi_language", "id", 622, "name", "boss_battle_desc", "English", "Damage {0}") + rows,
                 TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Boss_WorldBossMapEnterReply, new proto.boss.WorldBossMapEnterResponse() { scene_id = 6 }),
+                TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Profile_Sync, new profile.Sync() { type = profile.Sync.SyncType.Cash, value = 100 }),
+                TestHost.Reply(Cmd.Boss_WorldBossMapEnter, Cmd.Profile_Sync, new profile.Sync() { type = profile.Sync.SyncType.Premium, value = diamonds }),
                 TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Scene_LoadingSceneSuccessReply, new proto.scene.LoadingSceneSuccessResponse() { hp = 50, hp_max = 200, mp = 30, mp_max = 60 }),
                 TestHost.Reply(Cmd.Scene_LoadingSceneSuccess, Cmd.Boss_WorldBossResultReply, result),
                 (int)Cmd.Boss_WorldBossExit + " " + (int)Cmd.Boss_WorldBossExitReply);
-            App.game.localUserData.Coin = coins;
             ClickActivity("boss");
             Assert.True(TestHost.RunFramesUntil(() => BossBattle.instance != null));
             Player.Program.RunFrames(1);
@@ -416,16 +417,16 @@ namespace Game.Tests
         [Fact]
         public void AutoReviveIsKeptOnlyWhileTheReviveCostCanBePaid()
         {
-            FightBoss(10, Text(10000074, "Not enough coins"));
+            FightBoss(10, Text(10000074, "Not enough diamonds"));
             BossSceneState state = (BossSceneState)App.game.sceneMgr.State;
 
             Click("BattlePlayerInfo/autoRevive");
             Assert.False(BattlePlayerInfo.Instance.autoRevive.value);
             Assert.False(state.autoRevive);
             Assert.True(TestHost.RunFramesUntil(() => GameObject.Find("ObtainTips/tipItem(Clone)/desc") != null));
-            Assert.Equal("Not enough coins", Label("ObtainTips/tipItem(Clone)/desc"));
+            Assert.Equal("Not enough diamonds", Label("ObtainTips/tipItem(Clone)/desc"));
 
-            App.game.localUserData.Coin = 20;
+            App.game.localUserData.Diaminds_Blue = 20;
             Click("BattlePlayerInfo/autoRevive");
             Assert.True(BattlePlayerInfo.Instance.autoRevive.value);
             Assert.True(state.autoRevive);

@@ -158,6 +158,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EachFriendPanelTabAsksForItsOwnList()
+        {
+            OpenHomeland(7);
+            Player.Program.Click(GameObject.Find("Homeland/showfriend"), null);
+
+            Player.Program.Click(GameObject.Find("Homeland/friendPanel/Family"), null);
+            Assert.Equal(MsgHomeland.FriendType.Family, TestHost.Request<FriendListRequest>(Cmd.Homeland_FriendList).type);
+            Player.Program.Click(GameObject.Find("Homeland/friendPanel/Other"), null);
+            Assert.True(TestHost.RunFramesUntil(() => ServerRequests(Cmd.Homeland_FriendList) == 2));
+            Assert.Equal(MsgHomeland.FriendType.Other, TestHost.Request<FriendListRequest>(Cmd.Homeland_FriendList).type);
+            AssertNoException();
+        }
+
+        [Fact]
         public void ReviveCountdownSendsOnceAtZero()
         {
             TestHost.Start("INSERT INTO s_config_info (id, name, type, number) VALUES (2, 'PvpReviveWaitTime', 'int', '1');",

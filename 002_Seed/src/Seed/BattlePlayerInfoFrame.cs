@@ -60,9 +60,9 @@ namespace Seed
 
                         int costResNum = int.Parse(SysDef.GetConfig("battle_boss_revive_diamond"));
 
-                        // Auto-revive needs at least the configured coin cost; when there is not
+                        // Auto-revive needs at least the configured diamond cost; when there is not
                         // enough, the toggle is forced off and a tip is shown.
-                        if (CommonTools.GetResNum((int)lib.ResType.RTCoin) < costResNum)
+                        if (CommonTools.GetResNum((int)lib.ResType.RTDiamond) < costResNum)
                         {
                             ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(10000074));
                             BattlePlayerInfo.Instance.autoRevive.value = false;

@@ -391,8 +391,7 @@ namespace Seed
         {
             Debuger.Log(" Homeland_Other " + msg);
             ClearAllSelectStatus();
-            // This sends the same Family request as Homeland_Family.
-            MsgHomeland.RequestFriendList(MsgHomeland.FriendType.Family, string.Empty);
+            MsgHomeland.RequestFriendList(MsgHomeland.FriendType.Other, string.Empty);
         }
         private void Homeland_player(string msg)
         {

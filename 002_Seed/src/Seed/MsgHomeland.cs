@@ -79,10 +79,11 @@ namespace Seed
         {
             Friend = 1,
             Family = 2,
+            Other = 3,
         }
 
         /// <summary>
-        /// Asks for the friends or family whose homelands can be visited; name filters.
+        /// Asks for the friends, family or other players whose homelands can be visited; name filters.
         /// </summary>
         public static void RequestFriendList(FriendType type, string name)
         {

@@ -6,6 +6,6 @@ namespace lib
     /// </summary>
     public enum ResType
     {
-        RTCoin = 2,
+        RTDiamond = 3,
     }
 }
