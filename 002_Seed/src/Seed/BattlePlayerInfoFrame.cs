@@ -115,7 +115,7 @@ namespace Seed
             var state = App.game.sceneMgr.State;
             if (state is BossSceneState)
             {
-                // The handler is detached so that setting the value from code skips the coin check
+                // The handler is detached so that setting the value from code skips the diamond check
                 // and the started flag.
                 BattlePlayerInfo.Instance.autoRevive.onChange.RemoveAll(ed => { return true; });
 
