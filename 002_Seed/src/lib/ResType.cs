@@ -6,6 +6,6 @@ namespace lib
     /// </summary>
     public enum ResType
     {
-        RTDiamond = 3,
+        RTDiamond = Seed.ResProperty.PROPERTY_DIAMOND_BLUE,
     }
 }
